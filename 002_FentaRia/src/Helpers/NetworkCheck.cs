@@ -1,0 +1,17 @@
+using Xamarin.Forms;
+
+
+namespace FentaRia.Helpers
+{
+    class NetworkCheck
+    {
+       
+        public NetworkCheck()
+        {
+        }
+
+
+
+
+    }
+}

@@ -1,0 +1,10 @@
+namespace FentaRia.Interfaces
+{
+    /// <summary>
+    /// Returns the device IP address as a string.
+    /// </summary>
+    public interface IIPAddressManager
+    {
+        string GetIPAddress();
+    }
+}

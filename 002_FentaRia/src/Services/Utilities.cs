@@ -1,0 +1,73 @@
+namespace FentaRia.Services
+{
+    using Xamarin.Forms;
+
+    /// <summary>
+    /// Each member's name is used as the MessagingCenter message key, so renaming a member changes
+    /// the key it is sent and subscribed under.
+    /// </summary>
+    public enum EventType
+    {
+        UpdatePomodoroPageDetails,
+        LoadQuoteOfTheDay,
+        ToggleProgress,
+        HasLocationsNearMeData,
+        UpdateCategories,
+        PageCaroselChange,
+        SendHTMLAsync,
+        UpdateNextPromotion,
+        IgnoreCurrentPromotion,
+        TermsAccepted,
+        LoadBookingIntialData,
+        HomeHeaderData,
+        RefreshTherapistFavListAsync,
+        UpdateScrollOffset,
+        BookingApppointmentRemove,
+        OnSearchTap,
+        UpdateCategoriesSelecteFromOutside,
+        UpdatePomodoroPageDetails2,
+        UpdatePomodoroSeldayDetail
+    }
+    public static class Utilities
+    {
+        /// <summary>
+        /// A single shared sender object. Notifications are sent from it and subscriptions accept
+        /// any object sender, so they match regardless of who notifies.
+        /// </summary>
+        private static readonly object cc = new object();
+
+
+        /// <summary>
+        /// The TArgs given here must match the argument type passed to Notify, or the message does
+        /// not reach this callback.
+        /// </summary>
+        public static void Subscribe<TArgs>(this object subscriber, EventType eventSubscribed, System.Action<TArgs> callBack)
+        {
+            MessagingCenter.Subscribe<object, TArgs>(subscriber, eventSubscribed.ToString(), (e, a) => { callBack.Invoke(a); });
+        }
+
+        public static void Subscribe(this object subscriber, EventType eventSubscribed, System.Action callBack)
+        {
+            MessagingCenter.Subscribe<object>(subscriber, eventSubscribed.ToString(), (s) => { callBack.Invoke(); });
+        }
+        public static void Notify<TArgs>(EventType eventNotified, TArgs argument)
+        {
+            MessagingCenter.Send<object, TArgs>(cc, eventNotified.ToString(), argument);
+        }
+
+        public static void Notify(EventType eventNotified)
+        {
+            MessagingCenter.Send<object>(cc, eventNotified.ToString());
+        }
+
+        /// <summary>
+        /// This removes only subscriptions registered without arguments. Ones registered through
+        /// the generic Subscribe use a different MessagingCenter signature.
+        /// </summary>
+        public static void Unsubscribe(this object subscriber, EventType eventNotified)
+        {
+            MessagingCenter.Unsubscribe<object>(subscriber, eventNotified.ToString());
+        }
+
+    }
+}

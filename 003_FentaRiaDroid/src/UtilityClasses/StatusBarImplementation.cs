@@ -1,0 +1,28 @@
+using Android.App;
+using Android.Views;
+using FentaRia.Interfaces;
+using Xamarin.Forms;
+
+[assembly: Dependency(typeof(FentaRia.Droid.UtilityClasses.StatusBarImplementation))]
+namespace FentaRia.Droid.UtilityClasses
+{
+    public class StatusBarImplementation : IStatusBar
+    {
+        WindowManagerFlags _originalFlags;
+
+        public void HideStatusBar()
+        {
+            var activity = (Activity)Forms.Context;
+            // Forms.Context must be the current Activity or the cast throws.
+            activity.Window.AddFlags(WindowManagerFlags.Fullscreen);
+        }
+
+        public void ShowStatusBar()
+        {
+            var activity = (Activity)Forms.Context;
+            // This adds a flag but does not clear Fullscreen, so a bar hidden by HideStatusBar
+            // stays hidden.
+            activity.Window.AddFlags(WindowManagerFlags.TranslucentStatus);
+        }
+    }
+}
