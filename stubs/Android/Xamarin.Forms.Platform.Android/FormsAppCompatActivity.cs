@@ -1,0 +1,126 @@
+// Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: it holds the loaded
+// Xamarin.Forms Application, tells it of the activity's lifecycle (start, sleep, resume) and sends
+// it the Back button. There is no screen: pages are not rendered.
+using System;
+using Android.App;
+using Android.OS;
+using AndroidX.AppCompat.App;
+
+namespace Xamarin.Forms.Platform.Android
+{
+	public class FormsAppCompatActivity : AppCompatActivity
+	{
+		enum State { None, Created, Started, Resumed, Paused, Stopped, Restarted, Destroyed }
+
+		Application application;
+		State previous, current;
+
+		protected FormsAppCompatActivity () { }
+
+		public static int TabLayoutResource { get; set; }
+		public static int ToolbarResource { get; set; }
+
+		public delegate bool BackButtonPressedEventHandler (object sender, EventArgs e);
+
+		public event BackButtonPressedEventHandler BackPressed;
+
+		protected void LoadApplication (Application application)
+		{
+			if (application == null)
+				throw new ArgumentException ("You must call Xamarin.Forms.Forms.Init(); prior to LoadApplication()");
+			this.application = application;
+			Application.Current = application;
+		}
+
+		protected override void OnCreate (Bundle savedInstanceState)
+		{
+			base.OnCreate (savedInstanceState);
+			SetState (State.Created);
+		}
+
+		protected override void OnStart ()
+		{
+			base.OnStart ();
+			SetState (State.Started);
+		}
+
+		protected override void OnRestart ()
+		{
+			base.OnRestart ();
+			SetState (State.Restarted);
+		}
+
+		protected override void OnResume ()
+		{
+			base.OnResume ();
+			SetState (State.Resumed);
+		}
+
+		protected override void OnPause ()
+		{
+			base.OnPause ();
+			SetState (State.Paused);
+		}
+
+		protected override void OnStop ()
+		{
+			base.OnStop ();
+			SetState (State.Stopped);
+		}
+
+		protected override void OnDestroy ()
+		{
+			base.OnDestroy ();
+			SetState (State.Destroyed);
+		}
+
+		/// <summary>The app starts when the activity first starts, sleeps when it stops and resumes when it restarts.</summary>
+		void SetState (State state)
+		{
+			previous = current;
+			current = state;
+			if (application == null)
+				return;
+			if (previous == State.Created && current == State.Started)
+				application.SendStart ();
+			else if (previous == State.Paused && current == State.Stopped)
+				application.SendSleep ();
+			else if (previous == State.Stopped && current == State.Restarted)
+				application.SendResume ();
+		}
+
+		/// <summary>The top modal page, or the main page, handles Back first; otherwise the activity finishes.</summary>
+		public override void OnBackPressed ()
+		{
+			if (BackPressed != null && BackPressed (this, EventArgs.Empty))
+				return;
+			var main = application?.MainPage;
+			if (main != null) {
+				var modals = main.Navigation.ModalStack;
+				if (modals.Count > 0) {
+					var top = modals [modals.Count - 1];
+					if (!top.SendBackButtonPressed ())
+						main.Navigation.PopModalAsync ();
+					return;
+				}
+				if (main.SendBackButtonPressed ())
+					return;
+			}
+			base.OnBackPressed ();
+		}
+	}
+}
+
+namespace Xamarin.Forms.Platform.Android.AppLinks
+{
+	/// <summary>App links are indexed by the device's search service; this host only notes the activity.</summary>
+	public class AndroidAppLinks
+	{
+		public static bool IsInitialized { get; private set; }
+
+		public static void Init (Activity activity)
+		{
+			IsInitialized = true;
+		}
+	}
+}
