@@ -321,7 +321,7 @@ namespace Org.Altbeacon.Beacon
 				var __encodedName = $"(L{JNIEnv.GetJniName (((System.Reflection.MemberInfo) this.GetType ()).DeclaringType)};)V";
 				// A handle that is already set means a Java exception object is bound. Creating
 				// another one here would orphan it.
-				if (((global::Java.Lang.Object) this).Handle != global::System.IntPtr.Zero)
+				if (this.Handle != global::System.IntPtr.Zero)
 					return;
 
 				try {
@@ -627,7 +627,7 @@ namespace Org.Altbeacon.Beacon
 		/// <summary>
 		/// Only a getter is bound here; no setter exists on this property.
 		/// </summary>
-		public virtual global::System.Collections.Generic.IList<global::Org.Altbeacon.Beacon.BeaconParser> BeaconParsers {
+		public virtual unsafe global::System.Collections.Generic.IList<global::Org.Altbeacon.Beacon.BeaconParser> BeaconParsers {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='getBeaconParsers' and count(parameter)=0]"
 			[Register ("getBeaconParsers", "()Ljava/util/List;", "GetGetBeaconParsersHandler")]
 			get {
@@ -883,7 +883,7 @@ namespace Org.Altbeacon.Beacon
 		/// <summary>
 		/// Read-only here; the notification is supplied through EnableForegroundServiceScanning.
 		/// </summary>
-		public virtual global::Android.App.Notification ForegroundServiceNotification {
+		public virtual unsafe global::Android.App.Notification ForegroundServiceNotification {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='getForegroundServiceNotification' and count(parameter)=0]"
 			[Register ("getForegroundServiceNotification", "()Landroid/app/Notification;", "GetGetForegroundServiceNotificationHandler")]
 			get {
@@ -911,7 +911,7 @@ namespace Org.Altbeacon.Beacon
 		/// <summary>
 		/// Read-only int from Java, returned by value.
 		/// </summary>
-		public virtual int ForegroundServiceNotificationId {
+		public virtual unsafe int ForegroundServiceNotificationId {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='getForegroundServiceNotificationId' and count(parameter)=0]"
 			[Register ("getForegroundServiceNotificationId", "()I", "GetGetForegroundServiceNotificationIdHandler")]
 			get {
@@ -939,7 +939,7 @@ namespace Org.Altbeacon.Beacon
 		}
 #pragma warning restore 0169
 
-		public virtual bool IsAnyConsumerBound {
+		public virtual unsafe bool IsAnyConsumerBound {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='isAnyConsumerBound' and count(parameter)=0]"
 			[Register ("isAnyConsumerBound", "()Z", "GetIsAnyConsumerBoundHandler")]
 			get {
@@ -967,7 +967,7 @@ namespace Org.Altbeacon.Beacon
 		/// <summary>
 		/// Read-only flag from Java; no setter is bound.
 		/// </summary>
-		public virtual bool IsBackgroundModeUninitialized {
+		public virtual unsafe bool IsBackgroundModeUninitialized {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='isBackgroundModeUninitialized' and count(parameter)=0]"
 			[Register ("isBackgroundModeUninitialized", "()Z", "GetIsBackgroundModeUninitializedHandler")]
 			get {
@@ -992,7 +992,7 @@ namespace Org.Altbeacon.Beacon
 		}
 #pragma warning restore 0169
 
-		public virtual bool IsMainProcess {
+		public virtual unsafe bool IsMainProcess {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='isMainProcess' and count(parameter)=0]"
 			[Register ("isMainProcess", "()Z", "GetIsMainProcessHandler")]
 			get {
@@ -1020,7 +1020,7 @@ namespace Org.Altbeacon.Beacon
 		/// <summary>
 		/// Read-only flag from Java, overridable by a managed subclass through its handler.
 		/// </summary>
-		public virtual bool IsScannerInDifferentProcess {
+		public virtual unsafe bool IsScannerInDifferentProcess {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='isScannerInDifferentProcess' and count(parameter)=0]"
 			[Register ("isScannerInDifferentProcess", "()Z", "GetIsScannerInDifferentProcessHandler")]
 			get {
@@ -1073,7 +1073,7 @@ namespace Org.Altbeacon.Beacon
 		/// Java declares the result as a Collection, and it is wrapped as a typed managed
 		/// collection.
 		/// </summary>
-		public virtual global::System.Collections.Generic.ICollection<global::Org.Altbeacon.Beacon.Region> MonitoredRegions {
+		public virtual unsafe global::System.Collections.Generic.ICollection<global::Org.Altbeacon.Beacon.Region> MonitoredRegions {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='getMonitoredRegions' and count(parameter)=0]"
 			[Register ("getMonitoredRegions", "()Ljava/util/Collection;", "GetGetMonitoredRegionsHandler")]
 			get {
@@ -1108,7 +1108,7 @@ namespace Org.Altbeacon.Beacon
 #pragma warning restore 0169
 
 		[Obsolete ("deprecated")]
-		public virtual global::Org.Altbeacon.Beacon.IMonitorNotifier MonitoringNotifier {
+		public virtual unsafe global::Org.Altbeacon.Beacon.IMonitorNotifier MonitoringNotifier {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='getMonitoringNotifier' and count(parameter)=0]"
 			[Register ("getMonitoringNotifier", "()Lorg/altbeacon/beacon/MonitorNotifier;", "GetGetMonitoringNotifierHandler")]
 			get {
@@ -1136,7 +1136,7 @@ namespace Org.Altbeacon.Beacon
 		/// <summary>
 		/// Java returns a Set, which is surfaced here as an ICollection wrapper.
 		/// </summary>
-		public virtual global::System.Collections.Generic.ICollection<global::Org.Altbeacon.Beacon.IMonitorNotifier> MonitoringNotifiers {
+		public virtual unsafe global::System.Collections.Generic.ICollection<global::Org.Altbeacon.Beacon.IMonitorNotifier> MonitoringNotifiers {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='getMonitoringNotifiers' and count(parameter)=0]"
 			[Register ("getMonitoringNotifiers", "()Ljava/util/Set;", "GetGetMonitoringNotifiersHandler")]
 			get {
@@ -1222,7 +1222,7 @@ namespace Org.Altbeacon.Beacon
 		}
 #pragma warning restore 0169
 
-		public virtual global::System.Collections.Generic.ICollection<global::Org.Altbeacon.Beacon.Region> RangedRegions {
+		public virtual unsafe global::System.Collections.Generic.ICollection<global::Org.Altbeacon.Beacon.Region> RangedRegions {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='getRangedRegions' and count(parameter)=0]"
 			[Register ("getRangedRegions", "()Ljava/util/Collection;", "GetGetRangedRegionsHandler")]
 			get {
@@ -1253,7 +1253,7 @@ namespace Org.Altbeacon.Beacon
 #pragma warning restore 0169
 
 		[Obsolete ("deprecated")]
-		public virtual global::Org.Altbeacon.Beacon.IRangeNotifier RangingNotifier {
+		public virtual unsafe global::Org.Altbeacon.Beacon.IRangeNotifier RangingNotifier {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='getRangingNotifier' and count(parameter)=0]"
 			[Register ("getRangingNotifier", "()Lorg/altbeacon/beacon/RangeNotifier;", "GetGetRangingNotifierHandler")]
 			get {
@@ -1281,7 +1281,7 @@ namespace Org.Altbeacon.Beacon
 		/// <summary>
 		/// The Java Set is surfaced as an ICollection, wrapping the returned local reference.
 		/// </summary>
-		public virtual global::System.Collections.Generic.ICollection<global::Org.Altbeacon.Beacon.IRangeNotifier> RangingNotifiers {
+		public virtual unsafe global::System.Collections.Generic.ICollection<global::Org.Altbeacon.Beacon.IRangeNotifier> RangingNotifiers {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='getRangingNotifiers' and count(parameter)=0]"
 			[Register ("getRangingNotifiers", "()Ljava/util/Set;", "GetGetRangingNotifiersHandler")]
 			get {
@@ -1416,7 +1416,7 @@ namespace Org.Altbeacon.Beacon
 		/// setEnableScheduledScanJobs do not form a pair. The setter is the method
 		/// SetEnableScheduledScanJobs.
 		/// </summary>
-		public virtual bool ScheduledScanJobsEnabled {
+		public virtual unsafe bool ScheduledScanJobsEnabled {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='getScheduledScanJobsEnabled' and count(parameter)=0]"
 			[Register ("getScheduledScanJobsEnabled", "()Z", "GetGetScheduledScanJobsEnabledHandler")]
 			get {
@@ -1757,7 +1757,7 @@ namespace Org.Altbeacon.Beacon
 				JniArgumentValue* __args = stackalloc JniArgumentValue [3];
 				__args [0] = new JniArgumentValue (native_p0);
 				__args [1] = new JniArgumentValue (native_p1);
-				__args [2] = new JniArgumentValue (p2 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p2).Handle);
+				__args [2] = new JniArgumentValue (p2 == null ? IntPtr.Zero : p2.Handle);
 				_members.StaticMethods.InvokeVoidMethod (__id, __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p0);

@@ -43,7 +43,7 @@ namespace Org.Altbeacon.Beacon.Service {
 		{
 		}
 
-		public static ScanJobScheduler Instance {
+		public static unsafe ScanJobScheduler Instance {
 			[Register ("getInstance", "()Lorg/altbeacon/beacon/service/ScanJobScheduler;", "")]
 			get {
 				// getInstance returns a new local reference, and TransferLocalRef hands it to the
