@@ -184,6 +184,7 @@ namespace FentaRia.Server
                     u.MobileVerified = true;
                 }
                 if (!string.IsNullOrEmpty(email)) u.Email = email;
+                if (b.Has("EmailVerified")) u.EmailVerified = b.Bool("EmailVerified");
                 if (b.Has("firstName")) u.FirstName = b.Str("firstName");
                 if (b.Has("middleName")) u.MiddleName = b.Str("middleName");
                 if (b.Has("lastName")) u.LastName = b.Str("lastName");

@@ -4,4 +4,6 @@ using FentaRia.Server;
 
 var port = args.Length > 0 && int.TryParse(args[0], out var p) ? p : 5080;
 var app = ServerHost.Build(port, args.Length > 1 ? args[1] : null);
-app.Run();
+app.Start();
+Console.WriteLine($"Stand-in server listening on {ServerHost.BaseUrl(app)}");
+app.WaitForShutdown();
