@@ -2,32 +2,6 @@ namespace FentaRia.Services
 {
     using Xamarin.Forms;
 
-    /// <summary>
-    /// Each member's name is used as the MessagingCenter message key, so renaming a member changes
-    /// the key it is sent and subscribed under.
-    /// </summary>
-    public enum EventType
-    {
-        UpdatePomodoroPageDetails,
-        LoadQuoteOfTheDay,
-        ToggleProgress,
-        HasLocationsNearMeData,
-        UpdateCategories,
-        PageCaroselChange,
-        SendHTMLAsync,
-        UpdateNextPromotion,
-        IgnoreCurrentPromotion,
-        TermsAccepted,
-        LoadBookingIntialData,
-        HomeHeaderData,
-        RefreshTherapistFavListAsync,
-        UpdateScrollOffset,
-        BookingApppointmentRemove,
-        OnSearchTap,
-        UpdateCategoriesSelecteFromOutside,
-        UpdatePomodoroPageDetails2,
-        UpdatePomodoroSeldayDetail
-    }
     public static class Utilities
     {
         /// <summary>

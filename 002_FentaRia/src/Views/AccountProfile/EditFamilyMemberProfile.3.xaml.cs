@@ -10,7 +10,6 @@ using Xamarin.Forms.Xaml;
 
 namespace FentaRia.Views.AccountProfile
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EditFamilyMemberProfile : ContentPage
     {
         /// <summary>

@@ -17,7 +17,6 @@ namespace FentaRia.Views.AccountProfile
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EditFamilyMemberProfile : ContentPage
     {
-        public delegate void CallbackEventHandler(object sender, ContentAppear e);
         public static event CallbackEventHandler CallEditback;
         EditFamilyMemberProfileViewModel vm;
         int dateOfBirthCount = 0;

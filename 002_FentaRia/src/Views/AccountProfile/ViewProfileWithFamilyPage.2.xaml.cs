@@ -25,11 +25,6 @@ namespace FentaRia.Views.AccountProfile
 		private CollectionView FamilyList;
 		private CustomButton btnAddfamily;
 
-		public ViewProfileWithFamilyPage ()
-		{
-			InitializeComponent ();
-		}
-
 		/// <summary>
 		/// Builds the page in code; the shimmer grid and list come last in contentGrid so they draw
 		/// over both tabs while MemberShimmerListVisible is true.

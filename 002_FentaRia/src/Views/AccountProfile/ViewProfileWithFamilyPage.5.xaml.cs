@@ -5,7 +5,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace FentaRia.Views.AccountProfile {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewProfileWithFamilyPage : ContentPage {
 
         // Item template for one family member row.

@@ -5,22 +5,8 @@ using Xamarin.Forms.Xaml;
 
 namespace FentaRia.Views.DefaultMedicalPractice
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MedicalCenterSearch : ContentPage
     {
-        #region XAMARIN FORMS METHODS
-
-        public MedicalCenterSearch()
-        {
-            InitializeComponent();
-
-            // The view model is given this page's Navigation so it can push pages itself.
-            this.BindingContext = new MedicalCenterSearchViewModel(Navigation);
-            Title = AppResources.Services;
-        }
-
-        #endregion
-
         #region MEDICAL CENTER TEMPLATE
 
         /// <summary>

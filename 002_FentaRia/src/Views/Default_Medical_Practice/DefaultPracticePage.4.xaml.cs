@@ -3,15 +3,10 @@ using Xamarin.Forms.Xaml;
 
 namespace FentaRia.Views.Default_Medical_Practice
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DefaultPracticePage : ContentPage
     {
-        public DefaultPracticePage()
+        private object CreateLocationItemView()
         {
-            // InitializeComponent must run first: it creates lstDefaultPractice, which the tap
-            // binding and the ItemTemplate assignment both use.
-            InitializeComponent();
-
             // Builds each row in code: a 90-unit row split 25:75 between the picture and the text.
             var data = new DataTemplate(() =>
             {
@@ -117,7 +112,7 @@ namespace FentaRia.Views.Default_Medical_Practice
 
 
 
-            lstDefaultPractice.ItemTemplate = data;
+            return data.CreateContent();
         }
     }
 }

@@ -18,7 +18,6 @@ using Xamarin.Forms.Xaml;
 
 namespace FentaRia.Views.Home
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class BookAppointmentPage : ContentPage
     {
         string dateTime = "";

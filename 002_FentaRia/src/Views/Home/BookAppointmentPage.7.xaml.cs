@@ -12,14 +12,8 @@ using static FentaRia.Views.BaseView;
 
 namespace FentaRia.Views.Home
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class BookAppointmentPage : ContentPage
     {
-        public BookAppointmentPage()
-        {
-            InitializeComponent();
-        }
-
         private DataTemplate CreateLoadingTemplate()
         {
             // The factory runs once per cell, so every row gets its own grid and frames.

@@ -315,20 +315,6 @@ namespace FentaRia.Views.Home
             return true;
         }
 
-        protected override async void OnAppearing()
-        {
-            try
-            {
-                // Resets the scroll to the top each time the page appears, so the scroll-driven
-                // header state starts over from its expanded form.
-                await scrollview.ScrollToAsync(stackTop, ScrollToPosition.Start, true);
-
-            }
-            catch (Exception ex)
-            {
-                Logger.TraceLog("MedicalCenterDetails: OnAppearing" + ex.Message);
-            }
-        }
         private void Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             // Timer events fire off the UI thread, so bar and status bar changes are marshalled to

@@ -36,7 +36,6 @@ using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 
 namespace FentaRia.Views.Home
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class MedicalCenterDetails : ContentPage
 	{
 		#region DataBinding

@@ -29,11 +29,6 @@ namespace FentaRia.Views.Home
         private CarouselView timeSlots;
         private Button btnCallBack;
 
-        public RequestCallBackIPNPage()
-        {
-            InitializeComponent();
-        }
-
         private static T FromResources<T>(string key)
         {
             // Throws if the key is missing from the application resources or holds a value of

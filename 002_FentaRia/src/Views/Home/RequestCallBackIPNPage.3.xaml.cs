@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace FentaRia.Views.Home
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class RequestCallBackIPNPage : ContentPage
     {
         /// <summary>

@@ -11,7 +11,6 @@ using Xamarin.Forms.Xaml;
 
 namespace FentaRia.Views.Home
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class RequestCallBackPage : ContentPage
     {
 

@@ -21,11 +21,6 @@ namespace FentaRia.Views.Home
         private double previousScrollPosition;
         DoctorDetailsViewModel doctorDetailsViewModel;
 
-        public RequestCallBackPage()
-        {
-            InitializeComponent();
-        }
-
         public RequestCallBackPage(LocationData medicalCenterPracticeDetails)
         {
             InitializeComponent();

@@ -19,7 +19,6 @@ using Xamarin.Forms.Xaml;
 
 namespace FentaRia.Views.Home
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewListFavDoctorPage : ContentPage
     {
         #region Renderer
@@ -34,13 +33,6 @@ namespace FentaRia.Views.Home
         private Label imgLogo;
         private Image imgBack;
         private ListView regularDoctorListView;
-
-        public ViewListFavDoctorPage()
-        {
-            InitializeComponent();
-            this.Content = grid;
-           
-        }
 
         /// <summary>
         /// Builds the page in code. The binding paths are plain strings resolved against the

@@ -10,16 +10,8 @@ using Xamarin.Forms.Xaml;
 
 namespace FentaRia.Views.Home
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewListFavDoctorPage : ContentPage
     {
-        public ViewListFavDoctorPage()
-        {
-            this.InitializeComponent();
-            // The page owns its view model; each new page starts a fresh favourites list.
-            this.BindingContext = new ListFavDoctorDetailsViewModel();
-        }
-
         /// <summary>
         /// Returns the iOS or Android value for the current platform; on any other platform it
         /// returns default(T), which for Thickness and Color is all zeros.

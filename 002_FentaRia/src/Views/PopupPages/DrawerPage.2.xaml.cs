@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace FentaRia.Views.PopupPages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class DrawerPage : PopupPage
     {
         /// <summary>

@@ -1,0 +1,10 @@
+// EditFamilyMemberProfile.xaml.cs's CallbackEventHandler; EditFamilyMemberProfile.3.xaml.cs holds
+// the parameterless one that MainUserViewModel subscribes and the page raises; kept here, out of
+// the build.
+namespace FentaRia.Views.AccountProfile
+{
+    public partial class EditFamilyMemberProfile
+    {
+        public delegate void CallbackEventHandler(object sender, ContentAppear e);
+    }
+}

@@ -1,0 +1,13 @@
+// BookAppointmentPage.7.xaml.cs's constructor, a repeat of the parameterless one that no caller
+// uses; kept here, out of the build.
+namespace FentaRia.Views.Home
+{
+    public partial class BookAppointmentPage
+    {
+        public BookAppointmentPage()
+        {
+            InitializeComponent();
+        }
+
+    }
+}
