@@ -48,7 +48,7 @@ namespace FentaRia
             resources.Add("EntryLabelColor", Color.FromHex("#C0C0C0"));
             resources.Add("EntryFrameColor", Color.FromHex("#F0F0F0"));
 
-            resources.Add("NavigationBarTemplate", new ControlTemplate(LoadNavigationBarTemplate));
+            resources.Add("NavigationBarTemplate", new ControlTemplate(LoadHeaderTemplate));
 
             double medium = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
             double large = Device.GetNamedSize(NamedSize.Large, typeof(Label));

@@ -17,6 +17,7 @@ using FentaRia.Persistence;
 using FentaRia.PopupPages;
 using FentaRia.SQLiteDB;
 using Plugin.LocalNotification;
+using NotificationEventArgs = Plugin.LocalNotification.NotificationEventArgs;
 using FentaRia.Services;
 using FentaRia.UtilityClasses;
 using FentaRia.ViewModels.DataExchangeModel;

@@ -2,6 +2,7 @@ using FentaRia.UtilityClasses;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+using Page = Xamarin.Forms.Page;
 
 namespace FentaRia.CustomControl
 {

@@ -28,6 +28,7 @@ namespace FentaRia.Models
         public string MedicalCentreName { get; set; }
         public string PrescriptionTxt { get; set; }
         public int MPCID { get; set; }
+        public Color LblBackgroundColor { get; set; }
         public bool IsRepeatDescriptionDisabled { get; set; }
         public bool CanRepeatPrescription
         {

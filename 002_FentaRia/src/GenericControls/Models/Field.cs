@@ -43,6 +43,11 @@ namespace FentaRia.GenericControls.Models
 
         #region Properties
 
+        public static Color ValidColor { get; }
+        public static Color InvalidColor { get; }
+        public static Color DefaultColor { get; }
+        public static Color DefaultLabelColor { get; }
+
         protected object _value;
         public object Value
         {

@@ -1,6 +1,7 @@
 using FentaRia.CustomControl;
 using FentaRia.GenericControls.Interfaces;
 using FentaRia.GenericControls.Models;
+using TextType = FentaRia.GenericControls.Models.TextType;
 using Xamarin.CommunityToolkit.Behaviors;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -197,6 +197,7 @@ namespace FentaRia.ViewModels.DefaultMedicalPractice
             }
         }
 
+        private Color _SearchBoxColor;
         public Color SearchBoxColor
         {
             get { return _SearchBoxColor; }

@@ -106,6 +106,7 @@ namespace FentaRia.ViewModels.DoctorDetails
         string _lblStatusBarHeaderText;
         bool _isStkUserDataVisible, _isBtnCallBackEnabled;
         bool _isImgMobileVisible, _isImgFullNameVisible;
+        Color _btnCallBackBackgroundColor, _txtTodayTextColor, _todayUnderlineBgColor, _tomorrowUnderlineBgColor, _nextDayUnderlineBgColor;
         string _DoctorName, _DoctorFullName; int _Doc_MPCID, _Doc_Id;
         string _Doc_Gender, _Doc_language, _Doc_Bio;
         string _PatientNotes;
@@ -158,6 +159,57 @@ namespace FentaRia.ViewModels.DoctorDetails
                 _LocationShimmerListVisible = value;
                 OnPropertyChanged("LocationShimmerListVisible");
             }
+        }
+        #endregion
+
+        #region Constructor
+        /// <summary>
+        /// A page that only lists, like SpecialistReferralsList, binds to an empty model.
+        /// </summary>
+        public DoctorDetailsViewModel()
+        {
+        }
+
+        /// <summary>
+        /// A practice's page (MedicalCenterDetails, RequestCallBackPage). Those pages bind only
+        /// the id-only form on appearing, so this one starts BindData itself; doctorsModel is the
+        /// doctor the practice was reached from.
+        /// </summary>
+        public DoctorDetailsViewModel(LocationData locationData, string callingFrom, RegularDoctorModel doctorsModel = null)
+        {
+            eventTracker = DependencyService.Get<IFirebaseAnalytics>();
+            this.locationData = locationData;
+            locationID = locationData.locationID;
+            medicalCenterName = locationData.name;
+            this.callingFrom = callingFrom;
+            this.doctorsModel = doctorsModel;
+            BindData();
+        }
+
+        /// <summary>
+        /// The page's OnAppearing runs BindData, which loads the practice by this id.
+        /// </summary>
+        public DoctorDetailsViewModel(int locationID, string callingFrom)
+        {
+            eventTracker = DependencyService.Get<IFirebaseAnalytics>();
+            this.locationID = locationID;
+            this.callingFrom = callingFrom;
+        }
+
+        /// <summary>
+        /// A doctor's page (DoctorDetailsPage); GetDoctorData loads the doctor by resourceID.
+        /// </summary>
+        public DoctorDetailsViewModel(RegularDoctorModel doctorsModel)
+        {
+            eventTracker = DependencyService.Get<IFirebaseAnalytics>();
+            this.doctorsModel = doctorsModel;
+            resourceID = doctorsModel.DoctorID;
+        }
+
+        public DoctorDetailsViewModel(int resourceID)
+        {
+            eventTracker = DependencyService.Get<IFirebaseAnalytics>();
+            this.resourceID = resourceID;
         }
         #endregion
 

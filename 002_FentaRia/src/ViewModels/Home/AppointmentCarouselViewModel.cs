@@ -60,7 +60,7 @@ namespace FentaRia.ViewModels.Home
             PageNumber = 1;
             // Requests MaxItemsNumber + 1 items: with 6 per page it asks for 7, shows 6, and the
             // seventh only signals that a "see more" card is needed.
-            var appointments = await BookingService.Instance.GetAppointment(PastAppointments, PastAppointments == false, PageNumber, MaxItemsNumber + 1, noLoader: false, pastAppointment: PastAppointments);
+            var appointments = await BookingService.Instance.GetAppointment(PastAppointments, PastAppointments == false, PageNumber, MaxItemsNumber + 1, isRefreshRequired: true, orderDesc: PastAppointments);
 
             // Next page number for LoadMore starts at 2, though the first request held one extra
             // item beyond a page.
@@ -167,7 +167,7 @@ namespace FentaRia.ViewModels.Home
             {
                 // ConfigureAwait(false) means the code after this may run off the UI thread, so
                 // Items is only changed inside BeginInvokeOnMainThread.
-                var appointments = await BookingService.Instance.GetAppointment(PastAppointments, PastAppointments == false, PageNumber, MaxItemsNumber, noLoader: false, pastAppointment: PastAppointments).ConfigureAwait(false);
+                var appointments = await BookingService.Instance.GetAppointment(PastAppointments, PastAppointments == false, PageNumber, MaxItemsNumber, isRefreshRequired: true, orderDesc: PastAppointments).ConfigureAwait(false);
 
                 PageNumber++;
 

@@ -82,7 +82,7 @@ namespace FentaRia.ViewModels.Home
 
             // One item more than the carousel shows is requested, so the extra one shows more
             // exist. For example, with MaxItemsNumber 5, 6 are fetched and 5 shown.
-            var regularResources = await ResourceService.Instance.GetRegularResources(0, ForListView ? 25 : MaxItemsNumber + 1).ConfigureAwait(false);
+            var regularResources = await ResourceService.Instance.GetRegularResources(0, ForListView ? 25 : MaxItemsNumber + 1, true).ConfigureAwait(false);
 
             // Items are changed on the UI thread, because ConfigureAwait(false) may resume
             // elsewhere.

@@ -73,7 +73,7 @@ namespace FentaRia.ViewModels.Home
 
             // Unlike the doctors carousel, all regular locations are fetched, and the limit is
             // applied only when items are added.
-            var regularLocations = await LocationService.Instance.GetRegularLocation().ConfigureAwait(false);
+            var regularLocations = await LocationService.Instance.GetRegularLocation(true).ConfigureAwait(false);
 
             // Items are changed on the UI thread, because the awaited call may resume on a
             // background thread.

@@ -47,6 +47,7 @@ namespace FentaRia.ViewModels.Home
         private bool _isBtnCallBackEnabled;
         private bool _isImgMobileVisible;
         private bool _isImgFullNameVisible;
+        private Color _btnCallBackBackgroundColor, _txtTodayTextColor, _todayUnderlineBgColor, _tomorrowUnderlineBgColor, _nextDayUnderlineBgColor;
         #region command
 
         /// <summary>

@@ -1,5 +1,6 @@
 using FentaRia.APIServices;
 using FentaRia.GenericControls.Models;
+using TextType = FentaRia.GenericControls.Models.TextType;
 using FentaRia.Helpers;
 using FentaRia.Models;
 using FentaRia.UtilityClasses;

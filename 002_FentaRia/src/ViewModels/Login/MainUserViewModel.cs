@@ -3,6 +3,7 @@ using Xamarin.Forms;
 using FentaRia.GenericControls.Behaviors;
 using FentaRia.GenericControls.Interfaces;
 using FentaRia.GenericControls.Models;
+using TextType = FentaRia.GenericControls.Models.TextType;
 using FentaRia.Helpers;
 using FentaRia.Models;
 using System.Windows.Input;

@@ -2,6 +2,7 @@ using FentaRia.APIServices;
 using FentaRia.GenericControls.Behaviors;
 using FentaRia.GenericControls.Interfaces;
 using FentaRia.GenericControls.Models;
+using TextType = FentaRia.GenericControls.Models.TextType;
 using FentaRia.Models;
 using FentaRia.Services;
 using FentaRia.UtilityClasses;

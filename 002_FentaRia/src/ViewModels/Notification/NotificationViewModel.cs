@@ -189,7 +189,7 @@ namespace FentaRia.ViewModels.Notification
                 // already checked in; other types open nothing.
                 if (userNotifications.NotificationType == 0)
                 {
-                    Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(new Views.Home.BookingSuccessPage(userNotifications.AppointmentId));
+                    Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(new Views.Home.BookingSuccessPage(userNotifications.AppointmentId, "Notification"));
                 }
                 else if (userNotifications.NotificationType == 6 && userNotifications.IsCheck != 1)
                 {

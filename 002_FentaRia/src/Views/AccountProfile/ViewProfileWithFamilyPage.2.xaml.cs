@@ -297,7 +297,8 @@ namespace FentaRia.Views.AccountProfile
 			mainGrid.Children.Add(contentGrid);
 
 			var rootLayout = new RelativeLayout();
-			rootLayout.Children.Add(mainGrid);
+			// The plain list Add keeps the width and height constraints set on mainGrid above.
+			((IList<View>)rootLayout.Children).Add(mainGrid);
 			Content = rootLayout;
 		}
 	}

@@ -8,6 +8,7 @@ using FentaRia.ViewModels.BookingAppointment;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+using Application = Xamarin.Forms.Application;
 using Xamarin.Forms.Xaml;
 
 namespace FentaRia.Views.BookAppointment

@@ -25,6 +25,21 @@ namespace FentaRia.Views.BookAppointment
         }
 
         /// <summary>
+        /// The page is then its own binding context: Appointment is the tapped appointment, and
+        /// IsUpcoming shows the calendar, reschedule and separator only for an upcoming one.
+        /// </summary>
+        public UpcomingPastAppointmentDetails(AppointmentModel appointment, bool isUpcoming) : this()
+        {
+            Appointment = appointment;
+            IsUpcoming = isUpcoming;
+            BindingContext = this;
+        }
+
+        public AppointmentModel Appointment { get; }
+
+        public bool IsUpcoming { get; }
+
+        /// <summary>
         /// Builds the page in code; name and address taps share BtnLocationCommand, and calendar,
         /// reschedule and separator show only when IsUpcoming.
         /// </summary>

@@ -292,7 +292,7 @@ namespace FentaRia.Views.Home
             if (IsMonthOrDayChanged)
             {
                 DateTime dt = new DateTime(bookAppointmentViewModel.SelectedDate.Year, bookAppointmentViewModel.SelectedDate.Month, bookAppointmentViewModel.SelectedDate.Day);
-                await bookAppointmentViewModel.GetTimeSlotsForSelectedMonth(dt);
+                await bookAppointmentViewModel.GetTimeSlotsForSelectedMonth(dt, true);
                 IsMonthOrDayChanged = false;
                 await bookAppointmentViewModel.GetDates(dt.Year, dt.Month, dt.Day);
             }

@@ -107,8 +107,8 @@ namespace FentaRia.Views.Home
             {
                 // Only the first 10 upcoming appointments are fetched, so an appointment outside
                 // that page is not found and the method returns null.
-                var value = await BookingService.Instance.GetAppointment(includePast: false, includeFuture: true,
-                    pageNo: 1, pageLimit: 10, reset: true, silentCall: false);
+                var value = await BookingService.Instance.GetAppointment(includePastAppointments: false, includeFutureAppointments: true,
+                    pageNumber: 1, pageSize: 10, isRefreshRequired: true);
                 // A null result with an unauthorised token gets one re-validation and a single
                 // retry; if re-validation fails, the user is validated again and no model is
                 // built.
@@ -121,8 +121,8 @@ namespace FentaRia.Views.Home
                         return null;
                     }
 
-                    value = await BookingService.Instance.GetAppointment(includePast: false, includeFuture: true,
-                        pageNo: 1, pageLimit: 10, reset: true, silentCall: false);
+                    value = await BookingService.Instance.GetAppointment(includePastAppointments: false, includeFutureAppointments: true,
+                        pageNumber: 1, pageSize: 10, isRefreshRequired: true);
                 }
 
                 appointmentDetails = value?.Find(x => x.appointmentId == appointmentID);

@@ -106,7 +106,7 @@ namespace FentaRia.Views.Home
 
 		private static object Provide_IsAppoirnmentTypeStkVIsisble(DoctorDetailsViewModel source) => source;
 
-		private async Task AppointmentTypeSelected(AppointmentTypeModel appointmentType)
+		internal async Task AppointmentTypeSelected(AppointmentTypeModel appointmentType)
 		{
 			try
 			{
@@ -230,7 +230,7 @@ namespace FentaRia.Views.Home
 					navigation.BarTextColor = Color.Black;
 					navigation.BarTextColor = Color.White;
 				}
-				UpdatePageState();
+				UpdateNavigationBarColors();
 			}
 			catch (Exception ex)
 			{

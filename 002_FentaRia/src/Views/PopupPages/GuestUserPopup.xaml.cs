@@ -22,7 +22,7 @@ namespace FentaRia.Views.PopupPages
         /// Zero for locationID means no clinic was chosen, so Yes falls back to the default clinic
         /// search instead of starting registration.
         /// </summary>
-        public GuestUserPopup(string medicalCenterName, int locationID = 0, int resourceID = 0)
+        public GuestUserPopup(string medicalCenterName = "", int locationID = 0, int resourceID = 0)
         {
             InitializeComponent();
             this.medicalCenterName = medicalCenterName;
@@ -49,7 +49,7 @@ namespace FentaRia.Views.PopupPages
                     // than pushed a second time.
                     if (Navigation.ModalStack.Count == 0 || Navigation.ModalStack.Last().GetType() != typeof(DefaultPracticePage))
                     {
-                        DefaultPracticePage defaultPracticePage = new DefaultPracticePage(isDefaultClicked: true, latitude: Logger.DefaultLatitude, longitude: Logger.DefaultLongitude, place:"");
+                        DefaultPracticePage defaultPracticePage = new DefaultPracticePage(showDistance: true, lat: Logger.DefaultLatitude, lng: Logger.DefaultLongitude, CallFrom:"");
                         await Application.Current.MainPage.Navigation.PushModalAsync(defaultPracticePage);
                     }
                 }
@@ -110,7 +110,7 @@ namespace FentaRia.Views.PopupPages
                             // another thread.
                             Device.BeginInvokeOnMainThread(async () =>
                             {
-                                await Application.Current.MainPage.Navigation.PushModalAsync(new AccountStatusPage(fromPatient: true, medicalCenterName: medicalCenterName));
+                                await Application.Current.MainPage.Navigation.PushModalAsync(new AccountStatusPage(userExists: true, medicalCenterName: medicalCenterName));
                             });
                             
                         }
