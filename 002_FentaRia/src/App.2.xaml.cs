@@ -1,7 +1,6 @@
 using System;
 using FentaRia.Converters;
 using FentaRia.Helpers;
-using FentaRia.Resx;
 using OpenNETCF.IoC;
 using Plugin.Settings;
 using Xamarin.Forms;

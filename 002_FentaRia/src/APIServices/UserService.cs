@@ -1,7 +1,7 @@
 using FentaRia.Helpers;
 using FentaRia.Interfaces;
 using FentaRia.Models;
-using FentaRia.Models.UserDetails;
+using static FentaRia.Models.UserDetails;
 using FentaRia.Persistence;
 using FentaRia.SQLiteDB;
 using FentaRia.UtilityClasses;

@@ -1,4 +1,3 @@
-using FentaRia.EventDelegates;
 using FentaRia.Models;
 using System;
 using Xamarin.Essentials;

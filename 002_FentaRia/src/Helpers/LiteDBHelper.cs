@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using LiteDB;
 using FentaRia.Interfaces;
 using Xamarin.Forms;
-using FentaRia.Models.OfflineAppointment;
 
 namespace FentaRia.Helpers
 {

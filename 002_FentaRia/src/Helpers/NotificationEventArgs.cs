@@ -1,6 +1,4 @@
 using System;
-using FentaRia.Constants;
-using FentaRia.Extensions;
 using FentaRia.Services;
 using FentaRia.UtilityClasses;
 using FentaRia.ViewModels;

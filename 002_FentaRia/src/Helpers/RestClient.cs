@@ -3,7 +3,6 @@ using System.Net.Http;
 using System;
 using FentaRia.Helpers;
 using Newtonsoft.Json;
-using FentaRia.Constants;
 using Refit;
 using System.Net;
 using Plugin.Settings;
@@ -12,7 +11,6 @@ using System.IdentityModel.Tokens.Jwt;
 using Xamarin.Essentials;
 using FentaRia.UtilityClasses;
 using FentaRia.Services;
-using FentaRia.Services.Interfaces;
 using FentaRia.Models;
 using System.Net.Http.Headers;
 

@@ -2,7 +2,7 @@ using Acr.UserDialogs;
 using FentaRia.APIServices;
 using FentaRia.Interfaces;
 using FentaRia.Models;
-using FentaRia.Models.UserDetails;
+using static FentaRia.Models.UserDetails;
 using FentaRia.Persistence;
 using FentaRia.SQLiteDB;
 using FentaRia.UtilityClasses;

@@ -1,7 +1,6 @@
 using FentaRia.Interfaces;
 using FentaRia.Views;
 using FentaRia.Views.BookAppointment;
-using FentaRia.Views.Calendar;
 using FentaRia.Views.Home;
 using System;
 using System.Net.Http;
@@ -10,9 +9,7 @@ using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using System.Windows.Input;
-using FentaRia.Views.Authentication;
 using Rg.Plugins.Popup.Services;
-using FentaRia.ViewModels.CalendarViewModels;
 using FentaRia.APIServices;
 using FentaRia.UtilityClasses;
 using FentaRia.ViewModels.BookingAppointment;

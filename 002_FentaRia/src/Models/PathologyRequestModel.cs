@@ -1,6 +1,5 @@
 using FentaRia.Helpers;
 using FentaRia.ViewModels;
-using FentaRia.Views.BookingAppointment;
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;

@@ -1,4 +1,3 @@
-using FentaRia.Model.Response;
 using FentaRia.Services;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FentaRia.UtilityClasses;
-using static FentaRia.Constants.ApiConstants;
 
 namespace FentaRia.SQLiteDB
 {

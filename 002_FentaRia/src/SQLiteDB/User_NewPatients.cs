@@ -2,7 +2,6 @@ using SQLite;
 using System;
 using System.Linq;
 using FentaRia.UtilityClasses;
-using static FentaRia.Constants.ApiConstants;
 
 namespace FentaRia.SQLiteDB
 {

@@ -3,7 +3,6 @@ using FentaRia.UtilityClasses;
 using SQLite;
 using System;
 using System.Collections.ObjectModel;
-using static FentaRia.Constants.ApiConstants;
 
 namespace FentaRia.SQLiteDB
 {

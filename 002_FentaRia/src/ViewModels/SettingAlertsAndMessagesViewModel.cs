@@ -6,7 +6,6 @@ using FentaRia.UtilityClasses;
 using FentaRia.Views.Home;
 using FentaRia.Views.PopupPages;
 using System;
-using FentaRia.Enums;
 using Rg.Plugins.Popup.Extensions;
 using System.Windows.Input;
 using Xamarin.Forms;

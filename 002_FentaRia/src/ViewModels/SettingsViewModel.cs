@@ -4,7 +4,6 @@ using FentaRia.Models;
 using FentaRia.UtilityClasses;
 using FentaRia.Views.Home;
 using FentaRia.Views.PopupPages;
-using FentaRia.Views.RequestRepeatPrescriptionViews;
 using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Services;
 using System;

@@ -1,11 +1,9 @@
 using FentaRia.APIServices;
-using FentaRia.Constants;
 using FentaRia.Helpers;
 using FentaRia.Interfaces;
 using FentaRia.Models;
 using FentaRia.UtilityClasses;
 using FentaRia.Views.AccountProfile;
-using FentaRia.Views.Appointment;
 using FentaRia.Views.Default_Medical_Practice;
 using FentaRia.Views.DoctorDetails;
 using FentaRia.Views.Home;

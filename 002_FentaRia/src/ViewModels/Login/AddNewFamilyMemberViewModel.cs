@@ -14,8 +14,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
 using Application = Xamarin.Forms.Application;
-using FentaRia.Views.Tabbar;
-using FentaRia.ViewModels.Schedule;
 using FentaRia.GenericControls.Interfaces;
 
 namespace FentaRia.ViewModels.Login

@@ -1,13 +1,11 @@
 using Acr.UserDialogs;
 using FentaRia.APIServices;
-using FentaRia.Enums;
 using FentaRia.Helpers;
 using FentaRia.Models;
 using FentaRia.Services;
 using FentaRia.UtilityClasses;
 using FentaRia.Views.Home;
 using FentaRia.Views.PopupPages;
-using FentaRia.Views.RequestRepeatPrescriptionViews;
 using Rg.Plugins.Popup.Extensions;
 using Xamarin.CommunityToolkit.ObjectModel;
 using Xamarin.CommunityToolkit.UI.Views;

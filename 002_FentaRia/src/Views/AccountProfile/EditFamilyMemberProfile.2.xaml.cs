@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using FentaRia.Helper;
 using FentaRia.SQLiteDB;
 using FentaRia.Resources;
 using FentaRia.ViewModels.Login;

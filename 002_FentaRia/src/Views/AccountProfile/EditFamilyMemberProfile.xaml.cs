@@ -1,9 +1,7 @@
 using System;
 using FentaRia.ContentViews;
 using FentaRia.CustomControl;
-using FentaRia.Models.EMRs;
 using FentaRia.SQLiteDB;
-using FentaRia.Views.EMRs;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;

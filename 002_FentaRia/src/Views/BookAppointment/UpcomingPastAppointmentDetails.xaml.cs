@@ -1,12 +1,9 @@
 using System;
 using FentaRia.ViewModels.BookingAppointment;
 using Xamarin.CommunityToolkit.UI.Views;
-using FentaRia.Proxy;
 using FentaRia.Models;
 
 using OpenNETCF.IoC;
-using FentaRia.Data;
-using FentaRia.CommonModel.IoC;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

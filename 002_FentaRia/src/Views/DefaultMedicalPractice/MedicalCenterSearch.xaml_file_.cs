@@ -4,10 +4,7 @@ using Xamarin.Forms.Xaml;
 using FentaRia.CustomControl;
 using FentaRia.UtilityClasses;
 using FentaRia.ViewModels.DefaultMedicalPractice;
-using FentaRia.ViewModels.VisitNow;
 using FentaRia.Interfaces;
-using FentaRia.ViewModels.PastForm;
-using FentaRia.Views.VisitForms;
 
 namespace FentaRia.Views.DefaultMedicalPractice
 {

@@ -2,7 +2,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Skeleton;
 using FentaRia.CustomControl;
-using FentaRia.ViewModels.RegisteredPatientViewModel;
 using FentaRia.ViewModels;
 using FentaRia.Models;
 using Plugin.Settings;

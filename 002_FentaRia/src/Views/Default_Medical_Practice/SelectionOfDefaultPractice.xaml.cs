@@ -1,7 +1,6 @@
 using FentaRia.Interfaces;
 using FentaRia.Models;
 using FentaRia.Services;
-using FentaRia.Services.DataService;
 using FentaRia.UtilityClasses;
 using FentaRia.ViewModels.DefaultMedicalPractice;
 using Rg.Plugins.Popup.Extensions;

@@ -1,7 +1,6 @@
 using System;
 using FentaRia.Resources;
 using FentaRia.Views.PopupPages;
-using FentaRia.Methodes;
 using FentaRia.ViewModels.DoctorDetails;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -10,13 +9,10 @@ using Rg.Plugins.Popup.Extensions;
 using Device = Xamarin.Forms.Device;
 using Application = Xamarin.Forms.Application;
 using TabbedPage = Xamarin.Forms.TabbedPage;
-using Languages = FentaRia.Resources.Languages;
-using FentaRia.Controls;
 using UniversalBeacon.Library.Core.Entities;
 using UniversalBeacon.Library.Core.Interfaces;
 using PopupPage = Rg.Plugins.Popup.Pages.PopupPage;
 using FentaRia.CustomControl;
-using FentaRia.ViewModels.BusinessPermissions;
 
 namespace FentaRia.Views.DoctorDetails
 {

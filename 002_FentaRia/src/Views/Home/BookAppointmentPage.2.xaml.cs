@@ -1,7 +1,5 @@
 using FentaRia.CustomControl;
-using FentaRia.Injection;
 using FentaRia.Models;
-using FentaRia.Practises.Repository;
 using FentaRia.UtilityClasses;
 using FentaRia.ViewModels;
 using FentaRia.ViewModels.BookingAppointment;

@@ -1,11 +1,9 @@
 using FentaRia.CustomControl;
 using FentaRia.Interfaces;
 using FentaRia.Models;
-using FentaRia.Utility;
 using FentaRia.UtilityClasses;
 using FentaRia.ViewModels;
 using FentaRia.ViewModels.BookingAppointment;
-using FentaRia.Views.CallRequest;
 using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Services;
 using System;

@@ -1,14 +1,9 @@
-using FentaRia.Data;
 using FentaRia.Models;
-using FentaRia.ServiceClasses;
 using FentaRia.ViewModels;
-using FentaRia.Views.Consent;
-using FentaRia.Views.Queue;
 using Plugin.Connectivity;
 using Plugin.LocalNotification;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static FentaRia.Views.BaseView;
 
 namespace FentaRia.Views.Home
 {

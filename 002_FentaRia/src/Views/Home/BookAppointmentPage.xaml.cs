@@ -4,15 +4,11 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Acr.UserDialogs;
-using FentaRia.Common;
 using FentaRia.CustomControl;
 using FentaRia.Models;
-using FentaRia.RestService;
 using FentaRia.ViewModels.BookingAppointment;
 using FentaRia.ViewModels.DoctorDetails;
-using FentaRia.ViewModels.SearchDoctor;
 using FentaRia.UtilityClasses;
-using FentaRia.Webservices;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,7 +1,4 @@
-using FentaRia.Constants;
-using FentaRia.Controls;
 using FentaRia.Interfaces;
-using FentaRia.Interfaces.Home;
 using FentaRia.Models;
 using FentaRia.Services;
 using FentaRia.ViewModels.DoctorDetails;

@@ -1,8 +1,6 @@
 using System.Net.Http;
 using FentaRia.CustomControl;
-using FentaRia.Extensions;
 using FentaRia.Models;
-using FentaRia.Services.Auth;
 using FentaRia.ViewModels;
 using FentaRia.ViewModels.DoctorDetails;
 using Plugin.Media;
@@ -15,8 +13,6 @@ using LayoutOptions = Xamarin.Forms.LayoutOptions;
 using Xamarin.Essentials;
 using FentaRia.Services;
 using Rg.Plugins.Popup.Services;
-using FentaRia.Views.Popups;
-using FentaRia.Views.PostUserData;
 using Plugin.Permissions;
 using FentaRia.ViewModels.Home;
 

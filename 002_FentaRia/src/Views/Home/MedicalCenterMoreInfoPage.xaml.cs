@@ -5,8 +5,6 @@ using FentaRia.Models;
 using FentaRia.Services;
 using FentaRia.UtilityClasses;
 using FentaRia.ViewModels.BookingAppointment;
-using FentaRia.Views.SearchList;
-using FentaRia.Views.Settings;
 using Microsoft.Azure.CognitiveServices.Vision.ComputerVision.Models;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

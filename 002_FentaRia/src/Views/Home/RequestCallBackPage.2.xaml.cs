@@ -1,6 +1,4 @@
 using System;
-using FentaRia.CommonMethods;
-using FentaRia.Database;
 using FentaRia.Models;
 using FentaRia.ViewModels.Common;
 using FentaRia.ViewModels.DoctorDetails;

@@ -1,12 +1,6 @@
-using FentaRia.Localization;
-using FentaRia.Models.DoctorDetails;
 using FentaRia.Services;
 using FentaRia.ViewModels;
 using FentaRia.ViewModels.DoctorDetails;
-using FentaRia.ViewModels.Offlines;
-using FentaRia.Views.HomeMenuMaster;
-using FentaRia.Views.HomeMenuMaster.SearchingDoctors;
-using FentaRia.Views.HomeMenuMaster.SearchingDoctors.Offlines;
 using OpenNETCF.IoC;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,7 @@
 using Acr.UserDialogs;
 using FentaRia.CustomControl;
-using FentaRia.Locator;
 using FentaRia.ViewModels;
 using FentaRia.ViewModels.DoctorDetails;
-using FentaRia.Views.Booking;
 using Xamarin.CommunityToolkit.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -11,7 +11,6 @@ using Rg.Plugins;
 using FentaRia.Interfaces;
 using FentaRia.Views.Default_Medical_Practice;
 using FentaRia.Helpers;
-using FentaRia.DBManager;
 using FentaRia.CustomControl;
 
 namespace FentaRia.Views.Login

@@ -1,10 +1,6 @@
-using FentaRia.Constants;
 using FentaRia.CustomControl;
 using FentaRia.Models;
-using FentaRia.Models.InputModels;
 using FentaRia.Services;
-using FentaRia.Services.Api;
-using FentaRia.Services.Localization;
 using FentaRia.UtilityClasses;
 using FentaRia.ViewModels.Login;
 using Rg.Plugins.Popup.Services;

@@ -1,7 +1,6 @@
 using FentaRia.Services;
 using FentaRia.SQLiteDB;
 using FentaRia.ViewModels.Notification;
-using FentaRia.ViewModels.Screens;
 using System;
 using System.Linq;
 using Xamarin.Forms;

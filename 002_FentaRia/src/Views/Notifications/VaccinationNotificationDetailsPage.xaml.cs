@@ -6,8 +6,6 @@ using Xamarin.Essentials;
 
 
 using LiteDB;
-using FentaRia.Model.Notification;
-using FentaRia.ViewModels.Booking;
 using FentaRia.ViewModels.Notification;
 
 namespace FentaRia.Views.Notifications

@@ -2,10 +2,7 @@ using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using FentaRia.Enum;
-using FentaRia.Serializables.Notification;
 using FentaRia.ViewModels.Notification;
-using FentaRia.IoC;
 
 namespace FentaRia.Views.Notifications
 {

@@ -1,5 +1,4 @@
 using FentaRia.APIServices;
-using FentaRia.Enums;
 using FentaRia.Helpers;
 using FentaRia.Models;
 using FentaRia.UtilityClasses;

@@ -1,7 +1,6 @@
 using FentaRia.APIServices;
 using FentaRia.ViewModels.Home;
 using FentaRia.UtilityClasses;
-using FentaRia.Views.MainPages;
 using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;

@@ -1,6 +1,5 @@
 using FentaRia.CustomControl;
 using FentaRia.Models;
-using FentaRia.Utility;
 using LiteDB;
 using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Pages;
