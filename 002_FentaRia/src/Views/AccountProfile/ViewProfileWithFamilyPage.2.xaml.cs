@@ -234,7 +234,7 @@ namespace FentaRia.Views.AccountProfile
 			FamilyList = new CollectionView
 			{
 				VerticalScrollBarVisibility = ScrollBarVisibility.Never,
-				ItemTemplate = new DataTemplate(LoadFamilyMemberTemplate)
+				ItemTemplate = CreateFamilyMemberTemplate()
 			};
 			Grid.SetRow(FamilyList, 0);
 			FamilyList.SetBinding(ItemsView.ItemsSourceProperty, "FamilyMembernewList");

@@ -6,17 +6,8 @@ using Xamarin.Forms.Xaml;
 
 namespace FentaRia.Views.AccountProfile
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewProfileWithFamilyPage : ContentPage
     {
-        public ViewProfileWithFamilyPage()
-        {
-            InitializeComponent();
-            // The view model comes from the container rather than XAML, so the page needs no
-            // constructor arguments.
-            BindingContext = Ioc.Default.ResolveValue<ViewProfileWithFamilyViewModel>();
-        }
-
         /// <summary>
         /// Builds one card per family member: a separator, name and relation, date of birth and
         /// gender, then an optional separator, all inside a SwipeView with a right-side Delete

@@ -146,7 +146,7 @@ namespace FentaRia.Views.Home
             var infiniteScroll = new InfiniteScrollBehavior();
             infiniteScroll.SetBinding(InfiniteScrollBehavior.IsLoadingMoreProperty, "isBusyRegularDoctors");
             regularDoctorListView.Behaviors.Add(infiniteScroll);
-            regularDoctorListView.ItemTemplate = new DataTemplate(CreateRegularDoctorCell);
+            regularDoctorListView.ItemTemplate = new DataTemplate(CreateFavDoctorCell);
             contentGrid.Children.Add(regularDoctorListView);
 
             var shimmerBackground = new Grid

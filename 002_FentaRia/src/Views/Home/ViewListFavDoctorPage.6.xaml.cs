@@ -6,22 +6,14 @@ namespace FentaRia.Views.Home
 {
     public partial class ViewListFavDoctorPage : ContentPage
     {
-        public ViewListFavDoctorPage()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
-        /// The template is built here rather than in the constructor, so it is replaced by a new
-        /// DataTemplate every time the page appears.
+        /// The loading placeholder row of the regular doctors' shimmer list.
         /// </summary>
-        protected override void OnAppearing()
+        private object CreateShimmerCell()
         {
-            base.OnAppearing();
-
             // Each row is built in code as a fixed shimmer card. It does not bind to any item
             // field except IsBusy.
-            listOfDoc.ItemTemplate = new DataTemplate(() =>
+            return new DataTemplate(() =>
             {
                 return new ViewCell()
                 {
@@ -228,7 +220,7 @@ namespace FentaRia.Views.Home
                         }
                     }
                 };
-            });
+            }).CreateContent();
         }
 
         /// <summary>
