@@ -1,5 +1,6 @@
 using System.Windows.Input;
 using Xamarin.CommunityToolkit.Behaviors;
+using Xamarin.Forms;
 
 namespace FentaRia.GenericControls.Interfaces
 {
@@ -38,6 +39,9 @@ namespace FentaRia.GenericControls.Interfaces
 
         // Setup the binding to the control. The managing control calls this to take ownership of the field //
         void SetupBinding(IGenericControl control);
+
+        // The colour the owning control shows for the current validation state //
+        Color GetValidationColor();
 
         //Indicates a question mark will shows always on the control //
         bool HelpIconAlwaysShown { get; set; }

@@ -73,7 +73,7 @@ namespace FentaRia.ViewModels.Login
                         // Nothing is built or sent unless every field passes its mandatory, format
                         // and custom checks; the casts and Trim calls below rely on that having
                         // happened.
-                        if (!await Form.Validate())
+                        if (!await Form.Validate(true))
                             return;
 
                         var userModel = new RegisterUserRequestModel
