@@ -1,7 +1,6 @@
 using System;
 using FentaRia.Converters;
 using FentaRia.Helpers;
-using FentaRia.Resx;
 using OpenNETCF.IoC;
 using Plugin.Settings;
 using Xamarin.Forms;
@@ -48,7 +47,7 @@ namespace FentaRia
             resources.Add("EntryLabelColor", Color.FromHex("#C0C0C0"));
             resources.Add("EntryFrameColor", Color.FromHex("#F0F0F0"));
 
-            resources.Add("NavigationBarTemplate", new ControlTemplate(LoadNavigationBarTemplate));
+            resources.Add("NavigationBarTemplate", new ControlTemplate(LoadHeaderTemplate));
 
             double medium = Device.GetNamedSize(NamedSize.Medium, typeof(Label));
             double large = Device.GetNamedSize(NamedSize.Large, typeof(Label));

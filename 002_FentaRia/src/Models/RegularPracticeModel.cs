@@ -3,10 +3,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using static FentaRia.Helpers.AttachedProperties;
-using FentaRia.Extensions;
 using Xamarin.Forms;
 using FentaRia.Interfaces;
-using static FentaRia.Constants.GeneralConstants;
 using Rg.Plugins.Popup.Extensions;
 using FentaRia.Views.PopupPages;
 using FentaRia.Views.Home;
@@ -28,6 +26,7 @@ namespace FentaRia.Models
         public string MedicalCentreName { get; set; }
         public string PrescriptionTxt { get; set; }
         public int MPCID { get; set; }
+        public Color LblBackgroundColor { get; set; }
         public bool IsRepeatDescriptionDisabled { get; set; }
         public bool CanRepeatPrescription
         {

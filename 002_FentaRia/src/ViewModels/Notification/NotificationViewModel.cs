@@ -3,10 +3,6 @@ using FentaRia.Models;
 using FentaRia.Persistence;
 using FentaRia.SQLiteDB;
 using FentaRia.UtilityClasses;
-using FentaRia.ViewModels.Header;
-using FentaRia.Views.Appointment;
-using FentaRia.Views.Booking;
-using FentaRia.Views.Menu;
 using FentaRia.Views.Notifications;
 using Newtonsoft.Json;
 using Rg.Plugins.Popup.Extensions;
@@ -189,7 +185,7 @@ namespace FentaRia.ViewModels.Notification
                 // already checked in; other types open nothing.
                 if (userNotifications.NotificationType == 0)
                 {
-                    Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(new Views.Home.BookingSuccessPage(userNotifications.AppointmentId));
+                    Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(new Views.Home.BookingSuccessPage(userNotifications.AppointmentId, "Notification"));
                 }
                 else if (userNotifications.NotificationType == 6 && userNotifications.IsCheck != 1)
                 {

@@ -1,10 +1,8 @@
-using FentaRia.Constants;
 using FentaRia.Interfaces;
 using FentaRia.Models;
 using FentaRia.Services;
 using FentaRia.ViewModels;
 using FentaRia.ViewModels.DoctorDetails;
-using FentaRia.Views.Home.Booking;
 using Rg.Plugins.Popup.Services;
 using System;
 using System.Linq;
@@ -12,16 +10,10 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using FentaRia.UtilityClasses;
 using FentaRia.Helpers;
-using static FentaRia.Constants.Enums;
 using System.Threading.Tasks;
-using FentaRia.Containers;
 using Refit;
-using FentaRia.ViewModels.Reviews;
 using FentaRia.Views.PopupPages;
-using FentaRia.Controls;
-using FentaRia.Views.Home.Notifications;
 using FentaRia.Views.Login;
-using FentaRia.Views.Home.EasyPay;
 using System.Security.Cryptography.X509Certificates;
 using Newtonsoft.Json;
 using System.Timers;
@@ -29,14 +21,12 @@ using System.Net.Http;
 using Acr.UserDialogs;
 using Xamarin.Essentials;
 using Size = Xamarin.Forms.Size;
-using static FentaRia.Helpers.CommonUtility;
 using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 
 namespace FentaRia.Views.Home
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class MedicalCenterDetails : ContentPage
 	{
 		#region DataBinding
@@ -107,7 +97,7 @@ namespace FentaRia.Views.Home
 
 		private static object Provide_IsAppoirnmentTypeStkVIsisble(DoctorDetailsViewModel source) => source;
 
-		private async Task AppointmentTypeSelected(AppointmentTypeModel appointmentType)
+		internal async Task AppointmentTypeSelected(AppointmentTypeModel appointmentType)
 		{
 			try
 			{
@@ -231,7 +221,7 @@ namespace FentaRia.Views.Home
 					navigation.BarTextColor = Color.Black;
 					navigation.BarTextColor = Color.White;
 				}
-				UpdatePageState();
+				UpdateNavigationBarColors();
 			}
 			catch (Exception ex)
 			{

@@ -1,6 +1,4 @@
 using System;
-using FentaRia.CommonMethods;
-using FentaRia.Database;
 using FentaRia.Models;
 using FentaRia.ViewModels.Common;
 using FentaRia.ViewModels.DoctorDetails;
@@ -9,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace FentaRia.Views.Home
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class RequestCallBackPage : ContentPage
     {
         #region Private Members
