@@ -17,10 +17,10 @@ namespace Android.App
 {
 	public static class ActivityThread
 	{
-		// The stand-in device's display: 1080 x 2160 usable (2280 with the system bars) at 2.75 density.
+		// The stand-in device's display: 1080 x 2340 pixels at 2.75 density, 2220 of them usable (the rest are the system bars).
 		internal const int WidthPixels = 1080;
-		internal const int HeightPixels = 2160;
-		internal const int RealHeightPixels = 2280;
+		internal const int HeightPixels = 2220;
+		internal const int RealHeightPixels = 2340;
 		internal const float Density = 2.75f;
 
 		static readonly object gate = new object ();
