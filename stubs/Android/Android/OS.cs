@@ -47,7 +47,8 @@ namespace Android.OS
 			Thread = Thread.CurrentThread;
 		}
 
-		public Thread Thread { get; }
+		/// <summary>The thread that runs this looper's queue; for the main looper, the host's thread that last ran the main loop.</summary>
+		public Thread Thread { get; private set; }
 		public bool IsCurrentThread => Thread == Thread.CurrentThread;
 
 		public static Looper MyLooper () => current;
@@ -112,12 +113,23 @@ namespace Android.OS
 				queue.RemoveAll (m => m.action == action);
 		}
 
+		/// <summary>The thread that runs the main loop is the main thread, with the main thread's synchronization context.</summary>
+		void TakeThread ()
+		{
+			if (Thread == Thread.CurrentThread)
+				return;
+			Thread = Thread.CurrentThread;
+			if (this == mainLooper && !(SynchronizationContext.Current is LooperSynchronizationContext))
+				SynchronizationContext.SetSynchronizationContext (new LooperSynchronizationContext (this));
+		}
+
 		/// <summary>
 		/// Runs due actions on the calling thread until the condition holds, Quit is called or the
 		/// timeout passes; returns whether the condition held.
 		/// </summary>
 		internal bool RunUntil (Func<bool> condition, TimeSpan timeout)
 		{
+			TakeThread ();
 			long deadline = timeout == Timeout.InfiniteTimeSpan ? long.MaxValue : System.Environment.TickCount64 + (long) timeout.TotalMilliseconds;
 			while (true) {
 				if (condition ())
@@ -146,6 +158,7 @@ namespace Android.OS
 		/// <summary>Runs the actions that are due now; returns how many ran.</summary>
 		internal int RunPending ()
 		{
+			TakeThread ();
 			int ran = 0;
 			while (true) {
 				Action next = null;

@@ -91,21 +91,26 @@ namespace Android.Runtime
 		static readonly ConcurrentDictionary<IntPtr, object> objects = new ConcurrentDictionary<IntPtr, object> ();
 		static readonly ConcurrentDictionary<string, IntPtr> classes = new ConcurrentDictionary<string, IntPtr> ();
 
+		/// <summary>A peer is held weakly, as a Java object does not keep its managed peer alive; a marshaled value is held until its reference is deleted.</summary>
 		internal static IntPtr NewHandle (object value)
 		{
 			var handle = new IntPtr (Interlocked.Increment (ref nextHandle));
-			objects [handle] = value;
+			Bind (handle, value);
 			return handle;
 		}
 
 		internal static void Bind (IntPtr handle, object value)
 		{
 			if (handle != IntPtr.Zero)
-				objects [handle] = value;
+				objects [handle] = value is IJavaObject ? new WeakReference (value) : value;
 		}
 
-		internal static object Lookup (IntPtr handle) =>
-			handle != IntPtr.Zero && objects.TryGetValue (handle, out var value) ? value : null;
+		internal static object Lookup (IntPtr handle)
+		{
+			if (handle == IntPtr.Zero || !objects.TryGetValue (handle, out var value))
+				return null;
+			return value is WeakReference weak ? weak.Target : value;
+		}
 
 		internal static void Release (IntPtr handle) => objects.TryRemove (handle, out _);
 
