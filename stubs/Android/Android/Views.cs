@@ -303,13 +303,14 @@ namespace Android.Views
 		public Color StatusBarColor { get; private set; }
 		public SoftInput SoftInputMode { get; private set; }
 		internal int ContentLayout { get; set; }
+		internal int BackgroundResource { get; private set; }
 
 		public void AddFlags (WindowManagerFlags flags) => Flags |= flags;
 		public void ClearFlags (WindowManagerFlags flags) => Flags &= ~flags;
 		public void SetStatusBarColor (Color color) => StatusBarColor = color;
 		public void SetSoftInputMode (SoftInput mode) => SoftInputMode = mode;
 		public void SetLayout (int width, int height) => decor.LayoutParameters = new ViewGroup.LayoutParams (width, height);
-		public void SetBackgroundDrawableResource (int resId) => decor.Background = new ColorDrawable (Color.Transparent);
+		public void SetBackgroundDrawableResource (int resId) => BackgroundResource = resId;
 		public View FindViewById (int id) => decor.FindViewById (id);
 	}
 
