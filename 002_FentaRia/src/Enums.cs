@@ -59,5 +59,21 @@ namespace FentaRia
 		public static IEnumerable<ListItem<Relationship?>> Relationships = GetRelationships();
 		public static IEnumerable<ListItem<Gender?>> Genders = GetGenders();
 		public static IEnumerable<ListItem<string>> IdentityGenders = GetIdentityGenders();
+
+		/// <summary>
+		/// The type stored with a UserNotification. 0 (a booking) and 6 (arrived at the practice,
+		/// check in now) are the numbers the notification list and check-in page test for.
+		/// </summary>
+		public enum NotificationType
+		{
+			AppointmentScheduling = 0,
+			BehindAlert = 1,
+			OwnTurnConfirmation = 2,
+			ComeNowForEarlyCheckIn = 3,
+			ConfirmYourVisit = 4,
+			CancellationMedicalCenter = 5,
+			CheckInGo = 6,
+			OtherGeneralNotification = 7
+		}
 	}
 }

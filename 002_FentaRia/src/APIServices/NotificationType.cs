@@ -1,13 +1,16 @@
 namespace FentaRia.APIServices
 {
     /// <summary>
-    /// Members carry implicit values 0 to 2 in declaration order, so reordering changes any stored
+    /// Members carry implicit values 0 to 5 in declaration order, so reordering changes any stored
     /// or sent number.
     /// </summary>
     public enum NotificationType
     {
         AppointmentConfirm,
         AppointmentReminder,
-        MedicalPracticeCheckIn
+        MedicalPracticeCheckIn,
+        ComeNowForEarlyCheckIn,
+        CheckInAvailable,
+        NumberInLine
     }
 }
