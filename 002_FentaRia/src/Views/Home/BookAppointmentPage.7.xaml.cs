@@ -1,25 +1,14 @@
-using FentaRia.Data;
 using FentaRia.Models;
-using FentaRia.ServiceClasses;
 using FentaRia.ViewModels;
-using FentaRia.Views.Consent;
-using FentaRia.Views.Queue;
 using Plugin.Connectivity;
 using Plugin.LocalNotification;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static FentaRia.Views.BaseView;
 
 namespace FentaRia.Views.Home
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class BookAppointmentPage : ContentPage
     {
-        public BookAppointmentPage()
-        {
-            InitializeComponent();
-        }
-
         private DataTemplate CreateLoadingTemplate()
         {
             // The factory runs once per cell, so every row gets its own grid and frames.

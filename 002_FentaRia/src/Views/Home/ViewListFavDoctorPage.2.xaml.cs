@@ -1,12 +1,6 @@
-using FentaRia.Localization;
-using FentaRia.Models.DoctorDetails;
 using FentaRia.Services;
 using FentaRia.ViewModels;
 using FentaRia.ViewModels.DoctorDetails;
-using FentaRia.ViewModels.Offlines;
-using FentaRia.Views.HomeMenuMaster;
-using FentaRia.Views.HomeMenuMaster.SearchingDoctors;
-using FentaRia.Views.HomeMenuMaster.SearchingDoctors.Offlines;
 using OpenNETCF.IoC;
 using System;
 using System.Collections.Generic;
@@ -19,7 +13,6 @@ using Xamarin.Forms.Xaml;
 
 namespace FentaRia.Views.Home
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewListFavDoctorPage : ContentPage
     {
         #region Renderer
@@ -34,13 +27,6 @@ namespace FentaRia.Views.Home
         private Label imgLogo;
         private Image imgBack;
         private ListView regularDoctorListView;
-
-        public ViewListFavDoctorPage()
-        {
-            InitializeComponent();
-            this.Content = grid;
-           
-        }
 
         /// <summary>
         /// Builds the page in code. The binding paths are plain strings resolved against the
@@ -160,7 +146,7 @@ namespace FentaRia.Views.Home
             var infiniteScroll = new InfiniteScrollBehavior();
             infiniteScroll.SetBinding(InfiniteScrollBehavior.IsLoadingMoreProperty, "isBusyRegularDoctors");
             regularDoctorListView.Behaviors.Add(infiniteScroll);
-            regularDoctorListView.ItemTemplate = new DataTemplate(CreateRegularDoctorCell);
+            regularDoctorListView.ItemTemplate = new DataTemplate(CreateFavDoctorCell);
             contentGrid.Children.Add(regularDoctorListView);
 
             var shimmerBackground = new Grid
