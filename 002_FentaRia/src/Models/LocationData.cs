@@ -57,10 +57,9 @@ namespace FentaRia.Models
 
         /// <summary>
         /// The photo decoded from photoData, or the default practice image when there is none.
-        /// Not stored and not sent.
+        /// Not stored.
         /// </summary>
         [BsonIgnore]
-        [Newtonsoft.Json.JsonIgnore]
         public ImageSource Image
         {
             get
