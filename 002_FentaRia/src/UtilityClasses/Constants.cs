@@ -7,10 +7,10 @@ namespace FentaRia.UtilityClasses
     /// </summary>
     public static class Constants
     {
-        public static readonly string UATDiscoveryEndpoint =
+        public static string UATDiscoveryEndpoint =
             "https://identity-uat.example/oxauth/.well-known/openid-configuration";
 
-        public static readonly string ProdDiscoveryEndpoint =
+        public static string ProdDiscoveryEndpoint =
             "https://identity.example/oxauth/.well-known/openid-configuration";
 
         /// <summary>

@@ -49,9 +49,11 @@ namespace FentaRia.UtilityClasses
         /// The {0} and {1} placeholders are filled by callers with string.Format: input and key for
         /// the first two URLs, and an added fields value for PlacesQuery.
         /// </summary>
-        public static readonly string Locationsearch = "https://maps.googleapis.com/maps/api/place/autocomplete/json?input={0}&types=(cities)&components=country:au&key={1}";
-        public static readonly string PlacesQuery = "https://maps.googleapis.com/maps/api/place/details/json?placeid={0}&fields={1}&key={2}";
-        public static readonly string Postalcodesearch = "https://www.fentaria.example/Umbraco/api/LocationsApi/SuburbSearch?Country=AU&Query={0}&Latitude=0&Longitude=0";
+        public static string Locationsearch = "https://maps.googleapis.com/maps/api/place/autocomplete/json?input={0}&types=(cities)&components=country:au&key={1}";
+        public static string PlacesQuery = "https://maps.googleapis.com/maps/api/place/details/json?placeid={0}&fields={1}&key={2}";
+        public static string Postalcodesearch = "https://www.fentaria.example/Umbraco/api/LocationsApi/SuburbSearch?Country=AU&Query={0}&Latitude=0&Longitude=0";
+        public static string IpAddressQuery = "https://api.ipify.org/?format=json";
+        public static string IpLocationQuery = "http://ip-api.com/json/";
         public static readonly string Postalcodesearchtoken = "YOUR_POSTCODE_SEARCH_TOKEN";
         public static string IP;
         private static string LogFileName = "";
@@ -145,7 +147,7 @@ namespace FentaRia.UtilityClasses
             {
                 HttpClient httpClient = new HttpClient();
                 // Every call creates a new HttpClient.
-                var IPAddress = await httpClient.GetAsync("https://api.ipify.org/?format=json");
+                var IPAddress = await httpClient.GetAsync(IpAddressQuery);
                 var contents = await IPAddress.Content.ReadAsStringAsync();
                 var Ip = JsonConvert.DeserializeObject<IpAddress>(contents);
                 // The IP is stored before GetLatLog runs; a failure there is caught inside
@@ -207,7 +209,7 @@ namespace FentaRia.UtilityClasses
                 HttpClient httpClient = new HttpClient();
                 // The IP fallback does not send "GetLatLongs", so subscribers are not told when
                 // these values change.
-                var IPAddress = await httpClient.GetAsync("http://ip-api.com/json/");
+                var IPAddress = await httpClient.GetAsync(IpLocationQuery);
                 var contents = await IPAddress.Content.ReadAsStringAsync();
                 var latLong = JsonConvert.DeserializeObject<LatLog>(contents);
                 DefaultLatitude = Convert.ToDouble(latLong.lat);
