@@ -6,12 +6,28 @@ namespace FentaRia.Behaviors
 {
     /// <summary>
     /// Entry behaviour that inserts the mask's literal characters as the user types; every
-    /// character other than 'X' in Mask is a literal.
+    /// character other than UnMaskedCharacter ('X' by default) in Mask is a literal.
     /// </summary>
     class MaskedBehavior : Behavior<Entry>
     {
         string _mask = "";
+        char _unMaskedCharacter = 'X';
         IDictionary<int, char> _positions;
+
+        /// <summary>
+        /// The mask character that stands for a typed character.
+        /// </summary>
+        public char UnMaskedCharacter
+        {
+            get { return _unMaskedCharacter; }
+            set { _unMaskedCharacter = value; SetPositions(); }
+        }
+
+        /// <summary>
+        /// When true, a literal that follows the typed text is added as soon as the text reaches
+        /// it, e.g. "09" becomes "09/" for the mask "XX/XXXX".
+        /// </summary>
+        public bool AutoAddMaskCharacter { get; set; }
 
         public string Mask
         {
@@ -52,7 +68,7 @@ namespace FentaRia.Behaviors
 
             for (var i = 0; i < Mask.Length; i++)
             {
-                if (Mask[i] != 'X')
+                if (Mask[i] != UnMaskedCharacter)
                 {
                     positions.Add(i, Mask[i]);
                 }
@@ -61,6 +77,11 @@ namespace FentaRia.Behaviors
             _positions = positions;
         }
         
+        bool IsLiteralAt(int index, char c)
+        {
+            return _positions != null && _positions.TryGetValue(index, out char literal) && literal == c;
+        }
+
         void OnEntryTextChanged(object sender, TextChangedEventArgs args)
         {
             Entry entry = (Entry)sender;
@@ -68,11 +89,11 @@ namespace FentaRia.Behaviors
             string text = entry.Text;
 
           
-                // Rejects a last typed character that is neither a digit nor a space, so only
-                // digits, spaces and a leading '+' can stay in the text.
+                // Rejects a last typed character that is neither a digit, a space nor the mask's
+                // literal at that place, so only those and a leading '+' can stay in the text.
                 if (!string.IsNullOrWhiteSpace(text) && text.Length > 1 && !Char.IsDigit(text[text.Length-1]))
                 {
-                    if (!text[text.Length - 1].Equals(' '))
+                    if (!text[text.Length - 1].Equals(' ') && !IsLiteralAt(text.Length - 1, text[text.Length - 1]))
                 {
                     entry.Text = entry.Text.Remove(text.Length - 1);
                     return;
@@ -128,6 +149,15 @@ namespace FentaRia.Behaviors
             }
 
           
+
+            // Typing (not deleting) up to a literal adds it, and any literal right after it.
+            if (AutoAddMaskCharacter && text.Length > (args.OldTextValue?.Length ?? 0))
+            {
+                while (text.Length < _mask.Length && _positions.TryGetValue(text.Length, out char literal))
+                {
+                    text += literal;
+                }
+            }
 
             // Only assign when changed; the assignment raises TextChanged again, and the re-run
             // finds nothing to change.

@@ -1,4 +1,5 @@
 using System.Globalization;
+using FentaRia.Behaviors;
 using FentaRia.GenericControls.Behaviors;
 using FentaRia.GenericControls.Interfaces;
 using Xamarin.Forms;
