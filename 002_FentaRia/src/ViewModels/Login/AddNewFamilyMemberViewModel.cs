@@ -1,5 +1,6 @@
 using FentaRia.APIServices;
 using FentaRia.GenericControls.Models;
+using TextType = FentaRia.GenericControls.Models.TextType;
 using FentaRia.Helpers;
 using FentaRia.Models;
 using FentaRia.UtilityClasses;
@@ -13,8 +14,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
 using Application = Xamarin.Forms.Application;
-using FentaRia.Views.Tabbar;
-using FentaRia.ViewModels.Schedule;
 using FentaRia.GenericControls.Interfaces;
 
 namespace FentaRia.ViewModels.Login

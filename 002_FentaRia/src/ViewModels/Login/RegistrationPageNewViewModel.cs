@@ -2,6 +2,7 @@ using FentaRia.APIServices;
 using FentaRia.GenericControls.Behaviors;
 using FentaRia.GenericControls.Interfaces;
 using FentaRia.GenericControls.Models;
+using TextType = FentaRia.GenericControls.Models.TextType;
 using FentaRia.Models;
 using FentaRia.Services;
 using FentaRia.UtilityClasses;
@@ -72,7 +73,7 @@ namespace FentaRia.ViewModels.Login
                         // Nothing is built or sent unless every field passes its mandatory, format
                         // and custom checks; the casts and Trim calls below rely on that having
                         // happened.
-                        if (!await Form.Validate())
+                        if (!await Form.Validate(true))
                             return;
 
                         var userModel = new RegisterUserRequestModel

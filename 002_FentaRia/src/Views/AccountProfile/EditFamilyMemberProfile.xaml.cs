@@ -1,9 +1,7 @@
 using System;
 using FentaRia.ContentViews;
 using FentaRia.CustomControl;
-using FentaRia.Models.EMRs;
 using FentaRia.SQLiteDB;
-using FentaRia.Views.EMRs;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -17,7 +15,6 @@ namespace FentaRia.Views.AccountProfile
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EditFamilyMemberProfile : ContentPage
     {
-        public delegate void CallbackEventHandler(object sender, ContentAppear e);
         public static event CallbackEventHandler CallEditback;
         EditFamilyMemberProfileViewModel vm;
         int dateOfBirthCount = 0;

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using System.Net.Http;
-using FentaRia.Helper;
 using FentaRia.Models;
-using FentaRia.Service;
 using FentaRia.ViewModels.DoctorDetails;
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Essentials;
@@ -20,11 +18,6 @@ namespace FentaRia.Views.Home
         LocationData medicalCenterPracticeDetails;
         private double previousScrollPosition;
         DoctorDetailsViewModel doctorDetailsViewModel;
-
-        public RequestCallBackPage()
-        {
-            InitializeComponent();
-        }
 
         public RequestCallBackPage(LocationData medicalCenterPracticeDetails)
         {

@@ -1,25 +1,15 @@
 using Acr.UserDialogs;
 using FentaRia.CustomControl;
-using FentaRia.Locator;
 using FentaRia.ViewModels;
 using FentaRia.ViewModels.DoctorDetails;
-using FentaRia.Views.Booking;
 using Xamarin.CommunityToolkit.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace FentaRia.Views.Home
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ViewListFavDoctorPage : ContentPage
     {
-        public ViewListFavDoctorPage()
-        {
-            this.InitializeComponent();
-            // The page owns its view model; each new page starts a fresh favourites list.
-            this.BindingContext = new ListFavDoctorDetailsViewModel();
-        }
-
         /// <summary>
         /// Returns the iOS or Android value for the current platform; on any other platform it
         /// returns default(T), which for Thickness and Color is all zeros.
