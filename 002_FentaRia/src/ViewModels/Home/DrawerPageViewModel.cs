@@ -10,6 +10,7 @@ using FentaRia.Views.Home;
 using FentaRia.Views.Login;
 using FentaRia.Views.PopupPages;
 using Refit;
+using Rg.Plugins.Popup.Extensions;
 using System;
 using System.Linq;
 using System.Threading.Tasks;

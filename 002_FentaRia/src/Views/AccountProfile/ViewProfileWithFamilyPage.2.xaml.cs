@@ -301,5 +301,38 @@ namespace FentaRia.Views.AccountProfile
 			((IList<View>)rootLayout.Children).Add(mainGrid);
 			Content = rootLayout;
 		}
+
+		/// <summary>
+		/// The shimmer row of ViewProfileWithFamilyPage.2.xaml: a separator over two rows of two
+		/// placeholder bars.
+		/// </summary>
+		private object LoadShimmerTemplate()
+		{
+			var grid = new Grid { RowSpacing = 0, Padding = new Thickness(5, 0, 5, 0), BackgroundColor = Color.Transparent };
+			for (int i = 0; i < 4; i++)
+				grid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+			grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(5, GridUnitType.Star) });
+			grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(5, GridUnitType.Star) });
+			var separator = new BoxView { BackgroundColor = Color.FromHex("#E2E4EB"), HeightRequest = 1, HorizontalOptions = LayoutOptions.FillAndExpand, Margin = new Thickness(0, 0, 0, 15) };
+			Grid.SetColumnSpan(separator, 2);
+			grid.Children.Add(separator);
+			for (int row = 1; row <= 2; row++)
+			{
+				for (int column = 0; column < 2; column++)
+				{
+					var bar = new BoxView
+					{
+						HeightRequest = 20,
+						WidthRequest = 100,
+						HorizontalOptions = column == 0 ? LayoutOptions.Start : LayoutOptions.End,
+						Margin = column == 0 ? new Thickness(20, 5, 0, 5) : new Thickness(0, 5, 20, 5)
+					};
+					bar.SetBinding(Skeleton.IsBusyProperty, "IsBusy");
+					bar.SetValue(Skeleton.BackgroundColorProperty, Application.Current.Resources["SimmerGrayColor"]);
+					grid.Children.Add(bar, column, row);
+				}
+			}
+			return new NativeViewCell { View = new StackLayout { BackgroundColor = Color.White, Children = { grid } } };
+		}
 	}
 }

@@ -127,6 +127,11 @@ namespace FentaRia.Views.AccountProfile
                     BackgroundColor = Color.White
                 };
                 container.Children.Add(grid);
+                // A tap on the card opens the member's edit page through MemberEditCommand.
+                var editTap = new TapGestureRecognizer();
+                editTap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.MemberEditCommand", source: FamilyList));
+                editTap.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
+                container.GestureRecognizers.Add(editTap);
 
                 var swipeView = new SwipeView
                 {

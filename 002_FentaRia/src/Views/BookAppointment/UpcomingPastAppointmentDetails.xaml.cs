@@ -12,6 +12,15 @@ namespace FentaRia.Views.BookAppointment
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class UpcomingPastAppointmentDetails : Xamarin.Forms.ContentPage
     {
+        private ImageButton imgBtnBack;
+        private Image btnBookmark;
+        private ImageButton btnPhone;
+        private ImageButton btnShare;
+        private StackLayout stackTop;
+        private Grid GridTopImageBk;
+        private Label lblName;
+        private Span lblAddress;
+
         /// <summary>
         /// Has no data context of its own; every binding path resolves only once a view model
         /// exposing Appointment is set as BindingContext.

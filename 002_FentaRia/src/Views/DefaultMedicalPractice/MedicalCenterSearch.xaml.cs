@@ -13,6 +13,12 @@ namespace FentaRia.Views.DefaultMedicalPractice
 {
     public partial class MedicalCenterSearch : Xamarin.Forms.ContentPage
     {
+        private Frame SearchBox;
+        private Label entrySearch;
+        private Image imgCancle;
+        private ListView lstMedicalCenter;
+        private StackLayout imagestack;
+
         /// <summary>
         /// Shared by the search text and all three "nothing found" labels, so changing it recolours
         /// both.

@@ -10,6 +10,12 @@ namespace FentaRia.Views.PopupPages
 {
     public partial class DrawerPage : PopupPage
     {
+        private CustomProgressBar progressbarAP;
+        private Image requestHelpImg;
+        private Label requestHelp;
+        private Label appVersion;
+        private LongPressButton longPressButton;
+
         /// <summary>
         /// Register row binds LogOut_TappedCommand; LongPressButton overlays the version label in
         /// one grid cell.
@@ -97,6 +103,8 @@ namespace FentaRia.Views.PopupPages
 
             longPressButton = new LongPressButton { BackgroundColor = Color.Transparent };
             longPressButton.SetBinding(Button.CommandProperty, nameof(DrawerPageViewModel.OpenAppEnvironmentChangePopup));
+            longPressButton.Pressed += CustomButtonn_Pressed;
+            longPressButton.Released += CustomButtonn_Released;
 
             var footer = new Grid { Padding = new Thickness(20, 10) };
             footer.Children.Add(appVersion);
