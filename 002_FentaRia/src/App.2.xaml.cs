@@ -78,9 +78,10 @@ namespace FentaRia
                 Set(Button.FontFamilyProperty, "Poppins-Medium"),
                 Set(Button.CornerRadiusProperty, 10)));
 
-            resources.Add("Poppins-Medium", FontFamilyFor("Poppins-Medium", "Poppins-Medium.ttf#Poppins Medium"));
-            resources.Add("Poppins-Bold", FontFamilyFor("Poppins-Bold", "Poppins-Bold.ttf#Poppins-Bold"));
-            resources.Add("Poppins-Regular", FontFamilyFor("Poppins-Regular", "Poppins-Regular.ttf#Poppins Regular"));
+            // Stored as this platform's string: pages read these entries with a (string) cast.
+            resources.Add("Poppins-Medium", (string)FontFamilyFor("Poppins-Medium", "Poppins-Medium.ttf#Poppins Medium"));
+            resources.Add("Poppins-Bold", (string)FontFamilyFor("Poppins-Bold", "Poppins-Bold.ttf#Poppins-Bold"));
+            resources.Add("Poppins-Regular", (string)FontFamilyFor("Poppins-Regular", "Poppins-Regular.ttf#Poppins Regular"));
 
             resources.Add("headerImageBgAttribute", NewStyle(typeof(Image),
                 Set(VisualElement.BackgroundColorProperty, Color.FromHex("#FCFCFC"))));

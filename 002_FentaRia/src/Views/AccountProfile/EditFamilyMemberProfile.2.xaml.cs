@@ -214,12 +214,12 @@ namespace FentaRia.Views.AccountProfile
                         dob = DateTime.ParseExact(userFamilyMember.DOB, "dd MMM yyyy", CultureInfo.InvariantCulture);
                         // The placeholder shows the parsed date in dashes, e.g. "05 Mar 2020"
                         // becomes "05-03-2020".
-                        entryDOB.Placeholder = dob.ToString("dd-MM-yyyy");
+                        entryDOB.EnterText = dob.ToString("dd-MM-yyyy");
                     }
                     catch (Exception)
                     {
                         dob = DateTime.ParseExact(userFamilyMember.DOB, "dd/MM/yyyy", CultureInfo.InvariantCulture);
-                        entryDOB.Placeholder = dob.ToString("dd/MM/yyyy");
+                        entryDOB.EnterText = dob.ToString("dd/MM/yyyy");
                     }
                 }
                 // vm.DOB is assigned only after one of the formats has parsed.

@@ -22,6 +22,7 @@ namespace FentaRia.Views.Home
         public RequestCallBackPage(LocationData medicalCenterPracticeDetails)
         {
             InitializeComponent();
+            timeSlots.ItemTemplate = new DataTemplate(new TimeSlotTemplate().LoadDataTemplate);
             this.medicalCenterPracticeDetails = medicalCenterPracticeDetails;
             // This constructor is the one that sets up the view model. With the parameterless one,
             // doctorDetailsViewModel stays null, and the handlers that use it would throw.
