@@ -25,11 +25,6 @@ namespace FentaRia.Views.AccountProfile
 		private CollectionView FamilyList;
 		private CustomButton btnAddfamily;
 
-		public ViewProfileWithFamilyPage ()
-		{
-			InitializeComponent ();
-		}
-
 		/// <summary>
 		/// Builds the page in code; the shimmer grid and list come last in contentGrid so they draw
 		/// over both tabs while MemberShimmerListVisible is true.
@@ -239,7 +234,7 @@ namespace FentaRia.Views.AccountProfile
 			FamilyList = new CollectionView
 			{
 				VerticalScrollBarVisibility = ScrollBarVisibility.Never,
-				ItemTemplate = new DataTemplate(LoadFamilyMemberTemplate)
+				ItemTemplate = CreateFamilyMemberTemplate()
 			};
 			Grid.SetRow(FamilyList, 0);
 			FamilyList.SetBinding(ItemsView.ItemsSourceProperty, "FamilyMembernewList");
@@ -302,7 +297,8 @@ namespace FentaRia.Views.AccountProfile
 			mainGrid.Children.Add(contentGrid);
 
 			var rootLayout = new RelativeLayout();
-			rootLayout.Children.Add(mainGrid);
+			// The plain list Add keeps the width and height constraints set on mainGrid above.
+			((IList<View>)rootLayout.Children).Add(mainGrid);
 			Content = rootLayout;
 		}
 	}

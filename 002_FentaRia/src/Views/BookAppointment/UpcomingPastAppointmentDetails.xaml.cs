@@ -1,12 +1,9 @@
 using System;
 using FentaRia.ViewModels.BookingAppointment;
 using Xamarin.CommunityToolkit.UI.Views;
-using FentaRia.Proxy;
 using FentaRia.Models;
 
 using OpenNETCF.IoC;
-using FentaRia.Data;
-using FentaRia.CommonModel.IoC;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -23,6 +20,21 @@ namespace FentaRia.Views.BookAppointment
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// The page is then its own binding context: Appointment is the tapped appointment, and
+        /// IsUpcoming shows the calendar, reschedule and separator only for an upcoming one.
+        /// </summary>
+        public UpcomingPastAppointmentDetails(AppointmentModel appointment, bool isUpcoming) : this()
+        {
+            Appointment = appointment;
+            IsUpcoming = isUpcoming;
+            BindingContext = this;
+        }
+
+        public AppointmentModel Appointment { get; }
+
+        public bool IsUpcoming { get; }
 
         /// <summary>
         /// Builds the page in code; name and address taps share BtnLocationCommand, and calendar,
