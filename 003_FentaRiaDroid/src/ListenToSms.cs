@@ -5,7 +5,7 @@ using Android.Content;
 using Plugin.CurrentActivity;
 using Android.Gms.Tasks;
 using Android.Gms.Common.Apis;
-using FentaRia.Services.CommonServices;
+using static FentaRia.Services.CommonServices;
 
 namespace FentaRia.Droid
 {

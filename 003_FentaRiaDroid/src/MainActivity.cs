@@ -32,7 +32,7 @@ using Xamarin.Forms.Platform.Android;
 using Uri = Android.Net.Uri;
 using Xamarin.Forms.Platform.Android.AppLinks;
 using FentaRia.Models;
-using FentaRia.Services.CommonServices;
+using static FentaRia.Services.CommonServices;
 using System.IO;
 
 namespace FentaRia.Droid

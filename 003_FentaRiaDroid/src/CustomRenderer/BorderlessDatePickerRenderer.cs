@@ -18,7 +18,7 @@ namespace FentaRia.Droid.CustomRenderer
     /// Date picker with no background, margins or padding, whose dialog also sets NullableDate on a
     /// BorderlessDatePicker.
     /// </summary>
-    public class BorderlessDatePickerRenderer : DatePickerRenderer
+    public class BorderlessDatePickerRenderer : Xamarin.Forms.Platform.Android.DatePickerRenderer
     {
         protected Xamarin.Forms.DatePicker _element;
 

@@ -2,7 +2,6 @@ using Android.Content;
 using Android.Text.Method;
 using Android.Text.Util;
 using Android.Widget;
-using FentaRia.Droid.CustomControl;
 using FentaRia.Interfaces;
 using Xamarin.Forms.Platform.Android;
 using AColor = Android.Graphics.Color;
