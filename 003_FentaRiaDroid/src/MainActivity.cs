@@ -310,7 +310,7 @@ namespace FentaRia.Droid
         // Always returns resources for a default configuration, so the system font scale and
         // similar user settings do not alter the layout; the display metrics read earlier come
         // through this too.
-        public override Resources Resources
+        public override Android.Content.Res.Resources Resources
         {
             get
             {
