@@ -29,9 +29,8 @@ namespace FentaRia.Droid.Helper
                     return Convert.ToBase64String(hash, 0, NumHashedBytes).Substring(0, NumBase64Chars);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                Console.WriteLine("AppHashKey: " + ex.Message);
                 return null;
             }
         }
