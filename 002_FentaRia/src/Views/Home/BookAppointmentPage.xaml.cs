@@ -31,6 +31,8 @@ namespace FentaRia.Views.Home
             try
             {
                 InitializeComponent();
+                listViewDay.ItemTemplate = CreateDaySlotTemplate();
+                lstSlotsShimmer.ItemTemplate = CreateLoadingTemplate();
                 NavigationPage.SetHasNavigationBar(this, false);
                 // navigation is null when MainPage is not a NavigationPage. Handle_Scrolled checks
                 // for that before changing bar colours.
@@ -105,6 +107,8 @@ namespace FentaRia.Views.Home
             try
             {
                 InitializeComponent();
+                listViewDay.ItemTemplate = CreateDaySlotTemplate();
+                lstSlotsShimmer.ItemTemplate = CreateLoadingTemplate();
                 NavigationPage.SetHasNavigationBar(this, false);
                 navigation = Application.Current.MainPage as NavigationPage;
                 this.locationID = locationID;
@@ -137,6 +141,8 @@ namespace FentaRia.Views.Home
             try
             {
                 InitializeComponent();
+                listViewDay.ItemTemplate = CreateDaySlotTemplate();
+                lstSlotsShimmer.ItemTemplate = CreateLoadingTemplate();
                 NavigationPage.SetHasNavigationBar(this, false);
                 navigation = Application.Current.MainPage as NavigationPage;
 
