@@ -44,6 +44,7 @@ namespace FentaRia.Views.Home
         public MedicalCenterDetails(LocationData locationData, bool FromViewAllMedicals = false, RegularDoctorModel doctorsModel = null)
         {
             InitializeComponent();
+            lstViewAppointmentType.ItemTemplate = CreateAppointmentTypeTemplate();
             NavigationPage.SetHasNavigationBar(this, false);
             StatusBar.SetStatusBarStyle(this, StatusBarStyle.WhiteText);
             // Stored before InitializeScreenData, which passes doctorsModel on to the view model.
@@ -54,6 +55,7 @@ namespace FentaRia.Views.Home
         public MedicalCenterDetails(int locationID, bool FromViewAllMedicals = false)
         {
             InitializeComponent();
+            lstViewAppointmentType.ItemTemplate = CreateAppointmentTypeTemplate();
             NavigationPage.SetHasNavigationBar(this, false);
             StatusBar.SetStatusBarStyle(this, StatusBarStyle.WhiteText);
             InitializeScreenData(locationID, FromViewAllMedicals);
@@ -62,6 +64,7 @@ namespace FentaRia.Views.Home
         public MedicalCenterDetails(LocationData locationData, string callingFrom)
         {
             InitializeComponent();
+            lstViewAppointmentType.ItemTemplate = CreateAppointmentTypeTemplate();
             NavigationPage.SetHasNavigationBar(this, false);
             StatusBar.SetStatusBarStyle(this, StatusBarStyle.WhiteText);
             InitializeScreenData(locationData, callingFrom);
