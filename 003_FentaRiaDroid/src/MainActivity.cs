@@ -32,7 +32,7 @@ using Xamarin.Forms.Platform.Android;
 using Uri = Android.Net.Uri;
 using Xamarin.Forms.Platform.Android.AppLinks;
 using FentaRia.Models;
-using FentaRia.Services.CommonServices;
+using static FentaRia.Services.CommonServices;
 using System.IO;
 
 namespace FentaRia.Droid
@@ -310,7 +310,7 @@ namespace FentaRia.Droid
         // Always returns resources for a default configuration, so the system font scale and
         // similar user settings do not alter the layout; the display metrics read earlier come
         // through this too.
-        public override Resources Resources
+        public override Android.Content.Res.Resources Resources
         {
             get
             {
