@@ -27,7 +27,7 @@ namespace FentaRia.Droid.Persistence
             {
                 // Only FentaRia.db is removed; FentaRiaLite_v5.db is not touched.
                 string dbPathOlder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "FentaRia.db");
-                if (File.Exists(dbPathOlder))
+                if (OlderFileExists(dbPathOlder))
                 {
                     File.Delete(dbPathOlder);
                 }
@@ -42,11 +42,16 @@ namespace FentaRia.Droid.Persistence
         public bool CheckOlderFileExists()
         {
             string dbPathOlder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "FentaRia.db");
-            if (File.Exists(dbPathOlder))
+            if (OlderFileExists(dbPathOlder))
             {
                 return true;
             }
             return false;
         }
+
+        // The name must match exactly: where file names ignore case, File.Exists would also find
+        // the app's current database, fentaria.db.
+        static bool OlderFileExists(string path) =>
+            File.Exists(path) && Array.Exists(Directory.GetFiles(Path.GetDirectoryName(path)), f => Path.GetFileName(f) == Path.GetFileName(path));
     }
 }

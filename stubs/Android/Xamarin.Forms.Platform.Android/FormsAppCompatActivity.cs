@@ -1,6 +1,7 @@
 // Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: it holds the loaded
-// Xamarin.Forms Application, tells it of the activity's lifecycle (start, sleep, resume) and sends
-// it the Back button. There is no screen: pages are not rendered.
+// Xamarin.Forms Application, tells it of the activity's lifecycle (start, sleep, resume), hands it
+// app links (VIEW intents with a link) and sends it the Back button. There is no screen: pages are
+// not rendered.
 using System;
 using Android.App;
 using Android.OS;
@@ -30,6 +31,20 @@ namespace Xamarin.Forms.Platform.Android
 				throw new ArgumentException ("You must call Xamarin.Forms.Forms.Init(); prior to LoadApplication()");
 			this.application = application;
 			Application.Current = application;
+			CheckForAppLink (Intent);
+		}
+
+		protected override void OnNewIntent (global::Android.Content.Intent intent)
+		{
+			base.OnNewIntent (intent);
+			CheckForAppLink (intent);
+		}
+
+		/// <summary>A VIEW intent with a link (an app link) is handed to the application.</summary>
+		void CheckForAppLink (global::Android.Content.Intent intent)
+		{
+			if (intent?.Action == global::Android.Content.Intent.ActionView && intent.Data != null)
+				application?.SendOnAppLinkRequestReceived (new Uri (intent.Data.ToString ()));
 		}
 
 		protected override void OnCreate (Bundle savedInstanceState)
