@@ -34,11 +34,17 @@ namespace Xamarin.Forms
 		[Obsolete ("Context is obsolete as of version 2.5. Please use a local context instead.")]
 		public static Context Context { get; private set; }
 
+		static bool flagsSet;
+
+		/// <summary>Once only: an activity created again in the same process (OnCreate runs again) keeps the flags set first.</summary>
 		public static void SetFlags (params string [] flags)
 		{
+			if (flagsSet)
+				return;
 			if (initialized)
 				throw new InvalidOperationException ("Forms.SetFlags must be called before Forms.Init");
 			Device.SetFlags (flags);
+			flagsSet = true;
 		}
 
 		public static void Init (Context activity, Bundle bundle)
