@@ -1,6 +1,7 @@
 // Stand-in for Java.Interop (the JNI layer of Mono.Android): the peer, reference and argument types
-// that generated binding code uses. There is no Java VM in this host: a peer's Java members have no
-// Java class to run in, so calling one raises Java.Lang.NoClassDefFoundError.
+// that generated binding code uses. There is no Java VM in this host: a member of a Java class that
+// JavaClasses stands in for runs there; any other Java member has no Java class to run in, so
+// calling one raises Java.Lang.NoClassDefFoundError.
 using System;
 using System.Runtime.InteropServices;
 
@@ -52,6 +53,9 @@ namespace Java.Interop
 		public JniArgumentValue (JniObjectReference value) : this () { l = value.Handle; }
 		public JniArgumentValue (IJavaPeerable value) : this () { l = value == null ? IntPtr.Zero : value.PeerReference.Handle; }
 
+		internal IntPtr Handle => l;
+		internal int Int32 => i;
+
 		public override string ToString () => "JniArgumentValue(" + j + ")";
 	}
 
@@ -93,19 +97,30 @@ namespace Java.Interop
 		Exception NoJavaClass (string member) =>
 			new global::Java.Lang.NoClassDefFoundError (JniPeerTypeName + " (" + member + "): no Java class is loaded in this host");
 
+		/// <summary>Runs the member in the stand-in Java class, if there is one.</summary>
+		unsafe object Invoke (string member, IJavaPeerable self, JniArgumentValue* parameters)
+		{
+			if (!JavaClasses.TryGetMember (JniPeerTypeName, member, out var body))
+				throw NoJavaClass (member);
+			return body (self == null ? IntPtr.Zero : self.PeerReference.Handle, JavaClasses.Arguments (member, parameters));
+		}
+
+		static JniObjectReference Reference (object handle) => new JniObjectReference (handle == null ? IntPtr.Zero : (IntPtr) handle, JniObjectReferenceType.Local);
+
 		public sealed class JniInstanceMethods
 		{
 			readonly JniPeerMembers members;
 			internal JniInstanceMethods (JniPeerMembers members) { this.members = members; }
 
-			public unsafe JniObjectReference StartCreateInstance (string constructorSignature, Type declaringType, JniArgumentValue* parameters) => throw members.NoJavaClass ("<init>" + constructorSignature);
-			public unsafe void FinishCreateInstance (string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) => throw members.NoJavaClass ("<init>" + constructorSignature);
-			public unsafe void InvokeVirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => throw members.NoJavaClass (encodedMember);
-			public unsafe bool InvokeVirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => throw members.NoJavaClass (encodedMember);
-			public unsafe int InvokeVirtualInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => throw members.NoJavaClass (encodedMember);
-			public unsafe long InvokeVirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => throw members.NoJavaClass (encodedMember);
-			public unsafe double InvokeVirtualDoubleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => throw members.NoJavaClass (encodedMember);
-			public unsafe JniObjectReference InvokeVirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => throw members.NoJavaClass (encodedMember);
+			/// <summary>The stand-in Java class builds the whole object here; FinishCreateInstance has nothing left to run.</summary>
+			public unsafe JniObjectReference StartCreateInstance (string constructorSignature, Type declaringType, JniArgumentValue* parameters) => Reference (members.Invoke ("<init>" + constructorSignature, null, parameters));
+			public unsafe void FinishCreateInstance (string constructorSignature, IJavaPeerable self, JniArgumentValue* parameters) { }
+			public unsafe void InvokeVirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => members.Invoke (encodedMember, self, parameters);
+			public unsafe bool InvokeVirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => (bool) members.Invoke (encodedMember, self, parameters);
+			public unsafe int InvokeVirtualInt32Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => (int) members.Invoke (encodedMember, self, parameters);
+			public unsafe long InvokeVirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => (long) members.Invoke (encodedMember, self, parameters);
+			public unsafe double InvokeVirtualDoubleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => (double) members.Invoke (encodedMember, self, parameters);
+			public unsafe JniObjectReference InvokeVirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Reference (members.Invoke (encodedMember, self, parameters));
 		}
 
 		public sealed class JniInstanceFields
@@ -124,11 +139,11 @@ namespace Java.Interop
 			readonly JniPeerMembers members;
 			internal JniStaticMethods (JniPeerMembers members) { this.members = members; }
 
-			public unsafe void InvokeVoidMethod (string encodedMember, JniArgumentValue* parameters) => throw members.NoJavaClass (encodedMember);
-			public unsafe bool InvokeBooleanMethod (string encodedMember, JniArgumentValue* parameters) => throw members.NoJavaClass (encodedMember);
-			public unsafe int InvokeInt32Method (string encodedMember, JniArgumentValue* parameters) => throw members.NoJavaClass (encodedMember);
-			public unsafe long InvokeInt64Method (string encodedMember, JniArgumentValue* parameters) => throw members.NoJavaClass (encodedMember);
-			public unsafe JniObjectReference InvokeObjectMethod (string encodedMember, JniArgumentValue* parameters) => throw members.NoJavaClass (encodedMember);
+			public unsafe void InvokeVoidMethod (string encodedMember, JniArgumentValue* parameters) => members.Invoke (encodedMember, null, parameters);
+			public unsafe bool InvokeBooleanMethod (string encodedMember, JniArgumentValue* parameters) => (bool) members.Invoke (encodedMember, null, parameters);
+			public unsafe int InvokeInt32Method (string encodedMember, JniArgumentValue* parameters) => (int) members.Invoke (encodedMember, null, parameters);
+			public unsafe long InvokeInt64Method (string encodedMember, JniArgumentValue* parameters) => (long) members.Invoke (encodedMember, null, parameters);
+			public unsafe JniObjectReference InvokeObjectMethod (string encodedMember, JniArgumentValue* parameters) => Reference (members.Invoke (encodedMember, null, parameters));
 		}
 
 		public sealed class JniStaticFields
