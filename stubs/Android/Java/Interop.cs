@@ -54,7 +54,6 @@ namespace Java.Interop
 		public JniArgumentValue (IJavaPeerable value) : this () { l = value == null ? IntPtr.Zero : value.PeerReference.Handle; }
 
 		internal IntPtr Handle => l;
-		internal int Int32 => i;
 
 		public override string ToString () => "JniArgumentValue(" + j + ")";
 	}
