@@ -47,9 +47,11 @@ namespace FentaRia.AndroidHost
             if (!string.IsNullOrEmpty(server))
                 PointAt(server.TrimEnd('/'));
 
-            // A new start replaces the app that ran before it in this process.
+            // A new start replaces the app that ran before it in this process, popups included.
             foreach (var activity in ActivityThread.Activities)
                 activity.Finish();
+            if (PopupNavigation.Instance.PopupStack.Count > 0)
+                PopupNavigation.Instance.PopAllAsync(false);
             ActivityThread.RunPending();
             ActivityThread.BindApplication(new Android.App.Application());
 
@@ -68,7 +70,11 @@ namespace FentaRia.AndroidHost
         /// <summary>The app's own URL fields, each moved to the server with its path kept.</summary>
         static void PointAt(string server)
         {
-            string here(string url) => server + url.Substring(url.IndexOf('/', url.IndexOf("://") + 3) is var i && i >= 0 ? i : url.Length);
+            string here(string url)
+            {
+                var path = url.IndexOf('/', url.IndexOf("://") + 3);
+                return server + (path < 0 ? "" : url.Substring(path));
+            }
             Settings.UATBaseURI = here(Settings.UATBaseURI);
             Settings.ProdBaseURI = here(Settings.ProdBaseURI);
             Settings.UATBaseUrl = here(Settings.UATBaseUrl);
