@@ -35,6 +35,8 @@ namespace Android.Content
 		public abstract bool BindService (Intent service, IServiceConnection conn, [GeneratedEnum] Bind flags);
 		public abstract void UnbindService (IServiceConnection conn);
 		public abstract Context CreateConfigurationContext (Configuration overrideConfiguration);
+		/// <summary>Starts the activity the explicit intent names.</summary>
+		public virtual void StartActivity (Intent intent) => Android.App.ActivityThread.StartActivity (intent);
 	}
 
 	/// <summary>The app's context: what every activity, service and the application delegate to.</summary>
@@ -268,7 +270,19 @@ namespace Android.Content.PM
 	[Flags]
 	public enum PackageInfoFlags
 	{
+		Signatures = 64,
 		MetaData = 128,
+	}
+
+	[Register ("android/content/pm/Signature", DoNotGenerateAcw = true)]
+	public class Signature : Java.Lang.Object
+	{
+		readonly byte [] signature;
+
+		public Signature (byte [] signature) { this.signature = signature; }
+
+		/// <summary>The certificate's bytes as lower-case hex.</summary>
+		public string ToCharsString () => System.Convert.ToHexString (signature).ToLowerInvariant ();
 	}
 
 	[Register ("android/content/pm/PackageInfo", DoNotGenerateAcw = true)]
@@ -279,6 +293,8 @@ namespace Android.Content.PM
 		[Obsolete ("deprecated")]
 		public int VersionCode { get; set; }
 		public long LongVersionCode { get; set; }
+		/// <summary>The package's signing certificates: none, for the unsigned app installed here.</summary>
+		public Signature [] Signatures { get; set; } = new Signature [0];
 	}
 
 	/// <summary>Knows the one installed package: the app, as its AndroidManifest.xml declares it.</summary>
