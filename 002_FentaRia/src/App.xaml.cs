@@ -25,6 +25,7 @@ using FentaRia.Views.Home;
 using FentaRia.Views.Login;
 using FentaRia.Views.Notifications;
 using FentaRia.Views.PopupPages;
+[assembly: XamlCompilation(XamlCompilationOptions.Compile)]
 
 namespace FentaRia
 {

@@ -44,7 +44,7 @@ namespace FentaRia.Views.DoctorDetails
         static double prevoiusOpacity = 1;
         async void scrollview_Scrolled(object sender, ScrolledEventArgs e)
         {         
-            DependencyService.Get<Interfaces.IStatusBarStyleManager>().SetStatusBarStyle(false);
+            DependencyService.Get<Interfaces.IStatusBarStyleManager>().SetDarkTheme();
             gridheight.Height = 310;
             GdDoctorDetails.Margin = new Thickness(0, -50, 0, 0);
             // The header switch only happens once the parallax bar is at least 0.8 opaque.
