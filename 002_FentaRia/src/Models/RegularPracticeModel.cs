@@ -11,6 +11,7 @@ using FentaRia.Views.Home;
 using FentaRia.Views;
 using static FentaRia.Helpers.AttachedProperties;
 using FentaRia.ViewModels;
+using Xamarin.CommunityToolkit.ObjectModel;
 
 namespace FentaRia.Models
 {
@@ -22,6 +23,13 @@ namespace FentaRia.Models
     {
         private bool _canRepeatPrescription = false;
         private LocationData _locationData;
+
+        public RegularPracticeModel()
+        {
+            ImgCallTappedCommand = new AsyncCommand(ImgCallTappedIfNotBusy);
+            BookAppointmentCommand = new AsyncCommand(BookAppointmentIfNotBusy);
+            OpenMedicalPracticeCommand = new AsyncCommand(OpenMedicalPracticeIfNotBusy);
+        }
 
         public string MedicalCentreName { get; set; }
         public string PrescriptionTxt { get; set; }
