@@ -23,6 +23,7 @@ namespace FentaRia.Views.Home
         {
             InitializeComponent();
             timeSlots.ItemTemplate = new DataTemplate(new TimeSlotTemplate().LoadDataTemplate);
+            ApplyBindings();
             this.medicalCenterPracticeDetails = medicalCenterPracticeDetails;
             // This constructor is the one that sets up the view model. With the parameterless one,
             // doctorDetailsViewModel stays null, and the handlers that use it would throw.
