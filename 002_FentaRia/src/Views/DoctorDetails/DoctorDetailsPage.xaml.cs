@@ -27,6 +27,7 @@ namespace FentaRia.Views.DoctorDetails
         {
             DoctorId = -1;
             InitializeComponent();
+            lstLocationShimmer.ItemTemplate = new DataTemplate(BriefFormat);
             navigation = Application.Current.MainPage as NavigationPage;
             doctorDetailsViewModel = new DoctorDetailsViewModel(doctorsModel);
             BindingContext = doctorDetailsViewModel;
@@ -86,6 +87,7 @@ namespace FentaRia.Views.DoctorDetails
         public DoctorDetailsPage(int doctorID)
         {
             InitializeComponent();
+            lstLocationShimmer.ItemTemplate = new DataTemplate(BriefFormat);
             navigation = Application.Current.MainPage as NavigationPage;
             DoctorId = doctorID;
             doctorDetailsViewModel = new DoctorDetailsViewModel(doctorID);
