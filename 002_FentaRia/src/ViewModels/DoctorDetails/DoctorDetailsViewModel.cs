@@ -192,13 +192,18 @@ namespace FentaRia.ViewModels.DoctorDetails
         }
 
         /// <summary>
-        /// A doctor's page (DoctorDetailsPage); GetDoctorData loads the doctor by resourceID.
+        /// A doctor's page (DoctorDetailsPage) opened from a doctor row: the row's model is shown
+        /// as it is, and only the doctor's practices are loaded, as GetDoctorData does for an id.
         /// </summary>
         public DoctorDetailsViewModel(RegularDoctorModel doctorsModel)
         {
             eventTracker = DependencyService.Get<IFirebaseAnalytics>();
             this.doctorsModel = doctorsModel;
             resourceID = doctorsModel.DoctorID;
+            BillingType = CommonServices.GetBillingTypeString(doctorsModel.BillingFlags);
+            DoctorFavouriteUnfavourite();
+            GetDoctorDetails();
+            GetMedicalListofDoctor();
         }
 
         public DoctorDetailsViewModel(int resourceID)
@@ -1671,7 +1676,7 @@ namespace FentaRia.ViewModels.DoctorDetails
             private set;
         }
 
-        public string genderGlobal { get; set; }
+        public string genderGlobal { get; set; } = "All";
         ImageSource _imgFilterImageSource;
         public ImageSource imgFilterImageSource
         {
