@@ -1,0 +1,70 @@
+// Sign in and sign out: [Sign In] opens the identity server's form in the browser; its redirect
+// comes back to MainActivity as Android brings it, and [Logout] in the drawer ends the session.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using Android.App;
+using Android.Content;
+using FentaRia.AndroidHost;
+using FentaRia.Droid;
+using FentaRia.Server;
+using FentaRia.Views.Home;
+using FentaRia.Views.Login;
+using FentaRia.Views.PopupPages;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xunit;
+using Application = Xamarin.Forms.Application;
+
+namespace FentaRia.Tests
+{
+    public class SignInTests : AppTest
+    {
+        [Fact]
+        public void SignInAndSignOut()
+        {
+            Store.AddUser(new User { Email = "ann.lee@mail.example", Password = "Secret-42", FirstName = "Ann", LastName = "Lee", Mobile = "0400 111 222" });
+            StartApp();
+            WaitForPage<LoginRegistrationPage>();
+            var seen = StandInDevice.Requests.Count;
+            ((IButtonController)Find<Button>("btnSignIn")).SendClicked();
+            var opened = WaitFor(() => StandInDevice.Requests.Skip(seen).FirstOrDefault(r => r.Kind == "Browser").Detail);
+            var authorize = new Uri(opened.Substring(0, opened.LastIndexOf(" (")));
+
+            // The user fills in the browser's sign-in form; a wrong password gets the server's refusal.
+            var refused = SignIn(authorize, "wrong-password");
+            Assert.Equal(HttpStatusCode.OK, refused.StatusCode);
+            Assert.Contains("The email or password is incorrect.", refused.Content.ReadAsStringAsync().Result);
+            AppHost.RunUntil(() => false, TimeSpan.FromSeconds(1));
+            Assert.IsType<LoginRegistrationPage>(((NavigationPage)Application.Current.MainPage).CurrentPage);
+
+            var accepted = SignIn(authorize, "Secret-42");
+            Assert.Equal(HttpStatusCode.Redirect, accepted.StatusCode);
+            var redirect = accepted.Headers.GetValues("Location").Single();
+            ActivityThread.LaunchActivity(typeof(MainActivity), new Intent(Intent.ActionView) { Data = Android.Net.Uri.Parse(redirect) });
+            WaitFor(() => Application.Current.MainPage as HomePage);
+
+            ((IButtonController)WaitFor(() => FindAll<ImageButton>().FirstOrDefault())).SendClicked();
+            WaitForPage<DrawerPage>();
+            Assert.Contains(FindAll<Label>(), l => l.Text == "Hi Ann");
+
+            var logout = (View)FindAll<Label>().Single(l => l.Text == "Logout").Parent;
+            ((TapGestureRecognizer)logout.GestureRecognizers[0]).Command.Execute(null);
+            WaitFor(() => (Application.Current.MainPage as NavigationPage)?.CurrentPage as LoginRegistrationPage);
+            Assert.Equal("", Preferences.Get("Token", ""));
+        }
+
+        /// <summary>The browser posts the sign-in form it was shown at the authorize URL; redirects are not followed.</summary>
+        static HttpResponseMessage SignIn(Uri authorize, string password)
+        {
+            var form = authorize.Query.TrimStart('?').Split('&').Select(p => p.Split('=', 2))
+                .ToDictionary(p => p[0], p => Uri.UnescapeDataString(p[1]));
+            form["email"] = "ann.lee@mail.example";
+            form["password"] = password;
+            using var browser = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
+            return browser.PostAsync(authorize.GetLeftPart(UriPartial.Path), new FormUrlEncodedContent(form)).Result;
+        }
+    }
+}
