@@ -133,6 +133,25 @@ namespace FentaRia.Tests
             }
         }
 
+        [Fact]
+        public void Appointments_CancelRefused_ShowsErrorAndRefreshes()
+        {
+            var booking = Book(SignedIn(), DateTime.Today.AddDays(2).AddHours(10));
+            StartApp();
+            var carousel = WaitForPage<MainPage>().ViewModel.UpcomingAppointmentCarousel;
+            var card = (AppointmentModel)WaitFor(() => carousel.Items.FirstOrDefault());
+
+            // The practice cancels it meanwhile, so the server refuses the user's cancel.
+            lock (Store.Sync)
+                booking.Cancelled = true;
+            card.CancelTappedCommand.Execute(null);
+            WaitForPage<CancelAppointmentPopup>();
+            ((IButtonController)FindAll<Button>().Single(b => b.Text == "Yes")).SendClicked();
+            WaitFor(() => UserDialogs.Instance.Toasts.FirstOrDefault(t => t.Message == "An error has occurred. The appointment has not been canceled."));
+            WaitFor(() => carousel.ShowEmptyDataMessage ? carousel : null);
+            Assert.False(carousel.IsCarouselViewVisible);
+        }
+
         static IEnumerable<Element> Descendants(Element element) =>
             ((IElementController)element).LogicalChildren.SelectMany(c => Descendants(c).Prepend(c));
     }
