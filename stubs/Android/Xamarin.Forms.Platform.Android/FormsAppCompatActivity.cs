@@ -1,9 +1,8 @@
 // Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: it holds the loaded
 // Xamarin.Forms Application, tells it of the activity's lifecycle (start, sleep, resume), hands it
 // app links (VIEW intents with a link) and sends it the Back button. There is no screen: pages are
-// not rendered, but the page shown (top modal, else main page) appears and disappears as on screen.
+// not rendered.
 using System;
-using System.Linq;
 using Android.App;
 using Android.OS;
 using AndroidX.AppCompat.App;
@@ -16,7 +15,6 @@ namespace Xamarin.Forms.Platform.Android
 
 		Application application;
 		State previous, current;
-		bool resumed;
 
 		protected FormsAppCompatActivity () { }
 
@@ -33,27 +31,7 @@ namespace Xamarin.Forms.Platform.Android
 				throw new ArgumentException ("You must call Xamarin.Forms.Forms.Init(); prior to LoadApplication()");
 			this.application = application;
 			Application.Current = application;
-			application.PropertyChanging += (s, e) => { if (e.PropertyName == nameof (Application.MainPage)) Show (Shown, false); };
-			application.PropertyChanged += (s, e) => { if (e.PropertyName == nameof (Application.MainPage)) Show (Shown, true); };
-			application.ModalPushing += (s, e) => Show (Shown, false);
-			application.ModalPushed += (s, e) => Show (e.Modal, true);
-			application.ModalPopping += (s, e) => Show (e.Modal, false);
-			application.ModalPopped += (s, e) => Show (Shown, true);
 			CheckForAppLink (Intent);
-		}
-
-		/// <summary>The page on screen: the top modal page, else the main page (a container passes appearing on to its current page).</summary>
-		Page Shown => application?.MainPage?.Navigation.ModalStack.LastOrDefault () ?? application?.MainPage;
-
-		/// <summary>While the activity is in front, a page put on screen appears and one taken off disappears.</summary>
-		void Show (Page page, bool appear)
-		{
-			if (!resumed || page == null)
-				return;
-			if (appear)
-				((IPageController) page).SendAppearing ();
-			else
-				((IPageController) page).SendDisappearing ();
 		}
 
 		protected override void OnNewIntent (global::Android.Content.Intent intent)
@@ -91,15 +69,11 @@ namespace Xamarin.Forms.Platform.Android
 		{
 			base.OnResume ();
 			SetState (State.Resumed);
-			resumed = true;
-			Show (Shown, true);
 		}
 
 		protected override void OnPause ()
 		{
 			base.OnPause ();
-			Show (Shown, false);
-			resumed = false;
 			SetState (State.Paused);
 		}
 
