@@ -32,6 +32,7 @@ namespace Xamarin.Forms.Platform.Android
 				throw new ArgumentException ("You must call Xamarin.Forms.Forms.Init(); prior to LoadApplication()");
 			this.application = application;
 			Application.Current = application;
+			Xamarin.Forms.Platform.Android.Dialogs.Subscribe ();
 			// The window shows the main page, or the top modal page over it: the page shown gets
 			// Appearing and the one it replaces or covers Disappearing, as the platform's renderers do.
 			application.PropertyChanging += (s, e) => { if (e.PropertyName == nameof (Application.MainPage)) Shown (application)?.SendDisappearing (); };
