@@ -22,6 +22,7 @@ namespace FentaRia.Views.Home
             // Assigned after InitializeComponent, so bindings in the XAML resolve against this
             // view model.
             BindingContext = settingsViewModel;
+            settingsViewModel.GetLocationData();
         }
 
         protected override bool OnBackButtonPressed()
