@@ -68,6 +68,8 @@ namespace Rg.Plugins.Popup.Services
                     throw new InvalidOperationException("The page has been pushed already.");
                 _stack.Add(page);
             }
+            // The platform now shows the popup: alerts it raises go to the platform's dialogs.
+            page.IsPlatformEnabled = true;
             page.SendAppearing();
             Pushed?.Invoke(this, new PopupNavigationEventArgs(page, animate));
             return Task.CompletedTask;

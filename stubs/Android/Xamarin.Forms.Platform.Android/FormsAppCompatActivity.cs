@@ -33,6 +33,11 @@ namespace Xamarin.Forms.Platform.Android
 			this.application = application;
 			Application.Current = application;
 			Xamarin.Forms.Platform.Android.Dialogs.Subscribe ();
+			// Each page the window holds gets its platform, as its renderer would give it: from then
+			// on its alerts go to the platform's dialogs rather than waiting for a renderer.
+			application.DescendantAdded += (s, e) => { if (e.Element is Page page) page.IsPlatformEnabled = true; };
+			if (application.MainPage != null)
+				application.MainPage.IsPlatformEnabled = true;
 			// The window shows the main page, or the top modal page over it: the page shown gets
 			// Appearing and the one it replaces or covers Disappearing, as the platform's renderers do.
 			application.PropertyChanging += (s, e) => { if (e.PropertyName == nameof (Application.MainPage)) Shown (application)?.SendDisappearing (); };
