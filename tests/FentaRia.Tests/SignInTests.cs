@@ -1,7 +1,6 @@
 // Sign in and sign out: [Sign In] opens the identity server's form in the browser; its redirect
 // comes back to MainActivity as Android brings it, and [Logout] in the drawer ends the session.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -35,15 +34,14 @@ namespace FentaRia.Tests
 
             // The user fills in the browser's sign-in form; a wrong password gets the server's refusal.
             var refused = SignIn(authorize, "wrong-password");
-            Assert.Equal(HttpStatusCode.OK, refused.StatusCode);
-            Assert.Contains("The email or password is incorrect.", refused.Content.ReadAsStringAsync().Result);
+            Assert.Equal(HttpStatusCode.OK, refused.Status);
+            Assert.Contains("The email or password is incorrect.", refused.Page);
             AppHost.RunUntil(() => false, TimeSpan.FromSeconds(1));
             Assert.IsType<LoginRegistrationPage>(((NavigationPage)Application.Current.MainPage).CurrentPage);
 
             var accepted = SignIn(authorize, "Secret-42");
-            Assert.Equal(HttpStatusCode.Redirect, accepted.StatusCode);
-            var redirect = accepted.Headers.GetValues("Location").Single();
-            ActivityThread.LaunchActivity(typeof(MainActivity), new Intent(Intent.ActionView) { Data = Android.Net.Uri.Parse(redirect) });
+            Assert.Equal(HttpStatusCode.Redirect, accepted.Status);
+            ActivityThread.LaunchActivity(typeof(MainActivity), new Intent(Intent.ActionView) { Data = Android.Net.Uri.Parse(accepted.Location) });
             WaitFor(() => Application.Current.MainPage as HomePage);
 
             ((IButtonController)WaitFor(() => FindAll<ImageButton>().FirstOrDefault())).SendClicked();
@@ -57,14 +55,15 @@ namespace FentaRia.Tests
         }
 
         /// <summary>The browser posts the sign-in form it was shown at the authorize URL; redirects are not followed.</summary>
-        static HttpResponseMessage SignIn(Uri authorize, string password)
+        static (HttpStatusCode Status, string Page, string Location) SignIn(Uri authorize, string password)
         {
             var form = authorize.Query.TrimStart('?').Split('&').Select(p => p.Split('=', 2))
                 .ToDictionary(p => p[0], p => Uri.UnescapeDataString(p[1]));
             form["email"] = "ann.lee@mail.example";
             form["password"] = password;
             using var browser = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
-            return browser.PostAsync(authorize.GetLeftPart(UriPartial.Path), new FormUrlEncodedContent(form)).Result;
+            var response = browser.PostAsync(authorize.GetLeftPart(UriPartial.Path), new FormUrlEncodedContent(form)).GetAwaiter().GetResult();
+            return (response.StatusCode, response.Content.ReadAsStringAsync().GetAwaiter().GetResult(), response.Headers.Location?.OriginalString);
         }
     }
 }
