@@ -1,6 +1,7 @@
 // Sign in and sign out: [Sign In] opens the identity server's form in the browser; its redirect
 // comes back to MainActivity as Android brings it, and [Logout] in the drawer ends the session.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -48,10 +49,13 @@ namespace FentaRia.Tests
             WaitForPage<DrawerPage>();
             Assert.Contains(FindAll<Label>(), l => l.Text == "Hi Ann");
 
+            var refreshToken = Preferences.Get("refresh_token", "");
             var logout = (View)FindAll<Label>().Single(l => l.Text == "Logout").Parent;
             ((TapGestureRecognizer)logout.GestureRecognizers[0]).Command.Execute(null);
             WaitFor(() => (Application.Current.MainPage as NavigationPage)?.CurrentPage as LoginRegistrationPage);
             Assert.Equal("", Preferences.Get("Token", ""));
+            Assert.Equal(HttpStatusCode.BadRequest, Post(ServerHost.BaseUrl(Server) + "/oxauth/restv1/token",
+                new Dictionary<string, string> { ["grant_type"] = "refresh_token", ["refresh_token"] = refreshToken }).Status);
         }
 
         /// <summary>The browser posts the sign-in form it was shown at the authorize URL; redirects are not followed.</summary>
@@ -61,8 +65,13 @@ namespace FentaRia.Tests
                 .ToDictionary(p => p[0], p => Uri.UnescapeDataString(p[1]));
             form["email"] = "ann.lee@mail.example";
             form["password"] = password;
+            return Post(authorize.GetLeftPart(UriPartial.Path), form);
+        }
+
+        static (HttpStatusCode Status, string Page, string Location) Post(string url, Dictionary<string, string> form)
+        {
             using var browser = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
-            var response = browser.PostAsync(authorize.GetLeftPart(UriPartial.Path), new FormUrlEncodedContent(form)).GetAwaiter().GetResult();
+            var response = browser.PostAsync(url, new FormUrlEncodedContent(form)).GetAwaiter().GetResult();
             return (response.StatusCode, response.Content.ReadAsStringAsync().GetAwaiter().GetResult(), response.Headers.Location?.OriginalString);
         }
     }
