@@ -116,8 +116,7 @@ namespace Android.OS
 		/// <summary>The thread that runs the main loop is the main thread, with the main thread's synchronization context.</summary>
 		void TakeThread ()
 		{
-			if (Thread == Thread.CurrentThread)
-				return;
+			// The context is checked on the same thread too: a caller (a test runner) may have set its own in between.
 			Thread = Thread.CurrentThread;
 			if (this == mainLooper && !(SynchronizationContext.Current is LooperSynchronizationContext))
 				SynchronizationContext.SetSynchronizationContext (new LooperSynchronizationContext (this));
