@@ -50,13 +50,17 @@ namespace FentaRia.Tests
             WaitFor(() => Names(main, "RegularPracticesCarouselView").SequenceEqual(new[] { "Harbour City Medical Centre" })
                 && Names(main, "RegularDoctorsCarouselView").Count() == 1 ? main : null);
 
-            // The Favourites page lists both; the practice card opens the practice.
+            // The Favourites page lists both; the practice card calls and opens the practice.
             menu.FavouritesTappedCommand.Execute(null);
             var favourites = WaitFor(() => Modal<FavouritePracticeandDoctorPage>());
             var lists = (FavouritePracticeandDoctorModel)favourites.BindingContext;
             WaitFor(() => lists.RegularPracticesCarouselViewModel.Items.Count == 1 && lists.RegularDoctorsCarouselViewModel.Items.Count == 1 ? lists : null);
             var card = Cell(favourites, "PracticeListView");
             Assert.IsType<RegularPracticeView>(card);
+            ((IButtonController)Within(card).OfType<ImageButton>().Single()).SendClicked();
+            var call = WaitFor(() => PopupNavigation.Instance.PopupStack.OfType<CustomDisplayActionSheetPopup>().FirstOrDefault());
+            Tap(Within(call).OfType<BoxView>().First(b => b.GestureRecognizers.Count > 0));
+            WaitFor(() => StandInDevice.Requests.Contains(("PhoneDialer", "tel:" + Store.FindLocation(101).Phone)) && Idle() ? call : null);
             Tap(Within(card).OfType<Frame>().First(f => f.GestureRecognizers.Count > 0));
             centre = OpenedCentre();
             Assert.Equal("Harbour City Medical Centre", ((DoctorDetailsViewModel)centre.BindingContext).lblMedicalPracticeNameText);
