@@ -113,14 +113,15 @@ namespace Android.OS
 				queue.RemoveAll (m => m.action == action);
 		}
 
-		/// <summary>The thread that runs the main loop is the main thread, with the main thread's synchronization context.</summary>
+		/// <summary>
+		/// The thread that runs the main loop is the main thread, with the main thread's synchronization
+		/// context, set again whenever the thread's caller (a test runner) has put another in its place.
+		/// </summary>
 		void TakeThread ()
 		{
-			if (Thread == Thread.CurrentThread)
-				return;
-			Thread = Thread.CurrentThread;
 			if (this == mainLooper && !(SynchronizationContext.Current is LooperSynchronizationContext))
 				SynchronizationContext.SetSynchronizationContext (new LooperSynchronizationContext (this));
+			Thread = Thread.CurrentThread;
 		}
 
 		/// <summary>

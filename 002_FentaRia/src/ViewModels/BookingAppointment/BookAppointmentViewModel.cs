@@ -227,6 +227,20 @@ namespace FentaRia.ViewModels.BookingAppointment
             }
 
             IsFavouriteUnfavourite();
+            // Only ids came in, so the types are the doctor's here, or the centre's, and the first
+            // is chosen.
+            var types = resourceID > 0 ? await BookingService.Instance.GetAppointmentTypeListForLocationAndResource(locationID, resourceID)
+                : await BookingService.Instance.GetAppointmentTypeListForLocation(locationID);
+            AppointmentTypeList = new ObservableCollection<AppointmentTypeViewModel>((types ?? new List<AppointmentTypeModel>()).Select(t => new AppointmentTypeViewModel
+            {
+                Title = t.name,
+                AppointmentTypeId = t.apptTypeID,
+                Description = t.description,
+                telehealthType = t.telehealthType,
+                criteriaWebPageRequired = t.criteriaWebPageRequired,
+                criteriaWebPageUrl = t.criteriaWebPageUrl
+            }));
+            selectedAppointmentType = SelectedType = AppointmentTypeList.FirstOrDefault();
             await ShowAppointmentType();
         }
 

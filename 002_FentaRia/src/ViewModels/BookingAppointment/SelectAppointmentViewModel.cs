@@ -197,9 +197,8 @@ namespace FentaRia.ViewModels.BookingAppointment
         }
 
         /// <summary>
-        /// Offline constructor that builds the list from the local SQLite tables.
-        /// bookingRequestModel and bookAppointmentViewModel stay null here, so choosing a family
-        /// member row would fail when those fields are written.
+        /// Offline constructor that builds the list from the local SQLite tables. The request is
+        /// the booking the current BookAppointmentViewModel holds, with its slot lock if any.
         /// </summary>
         public SelectAppointmentViewModel()
         {
@@ -213,6 +212,15 @@ namespace FentaRia.ViewModels.BookingAppointment
             selectedRelationTextFont = Device.RuntimePlatform == Device.iOS ? "Poppins-Bold" : "Poppins-Bold.ttf#Poppins Bold";
             _MedicalCenter = SettingsImplementation.BookAppointmentViewModel?.MedicalCenterName;
             eventTracker = DependencyService.Get<IFirebaseAnalytics>();
+            bookAppointmentViewModel = SettingsImplementation.BookAppointmentViewModel;
+            bookingRequestModel = new BookingRequestModel
+            {
+                DateTime = bookAppointmentViewModel?.GetAppointmentDateTime() ?? DateTime.MinValue,
+                LocationID = bookAppointmentViewModel?.locationData?.locationID ?? 0,
+                ResourceID = bookAppointmentViewModel?.SelectedDoctor?.DoctorID ?? 0,
+                AppointmentTypeId = bookAppointmentViewModel?.selectedAppointmentType?.AppointmentTypeId ?? 0,
+                LockId = BookAppointmentViewModel.lockedTimeSlotResponseDetails?.lockID ?? 0
+            };
             RelativeModelList = new List<RelativeModel>()
             {
                 new RelativeModel()

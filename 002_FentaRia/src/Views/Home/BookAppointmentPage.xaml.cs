@@ -252,7 +252,7 @@ namespace FentaRia.Views.Home
                 if (currentSelection != null)
                 {
                     currentSelection.IsHeighlighted = true;
-                    bookAppointmentViewModel.SelectedType = currentSelection;
+                    bookAppointmentViewModel.selectedAppointmentType = bookAppointmentViewModel.SelectedType = currentSelection;
                 }
                 bookAppointmentViewModel.SlotsShimmerListVisible = true;
 
@@ -290,7 +290,7 @@ namespace FentaRia.Views.Home
             bookAppointmentViewModel.SlotsShimmerListVisible = true;
             lstDoctorDetails.Children.Clear();
             // Slots and dates are fetched again only after a month or day change that has not
-            // already been loaded. Otherwise this only clears the grid and flashes the shimmer.
+            // already been loaded; the grid is then rebuilt from the view model's time slots.
             if (IsMonthOrDayChanged)
             {
                 DateTime dt = new DateTime(bookAppointmentViewModel.SelectedDate.Year, bookAppointmentViewModel.SelectedDate.Month, bookAppointmentViewModel.SelectedDate.Day);
@@ -299,6 +299,7 @@ namespace FentaRia.Views.Home
                 await bookAppointmentViewModel.GetDates(dt.Year, dt.Month, dt.Day);
             }
             bookAppointmentViewModel.SlotsShimmerListVisible = false;
+            RefreshTimeSlotList();
         }
 
         private void Handle_Scrolled(object sender, ScrolledEventArgs e)

@@ -1,0 +1,150 @@
+// Booking and rescheduling an appointment: from a centre's details (the floating Book button's
+// default practice), a type, a doctor, a time, who it is for, the disclaimer, then success.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using FentaRia.ContentViews;
+using FentaRia.Server;
+using FentaRia.ViewModels.BookingAppointment;
+using FentaRia.ViewModels.Home;
+using FentaRia.Views.BookAppointment;
+using FentaRia.Views.Home;
+using FentaRia.Views.PopupPages;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xunit;
+
+namespace FentaRia.Tests
+{
+    public class BookingTests : AppTest
+    {
+        readonly List<string> alerts = new List<string>();
+        User user;
+
+        // Signed in as the seed's user, with the server's clock at tomorrow's start so that whole
+        // working days are free.
+        void StartSignedIn()
+        {
+            Store.Clock = () => DateTime.Today.AddDays(1);
+            user = Store.FindUserByEmail("jane.citizen@mail.example");
+            Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
+            Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
+            Preferences.Set("LoginTime", DateTime.Now.ToString());
+            MessagingCenter.Subscribe<Page, Xamarin.Forms.Internals.AlertArguments>(this, Page.AlertSignalName, (p, a) => alerts.Add(a.Message));
+            StartApp();
+            WaitFor(() => Xamarin.Forms.Application.Current.MainPage as HomePage);
+        }
+
+        // There is no screen, so a page's alert waits among its pending actions for a platform
+        // that never comes; these are sent here, to the subscription above.
+        static void SendPendingAlerts()
+        {
+            var page = Xamarin.Forms.Application.Current.MainPage;
+            var pending = (List<Action>)typeof(Page).GetField("_pendingActions", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+            pending.ToList().ForEach(a => a());
+            pending.Clear();
+        }
+
+        static void Tap(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(view);
+
+        static void Click(Page page, string name) => ((IButtonController)page.FindByName<Button>(name)).SendClicked();
+
+        // Book → the default practice's details → the first type → Dr Amelia Hart → Continue.
+        static BookAppointmentViewModel OpenBookingPage()
+        {
+            new FloatingActionViewModel().LblbookTappedCommand.Execute(null);
+            Click(WaitForPage<CovidSymtomsPopup>(), "btnBookAppointment");
+            Tap(((ContentView)WaitFor(() => FindAll<AppointmentTypeView>().FirstOrDefault())).Content);
+            WaitFor(() => FindAll<MedicalCenterDoctorListItemView>().FirstOrDefault(d => d.regularDoctorsModel.DoctorID == 201))
+                .DoctorSelectionCommand(null, EventArgs.Empty);
+            FindAll<Button>().Single(b => b.Text == "Continue").Command.Execute(null);
+            Click(WaitForPage<DoctorAcceptanceCriteria>(), "btnBookAppointment");
+            return ShownSlots();
+        }
+
+        static BookAppointmentViewModel ShownSlots()
+        {
+            var vm = (BookAppointmentViewModel)WaitForPage<BookAppointmentPage>().BindingContext;
+            WaitFor(() => TimeTiles().Any() ? vm : null);
+            return vm;
+        }
+
+        static IEnumerable<Label> TimeTiles() => FindAll<Label>().Where(l => l.GestureRecognizers.Count > 0 && l.Parent is Frame);
+
+        static void BookTime(string time)
+        {
+            Tap(TimeTiles().Single(l => l.Text == time));
+            var book = Find<Button>("BookAppointmentClick");
+            Assert.True(book.IsVisible);
+            book.Command.Execute(null);
+        }
+
+        static void ConfirmFor(string who)
+        {
+            var relation = (SelectAppointmentViewModel)WaitForPage<SelectAppointmentRelation>().BindingContext;
+            var row = WaitFor(() => relation.RelativeModelList.FirstOrDefault(r => r.RelativeName == who));
+            relation.BookerRelationCommand.Execute(row);
+            var disclaimer = WaitForPage<BookingDisclaimerPopup>();
+            WaitFor(() => string.IsNullOrEmpty(disclaimer.FindByName<Label>("lblDescription").Text) ? null : disclaimer);
+            relation.DisclaimerCommand.Execute(relation);
+        }
+
+        static void Done() => ((BookingSuccessViewModel)WaitForPage<BookingSuccessPage>().BindingContext).BookingSucessCommand.Execute(null);
+
+        static DateTime At(BookAppointmentViewModel vm, string time) =>
+            DateTime.ParseExact($"{vm.SelectedDate:yyyy-M-d} {time}", "yyyy-M-d h:mmtt", System.Globalization.CultureInfo.InvariantCulture);
+
+        [Fact]
+        public void BookAndReschedule()
+        {
+            StartSignedIn();
+            user.Family.Add(new FamilyMemberRecord { FamilyMemberId = Store.NextId(), Relationship = 3, FirstName = "Tom", LastName = "Citizen", DateOfBirth = new DateTime(2015, 5, 1), Gender = 2 });
+
+            var vm = OpenBookingPage();
+            string first = vm.TimeSlotList[0].TimeSlot1, second = vm.TimeSlotList[1].TimeSlot1;
+            BookTime(first);
+            ConfirmFor("Myself");
+            Done();
+
+            vm = OpenBookingPage();
+            Assert.DoesNotContain(first, TimeTiles().Select(l => l.Text));
+            BookTime(second);
+            ConfirmFor("Tom");
+            Done();
+
+            var mine = Store.Appointments.Single(a => a.FamilyMemberId == null);
+            var toms = Store.Appointments.Single(a => a.FamilyMemberId != null);
+            Assert.Equal((At(vm, first), 201, 1, "Jane Citizen"), (mine.DateTime, mine.ResourceId, mine.AppointmentTypeId, mine.PatientName));
+            Assert.Equal((At(vm, second), "Tom Citizen"), (toms.DateTime, toms.PatientName));
+            Assert.Contains(101, user.RegularLocations);
+            Assert.Contains(201, user.RegularResources);
+
+            // Reschedule: the upcoming appointment's details → Reschedule → another time.
+            var upcoming = new AppointmentCarouselViewModel();
+            upcoming.LoadData();
+            WaitFor(() => upcoming.Items.OfType<FentaRia.Models.AppointmentModel>().FirstOrDefault(a => a.AppointmentID == mine.AppointmentId))
+                .AppointmentTappedCommand.Execute(null);
+            FindAll<Button>().Single(b => b.IsVisible && b.Command != null).Command.Execute(null);
+            vm = ShownSlots();
+            Assert.DoesNotContain(second, TimeTiles().Select(l => l.Text));
+            var later = TimeTiles().Last().Text;
+            BookTime(later);
+            WaitForPage<BookingSuccessPage>();
+            Assert.Equal(At(vm, later), mine.DateTime);
+            Assert.Equal(2, Store.Appointments.Count);
+        }
+
+        [Fact]
+        public void BookATimeTakenMeanwhile_IsRefused()
+        {
+            StartSignedIn();
+            var vm = OpenBookingPage();
+            var time = vm.TimeSlotList[0].TimeSlot1;
+            Assert.NotNull(Store.Lock(101, 201, At(vm, time)));
+            BookTime(time);
+            WaitFor(() => { SendPendingAlerts(); return alerts.FirstOrDefault(a => a.StartsWith("Time slot already booked")); });
+            Assert.IsType<BookAppointmentPage>(FentaRia.AndroidHost.AppHost.CurrentPage);
+            Assert.Empty(Store.Appointments);
+        }
+    }
+}
