@@ -135,6 +135,21 @@ namespace FentaRia.Tests
         }
 
         [Fact]
+        public void BookFromIdsAlone_TakesTheFirstTypeAndTheNextDoctor()
+        {
+            // As a booking link opens it: a centre's id and no doctor.
+            StartSignedIn();
+            Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(new BookAppointmentPage(101, 0));
+            Click(WaitForPage<DoctorAcceptanceCriteria>(), "btnBookAppointment");
+            var vm = ShownSlots();
+            BookTime(vm.TimeSlotList[0].TimeSlot1);
+            ConfirmFor("Myself");
+            WaitForPage<BookingSuccessPage>();
+            var booked = Store.Appointments.Single();
+            Assert.Equal((1, vm.SelectedDoctor.DoctorID, At(vm, vm.TimeSlotList[0].TimeSlot1)), (booked.AppointmentTypeId, booked.ResourceId, booked.DateTime));
+        }
+
+        [Fact]
         public void BookATimeTakenMeanwhile_IsRefused()
         {
             StartSignedIn();

@@ -36,6 +36,8 @@ namespace FentaRia.Views.Home
                 lblNoSlotsAvailable.IsVisible = false;
                 timeSlotFrameShadow.IsVisible = true;
                 timeSlotFram.IsVisible = true;
+                // A refresh may have built the tiles already; they are replaced, not added to.
+                lstDoctorDetails.Children.Clear();
                 foreach (var item in bookAppointmentViewModel.TimeSlotList)
                 {
                     // On iOS each slot is a CustomButton using Clicked; elsewhere it is a Label
