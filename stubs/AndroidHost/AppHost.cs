@@ -128,12 +128,7 @@ namespace FentaRia.AndroidHost
                 if (e.PropertyName == nameof(Application.MainPage) && s == watched)
                     Print("MainPage", app.MainPage);
             };
-            app.ModalPushed += (s, e) =>
-            {
-                Print("modal", e.Modal);
-                // As the platform does once a pushed page is on screen.
-                ((IPageController)e.Modal).SendAppearing();
-            };
+            app.ModalPushed += (s, e) => Print("modal", e.Modal);
             Print("MainPage", app.MainPage);
         }
 
