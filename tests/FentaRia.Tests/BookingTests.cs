@@ -26,6 +26,8 @@ namespace FentaRia.Tests
         void StartSignedIn()
         {
             Store.Clock = () => DateTime.Today.AddDays(1);
+            // A slot lock held by an earlier test's app (static) means nothing to this server.
+            BookAppointmentViewModel.lockedTimeSlotRequestDetails = null;
             user = Store.FindUserByEmail("jane.citizen@mail.example");
             Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
             Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
