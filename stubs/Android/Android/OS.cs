@@ -113,15 +113,13 @@ namespace Android.OS
 				queue.RemoveAll (m => m.action == action);
 		}
 
-		/// <summary>
-		/// The thread that runs the main loop is the main thread, with the main thread's synchronization
-		/// context, set again whenever the thread's caller (a test runner) has put another in its place.
-		/// </summary>
+		/// <summary>The thread that runs the main loop is the main thread, with the main thread's synchronization context.</summary>
 		void TakeThread ()
 		{
+			// The context is checked on the same thread too: a caller (a test runner) may have set its own in between.
+			Thread = Thread.CurrentThread;
 			if (this == mainLooper && !(SynchronizationContext.Current is LooperSynchronizationContext))
 				SynchronizationContext.SetSynchronizationContext (new LooperSynchronizationContext (this));
-			Thread = Thread.CurrentThread;
 		}
 
 		/// <summary>
