@@ -152,6 +152,20 @@ namespace FentaRia.Tests
         }
 
         [Fact]
+        public void GuestContinuingToBook_IsAskedToSignInFirst()
+        {
+            StartApp();
+            WaitForPage<FentaRia.Views.Login.LoginRegistrationPage>();
+            Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(new MedicalCenterDetails(101));
+            Click(WaitForPage<CovidSymtomsPopup>(), "btnBookAppointment");
+            Tap(((ContentView)WaitFor(() => FindAll<AppointmentTypeView>().FirstOrDefault())).Content);
+            WaitFor(() => FindAll<MedicalCenterDoctorListItemView>().FirstOrDefault()).DoctorSelectionCommand(null, EventArgs.Empty);
+            FindAll<Button>().Single(b => b.Text == "Continue").Command.Execute(null);
+            WaitForPage<GuestUserPopup>();
+            Assert.DoesNotContain(Xamarin.Forms.Application.Current.MainPage.Navigation.ModalStack, p => p is BookAppointmentPage);
+        }
+
+        [Fact]
         public void BookATimeTakenMeanwhile_IsRefused()
         {
             StartSignedIn();
