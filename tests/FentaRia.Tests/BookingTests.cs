@@ -18,7 +18,6 @@ namespace FentaRia.Tests
 {
     public class BookingTests : AppTest
     {
-        readonly List<string> alerts = new List<string>();
         User user;
 
         // Signed in as the seed's user, with the server's clock at tomorrow's start so that whole
@@ -32,19 +31,8 @@ namespace FentaRia.Tests
             Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
             Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
             Preferences.Set("LoginTime", DateTime.Now.ToString());
-            MessagingCenter.Subscribe<Page, Xamarin.Forms.Internals.AlertArguments>(this, Page.AlertSignalName, (p, a) => alerts.Add(a.Message));
             StartApp();
             WaitFor(() => Xamarin.Forms.Application.Current.MainPage as HomePage);
-        }
-
-        // There is no screen, so a page's alert waits among its pending actions for a platform
-        // that never comes; these are sent here, to the subscription above.
-        static void SendPendingAlerts()
-        {
-            var page = Xamarin.Forms.Application.Current.MainPage;
-            var pending = (List<Action>)typeof(Page).GetField("_pendingActions", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
-            pending.ToList().ForEach(a => a());
-            pending.Clear();
         }
 
         static void Tap(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(view);
@@ -173,7 +161,7 @@ namespace FentaRia.Tests
             var time = vm.TimeSlotList[0].TimeSlot1;
             Assert.NotNull(Store.Lock(101, 201, At(vm, time)));
             BookTime(time);
-            WaitFor(() => { SendPendingAlerts(); return alerts.FirstOrDefault(a => a.StartsWith("Time slot already booked")); });
+            WaitFor(() => Xamarin.Forms.Platform.Android.Dialogs.Open.FirstOrDefault(d => d.Message.StartsWith("Time slot already booked")));
             Assert.IsType<BookAppointmentPage>(FentaRia.AndroidHost.AppHost.CurrentPage);
             Assert.Empty(Store.Appointments);
         }

@@ -35,9 +35,9 @@ namespace Xamarin.Forms.Platform.Android
 			Xamarin.Forms.Platform.Android.Dialogs.Subscribe ();
 			// Each page the window holds gets its platform, as its renderer would give it: from then
 			// on its alerts go to the platform's dialogs rather than waiting for a renderer.
-			application.DescendantAdded += (s, e) => { if (e.Element is Page page) page.IsPlatformEnabled = true; };
-			if (application.MainPage != null)
-				application.MainPage.IsPlatformEnabled = true;
+			application.PropertyChanged += (s, e) => { if (e.PropertyName == nameof (Application.MainPage)) GivePlatform (application.MainPage); };
+			application.ModalPushed += (s, e) => GivePlatform (e.Modal);
+			GivePlatform (application.MainPage);
 			// The window shows the main page, or the top modal page over it: the page shown gets
 			// Appearing and the one it replaces or covers Disappearing, as the platform's renderers do.
 			application.PropertyChanging += (s, e) => { if (e.PropertyName == nameof (Application.MainPage)) Shown (application)?.SendDisappearing (); };
@@ -47,6 +47,17 @@ namespace Xamarin.Forms.Platform.Android
 			application.ModalPopped += (s, e) => { e.Modal.SendDisappearing (); Shown (application)?.SendAppearing (); };
 			Shown (application)?.SendAppearing ();
 			CheckForAppLink (Intent);
+		}
+
+		/// <summary>The page and the pages it holds, now and later (a navigation stack, tabs).</summary>
+		static void GivePlatform (Page page)
+		{
+			if (page == null || page.IsPlatformEnabled)
+				return;
+			page.IsPlatformEnabled = true;
+			page.DescendantAdded += (s, e) => GivePlatform (e.Element as Page);
+			foreach (var child in ((IElementController) page).LogicalChildren.OfType<Page> ())
+				GivePlatform (child);
 		}
 
 		static Page Shown (Application application) =>
