@@ -1,8 +1,9 @@
 // Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: it holds the loaded
 // Xamarin.Forms Application, tells it of the activity's lifecycle (start, sleep, resume), hands it
 // app links (VIEW intents with a link) and sends it the Back button. There is no screen: pages are
-// not rendered.
+// not rendered; the page on top is told when it appears and disappears.
 using System;
+using System.Linq;
 using Android.App;
 using Android.OS;
 using AndroidX.AppCompat.App;
@@ -31,8 +32,22 @@ namespace Xamarin.Forms.Platform.Android
 				throw new ArgumentException ("You must call Xamarin.Forms.Forms.Init(); prior to LoadApplication()");
 			this.application = application;
 			Application.Current = application;
+			WatchPages (application);
 			CheckForAppLink (Intent);
 		}
+
+		/// <summary>As the platform shows pages: the page on top gets Appearing, the page it covers or replaces Disappearing.</summary>
+		static void WatchPages (Application app)
+		{
+			app.PropertyChanging += (s, e) => { if (e.PropertyName == nameof (Application.MainPage) && Top (app) == app.MainPage) app.MainPage?.SendDisappearing (); };
+			app.PropertyChanged += (s, e) => { if (e.PropertyName == nameof (Application.MainPage) && Top (app) == app.MainPage) app.MainPage?.SendAppearing (); };
+			app.ModalPushing += (s, e) => Top (app)?.SendDisappearing ();
+			app.ModalPushed += (s, e) => e.Modal.SendAppearing ();
+			app.ModalPopping += (s, e) => e.Modal.SendDisappearing ();
+			app.ModalPopped += (s, e) => Top (app)?.SendAppearing ();
+		}
+
+		static Page Top (Application app) => app.MainPage?.Navigation.ModalStack.LastOrDefault () ?? app.MainPage;
 
 		protected override void OnNewIntent (global::Android.Content.Intent intent)
 		{
@@ -96,6 +111,8 @@ namespace Xamarin.Forms.Platform.Android
 			current = state;
 			if (application == null)
 				return;
+			if (current == State.Resumed)
+				Top (application)?.SendAppearing ();
 			if (previous == State.Created && current == State.Started)
 				application.SendStart ();
 			else if (previous == State.Paused && current == State.Stopped)

@@ -87,7 +87,7 @@ namespace FentaRia.GenericControls.Models
 
         private void SetSelectedItem(ListItem<T> value, bool updateValue = true)
         {
-            SetProperty(ref _selectedItem, value);
+            SetProperty(ref _selectedItem, value, nameof(SelectedItem));
             // When updateValue is true the item must not be null, because its Key is read.
             if (updateValue)
                Value = value.Key;

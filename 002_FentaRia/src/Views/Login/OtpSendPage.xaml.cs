@@ -438,8 +438,7 @@ namespace FentaRia.Views.Login
                 if (result == null)
                     return;
 
-                // DateTime.Parse throws on an empty or unparsable date. The catch below then logs
-                // it, so the saved user and the RefreshView message are skipped.
+                // A profile without a Medicare card has no expiry to parse.
                 var user = new UserModel
                 {
                     firstName = updateUser.firstName,
@@ -449,7 +448,7 @@ namespace FentaRia.Views.Login
                     mobile = updateUser.Mobile,
                     medicareNumber = updateUser.medicareNumber?.ToString(),
                     medicareIRN = updateUser.medicareIRN?.ToString(),
-                    medicareExpiry = DateTime.Parse(updateUser.medicareExpiry)
+                    medicareExpiry = updateUser.medicareExpiry == null ? (DateTime?)null : DateTime.Parse(updateUser.medicareExpiry)
                 };
                 var jsonString = Newtonsoft.Json.JsonConvert.SerializeObject(user);
                 // The stored JSON under "UserString" replaces the earlier profile copy, and the
