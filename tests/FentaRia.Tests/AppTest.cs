@@ -25,6 +25,8 @@ namespace FentaRia.Tests
         {
             Server.StartAsync().GetAwaiter().GetResult();
             StandInDevice.DataFolder = DataFolder;
+            // A new data folder is a new device: the app's database connection from an earlier test is dropped.
+            typeof(FentaRia.Services.CommonServices).GetField("conn", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         }
 
         protected Store Store => ServerHost.StoreOf(Server);
