@@ -1,7 +1,7 @@
 // Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: it holds the loaded
-// Xamarin.Forms Application, tells it of the activity's lifecycle (start, sleep, resume), hands it
-// app links (VIEW intents with a link) and sends it the Back button. There is no screen: pages are
-// not rendered; the page on top is told when it appears and disappears.
+// Xamarin.Forms Application, tells it of the activity's lifecycle (start, sleep, resume), tells the
+// page shown that it appears, hands it app links (VIEW intents with a link) and sends it the Back
+// button. There is no screen: pages are not rendered.
 using System;
 using System.Linq;
 using Android.App;
@@ -32,22 +32,20 @@ namespace Xamarin.Forms.Platform.Android
 				throw new ArgumentException ("You must call Xamarin.Forms.Forms.Init(); prior to LoadApplication()");
 			this.application = application;
 			Application.Current = application;
-			WatchPages (application);
+			Xamarin.Forms.Platform.Android.Dialogs.Subscribe ();
+			// The window shows the main page, or the top modal page over it: the page shown gets
+			// Appearing and the one it replaces or covers Disappearing, as the platform's renderers do.
+			application.PropertyChanging += (s, e) => { if (e.PropertyName == nameof (Application.MainPage)) Shown (application)?.SendDisappearing (); };
+			application.PropertyChanged += (s, e) => { if (e.PropertyName == nameof (Application.MainPage)) Shown (application)?.SendAppearing (); };
+			application.ModalPushing += (s, e) => Shown (application)?.SendDisappearing ();
+			application.ModalPushed += (s, e) => e.Modal.SendAppearing ();
+			application.ModalPopped += (s, e) => { e.Modal.SendDisappearing (); Shown (application)?.SendAppearing (); };
+			Shown (application)?.SendAppearing ();
 			CheckForAppLink (Intent);
 		}
 
-		/// <summary>As the platform shows pages: the page on top gets Appearing, the page it covers or replaces Disappearing.</summary>
-		static void WatchPages (Application app)
-		{
-			app.PropertyChanging += (s, e) => { if (e.PropertyName == nameof (Application.MainPage) && Top (app) == app.MainPage) app.MainPage?.SendDisappearing (); };
-			app.PropertyChanged += (s, e) => { if (e.PropertyName == nameof (Application.MainPage) && Top (app) == app.MainPage) app.MainPage?.SendAppearing (); };
-			app.ModalPushing += (s, e) => Top (app)?.SendDisappearing ();
-			app.ModalPushed += (s, e) => e.Modal.SendAppearing ();
-			app.ModalPopping += (s, e) => e.Modal.SendDisappearing ();
-			app.ModalPopped += (s, e) => Top (app)?.SendAppearing ();
-		}
-
-		static Page Top (Application app) => app.MainPage?.Navigation.ModalStack.LastOrDefault () ?? app.MainPage;
+		static Page Shown (Application application) =>
+			application.MainPage?.Navigation.ModalStack.LastOrDefault () ?? application.MainPage;
 
 		protected override void OnNewIntent (global::Android.Content.Intent intent)
 		{
@@ -111,8 +109,6 @@ namespace Xamarin.Forms.Platform.Android
 			current = state;
 			if (application == null)
 				return;
-			if (current == State.Resumed)
-				Top (application)?.SendAppearing ();
 			if (previous == State.Created && current == State.Started)
 				application.SendStart ();
 			else if (previous == State.Paused && current == State.Stopped)
