@@ -7,6 +7,8 @@ using Android.Gms.Tasks;
 using Android.Gms.Common.Apis;
 using static FentaRia.Services.CommonServices;
 
+[assembly: Xamarin.Forms.Dependency(typeof(FentaRia.Droid.ListenToSms))]
+
 namespace FentaRia.Droid
 {
     public class ListenToSms : IListenToSmsRetriever

@@ -1,7 +1,7 @@
 // Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: it holds the loaded
 // Xamarin.Forms Application, tells it of the activity's lifecycle (start, sleep, resume), tells the
-// page shown that it appears, hands it app links (VIEW intents with a link) and sends it the Back
-// button. There is no screen: pages are not rendered.
+// page shown (or pushed on a navigation page) that it appears, hands it app links (VIEW intents
+// with a link) and sends it the Back button. There is no screen: pages are not rendered.
 using System;
 using System.Linq;
 using Android.App;
@@ -40,7 +40,22 @@ namespace Xamarin.Forms.Platform.Android
 			application.ModalPushed += (s, e) => e.Modal.SendAppearing ();
 			application.ModalPopped += (s, e) => { e.Modal.SendDisappearing (); Shown (application)?.SendAppearing (); };
 			Shown (application)?.SendAppearing ();
+			// A navigation page's fragments do the same for a page pushed or popped, modal pages over it or not.
+			application.DescendantAdded += (s, e) => { if (e.Element is NavigationPage nav) Follow (nav); };
+			if (application.MainPage is NavigationPage main)
+				Follow (main);
 			CheckForAppLink (Intent);
+		}
+
+		static void Follow (NavigationPage nav)
+		{
+			nav.Pushed += (s, e) => {
+				var stack = nav.Navigation.NavigationStack;
+				if (stack.Count > 1)
+					stack [stack.Count - 2].SendDisappearing ();
+				e.Page.SendAppearing ();
+			};
+			nav.Popped += (s, e) => { e.Page.SendDisappearing (); nav.CurrentPage?.SendAppearing (); };
 		}
 
 		static Page Shown (Application application) =>
