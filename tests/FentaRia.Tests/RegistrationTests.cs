@@ -49,7 +49,7 @@ namespace FentaRia.Tests
             Click(FindAll<Button>().Single(b => b.Text == "Confirm"));
 
             SignInInBrowser(requests, "sam.taylor@mail.com", "Secret#123");
-            WaitFor(() => Xamarin.Forms.Application.Current.MainPage as HomePage, 20);
+            WaitFor(() => Xamarin.Forms.Application.Current.MainPage is HomePage home && AppHost.CurrentPage.Parent == home ? home : null, 20);
             var user = Store.FindUserByEmail("sam.taylor@mail.com");
             Assert.Equal("Sam", user.FirstName);
             Assert.Equal(practice.locationID, user.DefaultLocationID);
