@@ -22,7 +22,7 @@ namespace FentaRia.Tests
     {
         User SignedIn()
         {
-            var user = Store.FindUserByEmail("jane.citizen@mail.example");
+            var user = Store.FindUserByEmail("jane.citizen@example.com");
             Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
             Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
             Preferences.Set("LoginTime", DateTime.Now.ToString());

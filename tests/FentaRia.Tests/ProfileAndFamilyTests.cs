@@ -29,9 +29,7 @@ namespace FentaRia.Tests
 
         public ProfileAndFamilyTests()
         {
-            user = Store.FindUserByEmail("jane.citizen@mail.example");
-            // The app's email rule wants a two- or three-letter top-level domain.
-            user.Email = "jane.citizen@mail.com";
+            user = Store.FindUserByEmail("jane.citizen@example.com");
             Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
             Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
             Preferences.Set("LoginTime", DateTime.Now.ToString());

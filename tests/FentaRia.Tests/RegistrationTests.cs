@@ -40,7 +40,7 @@ namespace FentaRia.Tests
         public void Register_NewUser_EndsOnHomePageWithDefaultPractice()
         {
             var practice = OpenRegistration(existingPatient: false);
-            FillForm("Sam", "Taylor", "sam.taylor@mail.com", "sam.taylor@mail.com", "Secret#123", "Secret#123");
+            FillForm("Sam", "Taylor", "sam.taylor@example.com", "sam.taylor@example.com", "Secret#123", "Secret#123");
             Click(FindAll<Button>().Single(b => b.Text == "Create Account"));
 
             WaitForPage<OtpSendPage>();
@@ -48,9 +48,9 @@ namespace FentaRia.Tests
             EnterOtp(Store.LatestOtpCode(Mobile));
             Click(FindAll<Button>().Single(b => b.Text == "Confirm"));
 
-            SignInInBrowser(requests, "sam.taylor@mail.com", "Secret#123");
+            SignInInBrowser(requests, "sam.taylor@example.com", "Secret#123");
             WaitFor(() => Xamarin.Forms.Application.Current.MainPage is HomePage home && AppHost.CurrentPage.Parent == home ? home : null, 20);
-            var user = Store.FindUserByEmail("sam.taylor@mail.com");
+            var user = Store.FindUserByEmail("sam.taylor@example.com");
             Assert.Equal("Sam", user.FirstName);
             Assert.Equal(practice.locationID, user.DefaultLocationID);
             Assert.StartsWith("Bearer ", Preferences.Get("Token", ""));
@@ -60,7 +60,7 @@ namespace FentaRia.Tests
         public void Register_InvalidForm_StopsWithTheFormsMessages()
         {
             OpenRegistration(existingPatient: false);
-            FillForm("Sam", "", "sam.taylor@mail.com", "sam.tailor@mail.com", "Secret#123", "Secret#124");
+            FillForm("Sam", "", "sam.taylor@example.com", "sam.tailor@example.com", "Secret#123", "Secret#124");
             Click(FindAll<Button>().Single(b => b.Text == "Create Account"));
 
             var shown = WaitFor(() => ErrorsShown() is var e && e.Count >= 3 ? e : null);
@@ -73,7 +73,7 @@ namespace FentaRia.Tests
         public void Register_WrongOtp_StopsWithMessageAndRegistersNothing()
         {
             OpenRegistration(existingPatient: false);
-            FillForm("Sam", "Taylor", "sam.taylor@mail.com", "sam.taylor@mail.com", "Secret#123", "Secret#123");
+            FillForm("Sam", "Taylor", "sam.taylor@example.com", "sam.taylor@example.com", "Secret#123", "Secret#123");
             Click(FindAll<Button>().Single(b => b.Text == "Create Account"));
 
             var page = WaitForPage<OtpSendPage>();
@@ -84,7 +84,7 @@ namespace FentaRia.Tests
             var error = page.FindByName<Label>("errorOtp");
             WaitFor(() => error.IsVisible && AppHost.CurrentPage == page ? error : null);
             Assert.Equal("The one-time password is incorrect.", error.Text);
-            Assert.Null(Store.FindUserByEmail("sam.taylor@mail.com"));
+            Assert.Null(Store.FindUserByEmail("sam.taylor@example.com"));
         }
 
         // The Medicare-number rule (XXXX XXXXX X) as the form applies it for an existing patient.
@@ -92,7 +92,7 @@ namespace FentaRia.Tests
         public void Register_ExistingPatient_MedicareNumberRule()
         {
             OpenRegistration(existingPatient: true);
-            FillForm("Sam", "Taylor", "sam.taylor@mail.com", "sam.taylor@mail.com", "Secret#123", "Secret#123");
+            FillForm("Sam", "Taylor", "sam.taylor@example.com", "sam.taylor@example.com", "Secret#123", "Secret#123");
             var medicare = FindAll<TextBox>().Select(t => t.FindByName<Entry>("Entry")).Skip(7).ToList();
             medicare[0].Text = "2123 4567 1";
             medicare[1].Text = "1";

@@ -21,7 +21,7 @@ namespace FentaRia.Tests
     {
         User SignedIn()
         {
-            var user = Store.FindUserByEmail("jane.citizen@mail.example");
+            var user = Store.FindUserByEmail("jane.citizen@example.com");
             user.RegularLocations.AddRange(new[] { 102, 103 });
             Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
             Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());

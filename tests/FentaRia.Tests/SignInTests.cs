@@ -25,7 +25,7 @@ namespace FentaRia.Tests
         [Fact]
         public void SignInAndSignOut()
         {
-            Store.AddUser(new User { Email = "ann.lee@mail.example", Password = "Secret-42", FirstName = "Ann", LastName = "Lee", Mobile = "0400 111 222" });
+            Store.AddUser(new User { Email = "ann.lee@example.com", Password = "Secret-42", FirstName = "Ann", LastName = "Lee", Mobile = "0400 111 222" });
             StartApp();
             WaitForPage<LoginRegistrationPage>();
             var seen = StandInDevice.Requests.Count;
@@ -63,7 +63,7 @@ namespace FentaRia.Tests
         {
             var form = authorize.Query.TrimStart('?').Split('&').Select(p => p.Split('=', 2))
                 .ToDictionary(p => p[0], p => Uri.UnescapeDataString(p[1]));
-            form["email"] = "ann.lee@mail.example";
+            form["email"] = "ann.lee@example.com";
             form["password"] = password;
             return Post(authorize.GetLeftPart(UriPartial.Path), form);
         }

@@ -20,7 +20,7 @@ namespace FentaRia.Tests
         public void Start_SignedInUser_SeesHomePage()
         {
             // What the app stores after a sign-in, with an access token the server issued.
-            var user = Store.FindUserByEmail("jane.citizen@mail.example");
+            var user = Store.FindUserByEmail("jane.citizen@example.com");
             Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
             Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
             Preferences.Set("LoginTime", DateTime.Now.ToString());
