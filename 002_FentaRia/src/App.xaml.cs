@@ -50,8 +50,9 @@ namespace FentaRia
         public static void NavigateToHomePage()
         {
             // Marshalled to the main thread because callers include background and notification
-            // callbacks, and page swaps must happen on the UI thread.
-            Device.BeginInvokeOnMainThread(() =>
+            // callbacks, and page swaps must happen on the UI thread; on the main thread it runs at
+            // once, so a caller's next push lands on the home page.
+            MainThread.BeginInvokeOnMainThread(() =>
             {
                 if (Current.MainPage != null)
                 {

@@ -1,5 +1,5 @@
 // Stand-in for Xamarin.Essentials' Connectivity and MainThread: the network the stand-in device
-// is on, and work posted to the main loop through Xamarin.Forms.
+// is on, and work run on the main loop through Xamarin.Forms (at once when already on it).
 using System;
 
 namespace Xamarin.Essentials
@@ -13,7 +13,13 @@ namespace Xamarin.Essentials
 
     public static class MainThread
     {
-        public static void BeginInvokeOnMainThread(Action action) =>
-            Xamarin.Forms.Device.BeginInvokeOnMainThread(action);
+        /// <summary>On the main thread the action runs at once; from another thread it is posted.</summary>
+        public static void BeginInvokeOnMainThread(Action action)
+        {
+            if (Xamarin.Forms.Device.IsInvokeRequired)
+                Xamarin.Forms.Device.BeginInvokeOnMainThread(action);
+            else
+                action();
+        }
     }
 }

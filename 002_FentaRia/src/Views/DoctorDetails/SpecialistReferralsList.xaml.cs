@@ -13,6 +13,7 @@ namespace FentaRia.Views.DoctorDetails
             InitializeComponent();
             CustomControl.StatusBar.SetStatusBarStyle(this, StatusBarStyle.DarkText);
             doctorDetailsViewModel = new ViewModels.DoctorDetails.DoctorDetailsViewModel();
+            doctorDetailsViewModel.ShowSpecialityReferralsList();
             // The XAML bindings (SpecialityRefferelaList, SpecialistReferralsBack_Tapped and each
             // card's LstReffrerals_ItemSelected via lstReffrerals) resolve against this view
             // model.

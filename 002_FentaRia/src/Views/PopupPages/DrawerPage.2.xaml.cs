@@ -88,6 +88,7 @@ namespace FentaRia.Views.PopupPages
                     CreateMenuItem(CreateLabel("Appointments"), nameof(DrawerPageViewModel.Appointment_TappedCommand)),
                     CreateMenuItem(CreateLabel("Default practice"), nameof(DrawerPageViewModel.DefaultPractice_TappedCommand)),
                     CreateMenuItem(CreateLabel("Settings"), nameof(DrawerPageViewModel.Settings_TappedCommand)),
+                    CreateMenuItem(CreateLabel("Specialist referrals"), nameof(DrawerPageViewModel.SpecialistReferrals_TappedCommand)),
                     CreateMenuItem(register, nameof(DrawerPageViewModel.LogOut_TappedCommand)),
                     CreateMenuItem(requestHelpRow, nameof(DrawerPageViewModel.RequestHelp_TappedCommand)),
                     CreateMenuItem(CreateLabel("Share app"), nameof(DrawerPageViewModel.ShareApp_TappedCommand))
