@@ -150,7 +150,7 @@ namespace FentaRia.Tests
 
         void SignedIn()
         {
-            var user = Store.FindUserByEmail("jane.citizen@mail.example");
+            var user = Store.FindUserByEmail("jane.citizen@example.com");
             Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
             Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
             Preferences.Set("LoginTime", DateTime.Now.ToString());
