@@ -7,6 +7,7 @@ using System.Linq;
 using FentaRia.AndroidHost;
 using FentaRia.Helpers;
 using FentaRia.Interfaces;
+using FentaRia.ViewModels.BookingAppointment;
 using FentaRia.ViewModels.DoctorDetails;
 using FentaRia.Views.DoctorDetails;
 using FentaRia.Views.Home;
@@ -64,6 +65,13 @@ namespace FentaRia.Tests
             StartApp(link: Link + "?203/4");
             var doctor = WaitFor(() => TopModal() as DoctorDetailsPage, 20);
             Assert.Equal("Dr Priya Raman", WaitFor(() => ((DoctorDetailsViewModel)doctor.BindingContext).DoctorFullName));
+
+            // A booking link: the practice's booking page with that doctor's free times.
+            Store.Clock = () => DateTime.Today.AddDays(1);
+            StartApp(link: Link + "?101/3/201");
+            var booking = (BookAppointmentViewModel)WaitFor(() => TopModal() as BookAppointmentPage, 20).BindingContext;
+            WaitFor(() => booking.TimeSlotList?.FirstOrDefault(), 20);
+            Assert.Equal(201, booking.SelectedDoctor.DoctorID);
         }
 
         [Fact]
