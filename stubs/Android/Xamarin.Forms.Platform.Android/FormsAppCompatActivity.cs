@@ -1,8 +1,9 @@
 // Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: it holds the loaded
-// Xamarin.Forms Application, tells it of the activity's lifecycle (start, sleep, resume), hands it
-// app links (VIEW intents with a link) and sends it the Back button. There is no screen: pages are
-// not rendered.
+// Xamarin.Forms Application, tells it of the activity's lifecycle (start, sleep, resume), tells the
+// page shown that it appears, hands it app links (VIEW intents with a link) and sends it the Back
+// button. There is no screen: pages are not rendered.
 using System;
+using System.Linq;
 using Android.App;
 using Android.OS;
 using AndroidX.AppCompat.App;
@@ -31,8 +32,19 @@ namespace Xamarin.Forms.Platform.Android
 				throw new ArgumentException ("You must call Xamarin.Forms.Forms.Init(); prior to LoadApplication()");
 			this.application = application;
 			Application.Current = application;
+			// The window shows the main page, or the top modal page over it: the page shown gets
+			// Appearing and the one it replaces or covers Disappearing, as the platform's renderers do.
+			application.PropertyChanging += (s, e) => { if (e.PropertyName == nameof (Application.MainPage)) Shown (application)?.SendDisappearing (); };
+			application.PropertyChanged += (s, e) => { if (e.PropertyName == nameof (Application.MainPage)) Shown (application)?.SendAppearing (); };
+			application.ModalPushing += (s, e) => Shown (application)?.SendDisappearing ();
+			application.ModalPushed += (s, e) => e.Modal.SendAppearing ();
+			application.ModalPopped += (s, e) => { e.Modal.SendDisappearing (); Shown (application)?.SendAppearing (); };
+			Shown (application)?.SendAppearing ();
 			CheckForAppLink (Intent);
 		}
+
+		static Page Shown (Application application) =>
+			application.MainPage?.Navigation.ModalStack.LastOrDefault () ?? application.MainPage;
 
 		protected override void OnNewIntent (global::Android.Content.Intent intent)
 		{
