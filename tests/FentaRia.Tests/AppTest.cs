@@ -27,9 +27,20 @@ namespace FentaRia.Tests
             StandInDevice.DataFolder = DataFolder;
             // A new data folder is a new device: the app's database connection from an earlier test is dropped.
             typeof(FentaRia.Services.CommonServices).GetField("conn", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            FentaRia.Services.CommonServices.isLocationsNearMeDataLoaded = false;
         }
 
         protected Store Store => ServerHost.StoreOf(Server);
+
+        /// <summary>What the app stores after a sign-in, with an access token the server issued: the test begins behind the sign-in.</summary>
+        protected User StoreSignIn(string email = "jane.citizen@example.com")
+        {
+            var user = Store.FindUserByEmail(email);
+            Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
+            Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
+            Preferences.Set("LoginTime", DateTime.Now.ToString());
+            return user;
+        }
 
         protected void StartApp(string appointmentId = null, string messageType = null, string link = null) =>
             AppHost.Start(DataFolder, ServerHost.BaseUrl(Server), appointmentId, messageType, link);

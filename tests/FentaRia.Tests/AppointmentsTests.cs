@@ -22,10 +22,7 @@ namespace FentaRia.Tests
     {
         User SignedIn()
         {
-            var user = Store.FindUserByEmail("jane.citizen@example.com");
-            Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
-            Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
-            Preferences.Set("LoginTime", DateTime.Now.ToString());
+            var user = StoreSignIn();
             return user;
         }
 

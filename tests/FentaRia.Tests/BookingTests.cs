@@ -27,10 +27,7 @@ namespace FentaRia.Tests
             Store.Clock = () => DateTime.Today.AddDays(1);
             // A slot lock held by an earlier test's app (static) means nothing to this server.
             BookAppointmentViewModel.lockedTimeSlotRequestDetails = null;
-            user = Store.FindUserByEmail("jane.citizen@example.com");
-            Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
-            Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
-            Preferences.Set("LoginTime", DateTime.Now.ToString());
+            user = StoreSignIn();
             StartApp();
             WaitFor(() => Xamarin.Forms.Application.Current.MainPage as HomePage);
         }

@@ -96,10 +96,7 @@ namespace FentaRia.Tests
 
         FentaRia.Server.User SignedInUser()
         {
-            var user = Store.FindUserByEmail("jane.citizen@example.com");
-            Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
-            Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
-            Preferences.Set("LoginTime", DateTime.Now.ToString());
+            var user = StoreSignIn();
             return user;
         }
 

@@ -2,10 +2,8 @@
 // drawer's "Default practice".
 using System;
 using System.Linq;
-using System.Reflection;
 using FentaRia.AndroidHost;
 using FentaRia.ContentViews;
-using FentaRia.Services;
 using FentaRia.ViewModels.DefaultMedicalPractice;
 using FentaRia.Views.DefaultMedicalPractice;
 using FentaRia.Views.Default_Medical_Practice;
@@ -41,7 +39,7 @@ namespace FentaRia.Tests
             ((IButtonController)Find<Button>("BtnStart")).SendClicked();   // "Set as Default Centre"
 
             WaitFor(() => AppHost.CurrentPage as MainPage);
-            Assert.Equal(103, Store.FindUserByEmail("jane.citizen@mail.example").DefaultLocationID);
+            Assert.Equal(103, Store.FindUserByEmail("jane.citizen@example.com").DefaultLocationID);
             Tap("Default practice", openDrawer: true);
             WaitFor(() => AppHost.CurrentPage is SelectionOfDefaultPractice p && p.FindByName<Label>("lblName").Text == "Parramatta Medical Group" ? p : null);
         }
@@ -62,14 +60,8 @@ namespace FentaRia.Tests
 
         void SignedInStart()
         {
-            var user = Store.FindUserByEmail("jane.citizen@mail.example");
-            Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
-            Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
-            Preferences.Set("LoginTime", DateTime.Now.ToString());
+            StoreSignIn();
             StandInDevice.Location = new Location(-33.8688, 151.2093);   // the phone's fix: Sydney
-            // As a new process would have it: the app's database opened afresh in this data folder.
-            typeof(CommonServices).GetField("conn", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            CommonServices.isLocationsNearMeDataLoaded = false;
             StartApp();
             WaitFor(() => AppHost.CurrentPage as MainPage);
         }

@@ -92,10 +92,7 @@ namespace FentaRia.Tests
         (MedicalCenterDetails, DoctorDetailsViewModel) OpenDefaultPractice()
         {
             StandInDevice.Requests.Clear();
-            var user = Store.FindUserByEmail("jane.citizen@example.com");
-            Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
-            Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
-            Preferences.Set("LoginTime", DateTime.Now.ToString());
+            StoreSignIn();
             StartApp();
             WaitForPage<MainPage>(20);
             Tap(FindAll<Label>().First(l => l.Text == "Book"));

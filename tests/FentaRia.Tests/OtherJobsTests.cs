@@ -41,7 +41,7 @@ namespace FentaRia.Tests
         public void Share_AppFromDrawer_AndDoctor_CarryTheLink()
         {
             StandInDevice.Requests.Clear();
-            SignedIn();
+            StoreSignIn();
             StartApp();
             OpenDrawerItem("Share app");
             WaitFor(() => StandInDevice.Requests.FirstOrDefault(r => r.Kind == "Share").Detail);
@@ -57,7 +57,7 @@ namespace FentaRia.Tests
         [Fact]
         public void AppLink_OpensPracticeOrDoctorOverHome()
         {
-            SignedIn();
+            StoreSignIn();
             StartApp(link: Link + "?101/1");
             var practice = WaitFor(() => TopModal() as MedicalCenterDetails, 20);
             Assert.Equal("Harbour City Medical Centre", WaitFor(() => ((DoctorDetailsViewModel)practice.BindingContext).lblMedicalPracticeNameText));
@@ -77,7 +77,7 @@ namespace FentaRia.Tests
         [Fact]
         public void RequestCallBack_FromCentrePhoneSheet_ShowsSuccess()
         {
-            SignedIn();
+            StoreSignIn();
             StartApp();
             WaitForPage<MainPage>(20);
             Tap(FindAll<Label>().First(l => l.Text == "Book"));
@@ -97,7 +97,7 @@ namespace FentaRia.Tests
         [Fact]
         public void RequestCallBack_CustomerService_EmptyNameStoppedThenSent()
         {
-            SignedIn();
+            StoreSignIn();
             StartApp();
             var main = WaitForPage<MainPage>(20);
             var call = Descendants(main.FindByName<FloatingActionPage>("MenuOption")).OfType<Label>().Single(l => l.Text == "Call");
@@ -118,7 +118,7 @@ namespace FentaRia.Tests
         [Fact]
         public void SpecialistReferrals_FromDrawer_DownloadsThePdf()
         {
-            SignedIn();
+            StoreSignIn();
             StartApp();
             OpenDrawerItem("Specialist referrals");
             var list = WaitForPage<SpecialistReferralsList>();
@@ -139,7 +139,7 @@ namespace FentaRia.Tests
         [Fact]
         public void EnvironmentSwitch_ThreeTapsOnVersion_UatWithTestClinics_SignsOut()
         {
-            SignedIn();
+            StoreSignIn();
             StartApp();
             OpenDrawerItem(null);
             var version = FindAll<LongPressButton>().Single();
@@ -154,14 +154,6 @@ namespace FentaRia.Tests
             Assert.False(Settings.ProdEnabled);
             Assert.Equal("true", Preferences.Get("IsTestClinicEnabled", ""));
             Assert.Equal("", Preferences.Get("Token", ""));
-        }
-
-        void SignedIn()
-        {
-            var user = Store.FindUserByEmail("jane.citizen@example.com");
-            Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
-            Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
-            Preferences.Set("LoginTime", DateTime.Now.ToString());
         }
 
         /// <summary>The home page's menu, then the drawer's row with this text (none: the drawer alone).</summary>

@@ -29,10 +29,7 @@ namespace FentaRia.Tests
 
         public ProfileAndFamilyTests()
         {
-            user = Store.FindUserByEmail("jane.citizen@example.com");
-            Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
-            Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
-            Preferences.Set("LoginTime", DateTime.Now.ToString());
+            user = StoreSignIn();
         }
 
         [Fact]

@@ -21,11 +21,8 @@ namespace FentaRia.Tests
     {
         User SignedIn()
         {
-            var user = Store.FindUserByEmail("jane.citizen@example.com");
+            var user = StoreSignIn();
             user.RegularLocations.AddRange(new[] { 102, 103 });
-            Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
-            Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
-            Preferences.Set("LoginTime", DateTime.Now.ToString());
             return user;
         }
 

@@ -19,12 +19,7 @@ namespace FentaRia.Tests
         [Fact]
         public void Start_SignedInUser_SeesHomePage()
         {
-            // What the app stores after a sign-in, with an access token the server issued.
-            var user = Store.FindUserByEmail("jane.citizen@example.com");
-            Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
-            Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
-            Preferences.Set("LoginTime", DateTime.Now.ToString());
-
+            StoreSignIn();
             StartApp();
             Assert.IsType<HomePage>(WaitFor(() => Xamarin.Forms.Application.Current.MainPage as HomePage));
         }
