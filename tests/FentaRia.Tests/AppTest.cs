@@ -50,7 +50,8 @@ namespace FentaRia.Tests
         {
             T found = null;
             Assert.True(AppHost.RunUntil(() => (found = find()) != null, TimeSpan.FromSeconds(seconds)),
-                $"Timed out waiting for {typeof(T).Name}; the page shown is {AppHost.CurrentPage?.GetType().Name}");
+                $"Timed out waiting for {typeof(T).Name}; the page shown is {AppHost.CurrentPage?.GetType().Name}" +
+                string.Concat(Xamarin.Forms.Platform.Android.Dialogs.Open.Select(d => $"; a dialog is open: {d.Title}: {d.Message}")));
             return found;
         }
 
@@ -67,6 +68,8 @@ namespace FentaRia.Tests
 
         public void Dispose()
         {
+            // The test's app ends with its process, so none of its pending work reaches the next test.
+            Android.App.ActivityThread.EndProcess();
             Server.StopAsync().GetAwaiter().GetResult();
             try { Directory.Delete(DataFolder, true); } catch (IOException) { }
         }

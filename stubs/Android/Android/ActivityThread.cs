@@ -162,6 +162,26 @@ namespace Android.App
 			LaunchActivity (type, intent);
 		}
 
+		/// <summary>
+		/// The app's process is killed, as Android does to an app in the background: its activities,
+		/// services, receivers, dialogs and the work queued on its main loop are gone without
+		/// lifecycle calls. A later launch starts the app afresh.
+		/// </summary>
+		public static void EndProcess ()
+		{
+			lock (activities)
+				activities.Clear ();
+			lock (runningServices)
+				runningServices.Clear ();
+			lock (receivers)
+				receivers.Clear ();
+			lock (bindings)
+				bindings.Clear ();
+			lock (Xamarin.Forms.Platform.Android.Dialogs.open)
+				Xamarin.Forms.Platform.Android.Dialogs.open.Clear ();
+			Looper.MainLooper.EndProcess ();
+		}
+
 		/// <summary>The user pressed Back in the given activity.</summary>
 		public static void BackPressed (Activity activity) => activity.OnBackPressed ();
 

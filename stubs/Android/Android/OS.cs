@@ -42,6 +42,21 @@ namespace Android.OS
 		long seq;
 		bool quit;
 
+		/// <summary>Counts the app processes this (main) looper has served; see EndProcess.</summary>
+		internal int Generation { get; private set; }
+
+		/// <summary>
+		/// The app's process is gone: its queued work is dropped, and awaits it left pending never
+		/// come back (their context belongs to the old process).
+		/// </summary>
+		internal void EndProcess ()
+		{
+			lock (queue) {
+				queue.Clear ();
+				Generation++;
+			}
+		}
+
 		Looper ()
 		{
 			Thread = Thread.CurrentThread;
@@ -118,7 +133,7 @@ namespace Android.OS
 		{
 			// The context is checked on the same thread too: a caller (a test runner) may have set its own in between.
 			Thread = Thread.CurrentThread;
-			if (this == mainLooper && !(SynchronizationContext.Current is LooperSynchronizationContext))
+			if (this == mainLooper && !(SynchronizationContext.Current is LooperSynchronizationContext context && context.Generation == Generation))
 				SynchronizationContext.SetSynchronizationContext (new LooperSynchronizationContext (this));
 		}
 
@@ -177,12 +192,25 @@ namespace Android.OS
 	{
 		readonly Looper looper;
 
-		public LooperSynchronizationContext (Looper looper) { this.looper = looper; }
+		public LooperSynchronizationContext (Looper looper)
+		{
+			this.looper = looper;
+			Generation = looper.Generation;
+		}
 
-		public override void Post (SendOrPostCallback d, object state) => looper.Enqueue (() => d (state), 0);
+		/// <summary>The process this context belongs to: work posted from an ended process is dropped.</summary>
+		internal int Generation { get; }
+
+		public override void Post (SendOrPostCallback d, object state)
+		{
+			if (Generation == looper.Generation)
+				looper.Enqueue (() => d (state), 0);
+		}
 
 		public override void Send (SendOrPostCallback d, object state)
 		{
+			if (Generation != looper.Generation)
+				return;
 			if (looper.IsCurrentThread) {
 				d (state);
 				return;
