@@ -225,8 +225,7 @@ namespace FentaRia
         {
             try
             {
-                // Only iOS is handled here; on other platforms a tap does nothing in this handler.
-                if (Device.RuntimePlatform == "iOS")
+                if (Device.RuntimePlatform == "iOS" || Device.RuntimePlatform == "Android")
                 {
                     if (!string.IsNullOrEmpty(e.Request?.ReturningData))
                     {

@@ -298,6 +298,7 @@ namespace FentaRia.Droid
                
 
                 LoadApplication(new App(DateTime.Now, _AppointmentId, _messageType, ""));
+                StartBeaconService();
             }
             catch (Exception ex)
             {
@@ -388,6 +389,7 @@ namespace FentaRia.Droid
                 // Builds a new App for each incoming intent, which resets navigation to the
                 // requested appointment.
                 LoadApplication(new App(DateTime.Now, _AppointmentId, _messageType, ""));
+                NotificationCenter.NotifyNotificationTapped(intent);
             }
             catch(Exception ex)
             {

@@ -71,6 +71,8 @@ namespace FentaRia.APIServices
                         // appointments".
                         if (apiResponse.StatusCode == 200)
                         {
+                            // Kept for the offline branch below and for check-in on arrival.
+                            apiResponse.Data?.ForEach(LocalDBManager<AppointmentDetails>.Instance.SaveData);
                             return apiResponse.Data;
                         }
                         else

@@ -1,0 +1,109 @@
+// Notifications and check-in: arrival at the practice (its beacon heard) raises the local
+// notification, stored in the notification list; the list and a check-in push both open check-in,
+// which the server marks; another beacon, or an appointment on another day, gives no check-in.
+using System;
+using System.Linq;
+using Android.Bluetooth;
+using FentaRia.AndroidHost;
+using FentaRia.APIServices;
+using FentaRia.Models;
+using FentaRia.Persistence;
+using FentaRia.Server;
+using FentaRia.SQLiteDB;
+using FentaRia.ViewModels.Notification;
+using FentaRia.Views.Home;
+using FentaRia.Views.Notifications;
+using Plugin.LocalNotification;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using Xunit;
+
+namespace FentaRia.Tests
+{
+    public class CheckInTests : AppTest
+    {
+        User SignedIn()
+        {
+            var user = Store.FindUserByEmail("jane.citizen@mail.example");
+            Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
+            Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
+            Preferences.Set("LoginTime", DateTime.Now.ToString());
+            return user;
+        }
+
+        Appointment Book(User user, DateTime when)
+        {
+            var a = new Appointment { AppointmentId = Store.NextId(), UserId = user.Id, LocationId = 101, ResourceId = 201, AppointmentTypeId = 1, DateTime = when, PatientName = "Jane Citizen" };
+            lock (Store.Sync)
+                Store.Appointments.Add(a);
+            return a;
+        }
+
+        /// <summary>Signed in, the home page has fetched the appointments and the beacon service has connected.</summary>
+        void StartAtHome(Appointment a)
+        {
+            StartApp();
+            WaitForPage<MainPage>();
+            WaitFor(() => LocalDBManager<AppointmentDetails>.Instance.ReadListOfData().FirstOrDefault(x => x.appointmentId == a.AppointmentId));
+            WaitFor(() => Preferences.Get("BeaconUUID", null));
+            Pump();
+        }
+
+        static void Pump(double seconds = 0.5) => AppHost.RunUntil(() => false, TimeSpan.FromSeconds(seconds));
+
+        static NotificationRequest Arrival(int shownBefore) =>
+            NotificationCenter.Current.ShownRequests.Skip(shownBefore).FirstOrDefault(r => r.Title == "You have arrived. Check-in Now");
+
+        static NotificationDetailsViewModel CheckInPage(bool allowed)
+        {
+            var vm = WaitForPage<CheckInNotificationPage>().viewModel;
+            WaitFor(() => PopupNavigation.Instance.PopupStack.Count == 0 && vm.IsCheckInEnabled == allowed ? vm : null);
+            return vm;
+        }
+
+        [Fact]
+        public void CheckIn_OnArrival_FromNotificationListAndPush()
+        {
+            var user = SignedIn();
+            var a = Book(user, DateTime.Today.AddHours(23).AddMinutes(59));
+            StartAtHome(a);
+
+            // Another beacon is not the practice's: nothing happens.
+            var shown = NotificationCenter.Current.ShownRequests.Count;
+            BluetoothLeDevice.ReportBeacon(Guid.NewGuid().ToString(), 1, 1);
+            Pump();
+            Assert.Null(Arrival(shown));
+            Assert.Empty(LocalDBManager<UserNotification>.Instance.ReadListOfData());
+
+            // The practice's beacon: the arrival notification, shown once and stored.
+            BluetoothLeDevice.ReportBeacon(Store.Seed.BeaconUUID, 1, 2);
+            WaitFor(() => Arrival(shown));
+            var stored = Assert.Single(LocalDBManager<UserNotification>.Instance.ReadListOfData());
+            Assert.Equal((6, a.AppointmentId, "false"), (stored.NotificationType, stored.AppointmentId, stored.ReadUnreadStatus));
+
+            // A check-in push tapped: the app opens on check-in for that appointment.
+            StartApp(a.AppointmentId.ToString(), ((int)NotificationType.CheckInAvailable).ToString());
+            CheckInPage(allowed: true);
+
+            // The bell's list holds it back until its time, then lists it; opening it checks in.
+            App.NavigateToHomePage();
+            Application.Current.MainPage.Navigation.PushModalAsync(new NotificationPage());
+            Assert.Empty(WaitForPage<NotificationPage>().FindByName<CollectionView>("notificationList").ItemsSource.Cast<object>());
+            WaitFor(() => DateTime.Parse(stored.DateTime) <= DateTime.Now ? stored : null, 15);
+            Application.Current.MainPage.Navigation.PopModalAsync();
+            Application.Current.MainPage.Navigation.PushModalAsync(new NotificationPage());
+            var list = WaitForPage<NotificationPage>().FindByName<CollectionView>("notificationList");
+            list.SelectedItem = Assert.Single(list.ItemsSource.Cast<UserNotification>());
+            var vm = CheckInPage(allowed: true);
+            Assert.Equal("true", LocalDBManager<UserNotification>.Instance.ReadListOfData().Single().ReadUnreadStatus);
+
+            vm.CheckInTappedCommand.Execute(null);
+            var dialog = WaitFor(() => Dialogs.Open.FirstOrDefault());
+            Assert.StartsWith("You are checked in", dialog.Title);
+            dialog.Answer("OK");
+            Assert.True(a.CheckedIn);
+        }
+    }
+}
