@@ -10,7 +10,6 @@ using FentaRia.Models;
 using FentaRia.Persistence;
 using FentaRia.Server;
 using FentaRia.SQLiteDB;
-using FentaRia.ViewModels.Notification;
 using FentaRia.Views.Home;
 using FentaRia.Views.Notifications;
 using Plugin.LocalNotification;
@@ -56,11 +55,11 @@ namespace FentaRia.Tests
         static NotificationRequest Arrival(int shownBefore) =>
             NotificationCenter.Current.ShownRequests.Skip(shownBefore).FirstOrDefault(r => r.Title == "You have arrived. Check-in Now");
 
-        static NotificationDetailsViewModel CheckInPage(bool allowed)
+        /// <summary>The check-in page, once the server has allowed check-in.</summary>
+        static void CheckInAllowed()
         {
             var vm = WaitForPage<CheckInNotificationPage>().viewModel;
-            WaitFor(() => PopupNavigation.Instance.PopupStack.Count == 0 && vm.IsCheckInEnabled == allowed ? vm : null);
-            return vm;
+            WaitFor(() => PopupNavigation.Instance.PopupStack.Count == 0 && vm.IsCheckInEnabled ? vm : null);
         }
 
         [Fact]
@@ -68,6 +67,7 @@ namespace FentaRia.Tests
         {
             var user = SignedIn();
             var a = Book(user, DateTime.Today.AddHours(23).AddMinutes(59));
+            var tomorrow = Book(user, DateTime.Today.AddDays(1).AddHours(9));
             StartAtHome(a);
 
             // Another beacon is not the practice's: nothing happens.
@@ -80,15 +80,21 @@ namespace FentaRia.Tests
             // The practice's beacon: the arrival notification, shown once and stored.
             BluetoothLeDevice.ReportBeacon(Store.Seed.BeaconUUID, 1, 2);
             WaitFor(() => Arrival(shown));
+            // Only today's appointment is notified.
             var stored = Assert.Single(LocalDBManager<UserNotification>.Instance.ReadListOfData());
             Assert.Equal((6, a.AppointmentId, "false"), (stored.NotificationType, stored.AppointmentId, stored.ReadUnreadStatus));
 
+            // The arrival notification tapped: check-in.
+            NotificationCenter.Current.Tap(Arrival(shown).NotificationId);
+            CheckInAllowed();
+
             // A check-in push tapped: the app opens on check-in for that appointment.
             StartApp(a.AppointmentId.ToString(), ((int)NotificationType.CheckInAvailable).ToString());
-            CheckInPage(allowed: true);
+            CheckInAllowed();
 
             // The bell's list holds it back until its time, then lists it; opening it checks in.
             App.NavigateToHomePage();
+            WaitFor(() => Application.Current.MainPage as HomePage);
             Application.Current.MainPage.Navigation.PushModalAsync(new NotificationPage());
             Assert.Empty(WaitForPage<NotificationPage>().FindByName<CollectionView>("notificationList").ItemsSource.Cast<object>());
             WaitFor(() => DateTime.Parse(stored.DateTime) <= DateTime.Now ? stored : null, 15);
@@ -96,14 +102,22 @@ namespace FentaRia.Tests
             Application.Current.MainPage.Navigation.PushModalAsync(new NotificationPage());
             var list = WaitForPage<NotificationPage>().FindByName<CollectionView>("notificationList");
             list.SelectedItem = Assert.Single(list.ItemsSource.Cast<UserNotification>());
-            var vm = CheckInPage(allowed: true);
+            CheckInAllowed();
             Assert.Equal("true", LocalDBManager<UserNotification>.Instance.ReadListOfData().Single().ReadUnreadStatus);
 
-            vm.CheckInTappedCommand.Execute(null);
+            ((IButtonController)Find<Button>("mtBtnBookAppointment")).SendClicked();
             var dialog = WaitFor(() => Dialogs.Open.FirstOrDefault());
             Assert.StartsWith("You are checked in", dialog.Title);
             dialog.Answer("OK");
             Assert.True(a.CheckedIn);
+
+            // A check-in push for an appointment on another day: the page offers no check-in.
+            StartApp(tomorrow.AppointmentId.ToString(), ((int)NotificationType.CheckInAvailable).ToString());
+            var other = WaitForPage<CheckInNotificationPage>();
+            WaitFor(() => PopupNavigation.Instance.PopupStack.Count == 0 && !other.viewModel.IsCheckInEnabled ? other : null);
+            Assert.False(other.FindByName<Button>("mtBtnBookAppointment").IsVisible);
+            Assert.Equal("Your appointment date time is passed.", other.FindByName<Label>("txtcheck").Text);
+            Assert.False(tomorrow.CheckedIn);
         }
     }
 }

@@ -14,8 +14,8 @@ namespace FentaRia.Views.Notifications
         public NotificationDetailsViewModel viewModel { get; set; }
         /// <summary>
         /// Builds the whole screen from local data. A null notification is looked up by appointment
-        /// id and type 6; if none is found an empty one is used, so later code never dereferences
-        /// null. Any failure is only logged, leaving the page partly filled.
+        /// id and type 6; if none is found one holding only the appointment id is used, so later
+        /// code never dereferences null. Any failure is only logged, leaving the page partly filled.
         /// </summary>
         public CheckInNotificationPage(UserNotification userNotification, int appointmentId)
         {
@@ -31,11 +31,11 @@ namespace FentaRia.Views.Notifications
                     }
                     if (userNotification == null)
                     {
-                        userNotification = new UserNotification();
+                        userNotification = new UserNotification { AppointmentId = appointmentId };
                     }
                 }
-                // Marks the notification read once. An empty placeholder has AppointmentId 0 and
-                // is never written back to the database.
+                // Marks the notification read once. A placeholder has NotificationID 0, so the
+                // update finds no stored record.
                 if (userNotification != null && userNotification.AppointmentId > 0 && userNotification.ReadUnreadStatus != "true")
                 {
                     userNotification.IsRead = true;
