@@ -1,6 +1,7 @@
 // Notifications and check-in: arrival at the practice (its beacon heard) raises the local
-// notification, stored in the notification list; the list and a check-in push both open check-in,
-// which the server marks; another beacon, or an appointment on another day, gives no check-in.
+// notification, stored in the notification list; the notification's tap, the list and a check-in
+// push open check-in, which the server marks; the list deletes a notification; another beacon, or
+// an appointment on another day, gives no check-in.
 using System;
 using System.Linq;
 using Android.Bluetooth;
@@ -10,6 +11,7 @@ using FentaRia.Models;
 using FentaRia.Persistence;
 using FentaRia.Server;
 using FentaRia.SQLiteDB;
+using FentaRia.ViewModels.Notification;
 using FentaRia.Views.Home;
 using FentaRia.Views.Notifications;
 using Plugin.LocalNotification;
@@ -63,7 +65,7 @@ namespace FentaRia.Tests
         }
 
         [Fact]
-        public void CheckIn_OnArrival_FromNotificationListAndPush()
+        public void CheckIn_OnArrival_FromNotificationTapListAndPush()
         {
             var user = SignedIn();
             var a = Book(user, DateTime.Today.AddHours(23).AddMinutes(59));
@@ -84,13 +86,21 @@ namespace FentaRia.Tests
             var stored = Assert.Single(LocalDBManager<UserNotification>.Instance.ReadListOfData());
             Assert.Equal((6, a.AppointmentId, "false"), (stored.NotificationType, stored.AppointmentId, stored.ReadUnreadStatus));
 
-            // The arrival notification tapped: check-in.
+            // The arrival notification tapped: check-in, and the notification is read.
             NotificationCenter.Current.Tap(Arrival(shown).NotificationId);
             CheckInAllowed();
+            Assert.Equal("true", LocalDBManager<UserNotification>.Instance.ReadListOfData().Single().ReadUnreadStatus);
 
             // A check-in push tapped: the app opens on check-in for that appointment.
             StartApp(a.AppointmentId.ToString(), ((int)NotificationType.CheckInAvailable).ToString());
             CheckInAllowed();
+
+            // A check-in push for an appointment on another day: the page offers no check-in.
+            StartApp(tomorrow.AppointmentId.ToString(), ((int)NotificationType.CheckInAvailable).ToString());
+            var other = WaitForPage<CheckInNotificationPage>();
+            WaitFor(() => PopupNavigation.Instance.PopupStack.Count == 0 && !other.viewModel.IsCheckInEnabled ? other : null);
+            Assert.False(other.FindByName<Button>("mtBtnBookAppointment").IsVisible);
+            Assert.Equal("Your appointment date time is passed.", other.FindByName<Label>("txtcheck").Text);
 
             // The bell's list holds it back until its time, then lists it; opening it checks in.
             App.NavigateToHomePage();
@@ -103,21 +113,19 @@ namespace FentaRia.Tests
             var list = WaitForPage<NotificationPage>().FindByName<CollectionView>("notificationList");
             list.SelectedItem = Assert.Single(list.ItemsSource.Cast<UserNotification>());
             CheckInAllowed();
-            Assert.Equal("true", LocalDBManager<UserNotification>.Instance.ReadListOfData().Single().ReadUnreadStatus);
-
             ((IButtonController)Find<Button>("mtBtnBookAppointment")).SendClicked();
             var dialog = WaitFor(() => Dialogs.Open.FirstOrDefault());
             Assert.StartsWith("You are checked in", dialog.Title);
             dialog.Answer("OK");
             Assert.True(a.CheckedIn);
-
-            // A check-in push for an appointment on another day: the page offers no check-in.
-            StartApp(tomorrow.AppointmentId.ToString(), ((int)NotificationType.CheckInAvailable).ToString());
-            var other = WaitForPage<CheckInNotificationPage>();
-            WaitFor(() => PopupNavigation.Instance.PopupStack.Count == 0 && !other.viewModel.IsCheckInEnabled ? other : null);
-            Assert.False(other.FindByName<Button>("mtBtnBookAppointment").IsVisible);
-            Assert.Equal("Your appointment date time is passed.", other.FindByName<Label>("txtcheck").Text);
             Assert.False(tomorrow.CheckedIn);
+
+            // Back on the list, the notification swiped away is deleted.
+            Application.Current.MainPage.Navigation.PopModalAsync();
+            var listVm = (NotificationViewModel)WaitForPage<NotificationPage>().BindingContext;
+            listVm.NotificationDeleteCommand.Execute(Assert.Single(listVm.UserNotification));
+            Assert.True(listVm.IsNoNotificationList);
+            Assert.Empty(LocalDBManager<UserNotification>.Instance.ReadListOfData());
         }
     }
 }
