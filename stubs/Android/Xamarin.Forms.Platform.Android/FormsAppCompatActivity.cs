@@ -1,7 +1,7 @@
 // Stand-in for Xamarin.Forms.Platform.Android's FormsAppCompatActivity: it holds the loaded
 // Xamarin.Forms Application, tells it of the activity's lifecycle (start, sleep, resume), tells the
-// page shown that it appears, hands it app links (VIEW intents with a link) and sends it the Back
-// button. There is no screen: pages are not rendered.
+// page shown (or pushed on a navigation page) that it appears, hands it app links (VIEW intents
+// with a link) and sends it the Back button. There is no screen: pages are not rendered.
 using System;
 using System.Linq;
 using Android.App;
@@ -35,9 +35,9 @@ namespace Xamarin.Forms.Platform.Android
 			Xamarin.Forms.Platform.Android.Dialogs.Subscribe ();
 			// Each page the window holds gets its platform, as its renderer would give it: from then
 			// on its alerts go to the platform's dialogs rather than waiting for a renderer.
-			application.DescendantAdded += (s, e) => { if (e.Element is Page page) page.IsPlatformEnabled = true; };
-			if (application.MainPage != null)
-				application.MainPage.IsPlatformEnabled = true;
+			application.PropertyChanged += (s, e) => { if (e.PropertyName == nameof (Application.MainPage)) GivePlatform (application.MainPage); };
+			application.ModalPushed += (s, e) => GivePlatform (e.Modal);
+			GivePlatform (application.MainPage);
 			// The window shows the main page, or the top modal page over it: the page shown gets
 			// Appearing and the one it replaces or covers Disappearing, as the platform's renderers do.
 			application.PropertyChanging += (s, e) => { if (e.PropertyName == nameof (Application.MainPage)) Shown (application)?.SendDisappearing (); };
@@ -54,6 +54,31 @@ namespace Xamarin.Forms.Platform.Android
 			application.ModalPopped += (s, e) => { e.Modal.SendDisappearing (); Shown (application)?.SendAppearing (); };
 			Shown (application)?.SendAppearing ();
 			CheckForAppLink (Intent);
+		}
+
+		/// <summary>The page and the pages it holds, now and later (a navigation stack, tabs).</summary>
+		static void GivePlatform (Page page)
+		{
+			if (page == null || page.IsPlatformEnabled)
+				return;
+			page.IsPlatformEnabled = true;
+			page.DescendantAdded += (s, e) => GivePlatform (e.Element as Page);
+			foreach (var child in ((IElementController) page).LogicalChildren.OfType<Page> ())
+				GivePlatform (child);
+			if (page is NavigationPage nav)
+				Follow (nav);
+		}
+
+		/// <summary>A navigation page's fragments do as the window does for a page pushed or popped, modal pages over it or not.</summary>
+		static void Follow (NavigationPage nav)
+		{
+			nav.Pushed += (s, e) => {
+				var stack = nav.Navigation.NavigationStack;
+				if (stack.Count > 1)
+					stack [stack.Count - 2].SendDisappearing ();
+				e.Page.SendAppearing ();
+			};
+			nav.Popped += (s, e) => { e.Page.SendDisappearing (); nav.CurrentPage?.SendAppearing (); };
 		}
 
 		static Page Shown (Application application) =>
