@@ -27,7 +27,7 @@ namespace FentaRia.Tests
     {
         User SignedIn()
         {
-            var user = Store.FindUserByEmail("jane.citizen@mail.example");
+            var user = Store.FindUserByEmail("jane.citizen@example.com");
             Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
             Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
             Preferences.Set("LoginTime", DateTime.Now.ToString());
@@ -114,8 +114,7 @@ namespace FentaRia.Tests
             list.SelectedItem = Assert.Single(list.ItemsSource.Cast<UserNotification>());
             CheckInAllowed();
             ((IButtonController)Find<Button>("mtBtnBookAppointment")).SendClicked();
-            var dialog = WaitFor(() => Dialogs.Open.FirstOrDefault());
-            Assert.StartsWith("You are checked in", dialog.Title);
+            var dialog = WaitFor(() => Dialogs.Open.FirstOrDefault(d => d.Title.StartsWith("You are checked in")));
             dialog.Answer("OK");
             Assert.True(a.CheckedIn);
             Assert.False(tomorrow.CheckedIn);

@@ -41,14 +41,7 @@ namespace Xamarin.Forms.Platform.Android
 			// The window shows the main page, or the top modal page over it: the page shown gets
 			// Appearing and the one it replaces or covers Disappearing, as the platform's renderers do.
 			application.PropertyChanging += (s, e) => { if (e.PropertyName == nameof (Application.MainPage)) Shown (application)?.SendDisappearing (); };
-			application.PropertyChanged += (s, e) => {
-				if (e.PropertyName != nameof (Application.MainPage))
-					return;
-				// A main page set later gets its platform too (the application raises no DescendantAdded for it).
-				if (application.MainPage != null)
-					application.MainPage.IsPlatformEnabled = true;
-				Shown (application)?.SendAppearing ();
-			};
+			application.PropertyChanged += (s, e) => { if (e.PropertyName == nameof (Application.MainPage)) Shown (application)?.SendAppearing (); };
 			application.ModalPushing += (s, e) => Shown (application)?.SendDisappearing ();
 			application.ModalPushed += (s, e) => e.Modal.SendAppearing ();
 			application.ModalPopped += (s, e) => { e.Modal.SendDisappearing (); Shown (application)?.SendAppearing (); };
