@@ -25,15 +25,6 @@ namespace FentaRia.Tests
 {
     public class CheckInTests : AppTest
     {
-        User SignedIn()
-        {
-            var user = Store.FindUserByEmail("jane.citizen@example.com");
-            Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
-            Preferences.Set("expiryDateTime", Store.AccessTokenSeconds.ToString());
-            Preferences.Set("LoginTime", DateTime.Now.ToString());
-            return user;
-        }
-
         Appointment Book(User user, DateTime when)
         {
             var a = new Appointment { AppointmentId = Store.NextId(), UserId = user.Id, LocationId = 101, ResourceId = 201, AppointmentTypeId = 1, DateTime = when, PatientName = "Jane Citizen" };
@@ -67,7 +58,7 @@ namespace FentaRia.Tests
         [Fact]
         public void CheckIn_OnArrival_FromNotificationTapListAndPush()
         {
-            var user = SignedIn();
+            var user = StoreSignIn();
             var a = Book(user, DateTime.Today.AddHours(23).AddMinutes(59));
             var tomorrow = Book(user, DateTime.Today.AddDays(1).AddHours(9));
             StartAtHome(a);

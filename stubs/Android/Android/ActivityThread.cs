@@ -179,6 +179,8 @@ namespace Android.App
 				bindings.Clear ();
 			lock (Xamarin.Forms.Platform.Android.Dialogs.open)
 				Xamarin.Forms.Platform.Android.Dialogs.open.Clear ();
+			Android.Bluetooth.BluetoothLeDevice.StopLeScans ();
+			Java.Interop.JavaClasses.EndProcess ();
 			Looper.MainLooper.EndProcess ();
 		}
 

@@ -19,6 +19,13 @@ namespace Android.Bluetooth
 			}
 		}
 
+		/// <summary>The app's process is gone, and its scans with it.</summary>
+		internal static void StopLeScans ()
+		{
+			lock (scans)
+				scans.Clear ();
+		}
+
 		/// <summary>A beacon with this proximity UUID, major and minor is heard once.</summary>
 		public static void ReportBeacon (string uuid, int major, int minor)
 		{
