@@ -96,11 +96,11 @@ namespace FentaRia.Tests
             // The bell's list holds it back until its time, then lists it; opening it checks in.
             App.NavigateToHomePage();
             WaitFor(() => Application.Current.MainPage as HomePage);
-            Application.Current.MainPage.Navigation.PushModalAsync(new NotificationPage());
+            TapBell();
             Assert.Empty(WaitForPage<NotificationPage>().FindByName<CollectionView>("notificationList").ItemsSource.Cast<object>());
             WaitFor(() => DateTime.Parse(stored.DateTime) <= DateTime.Now ? stored : null, 15);
             Application.Current.MainPage.Navigation.PopModalAsync();
-            Application.Current.MainPage.Navigation.PushModalAsync(new NotificationPage());
+            TapBell();
             var list = WaitForPage<NotificationPage>().FindByName<CollectionView>("notificationList");
             list.SelectedItem = Assert.Single(list.ItemsSource.Cast<UserNotification>());
             CheckInAllowed();
@@ -117,5 +117,9 @@ namespace FentaRia.Tests
             Assert.True(listVm.IsNoNotificationList);
             Assert.Empty(LocalDBManager<UserNotification>.Instance.ReadListOfData());
         }
+
+        /// <summary>The home header's bell (App's NavigationBarTemplate on the home tab).</summary>
+        static void TapBell() =>
+            ((IButtonController)WaitFor(() => FindAll<ImageButton>().FirstOrDefault(b => (b.Source as FileImageSource)?.File == "icon_bell"))).SendClicked();
     }
 }
