@@ -231,15 +231,7 @@ namespace FentaRia.ViewModels.BookingAppointment
             // is chosen.
             var types = resourceID > 0 ? await BookingService.Instance.GetAppointmentTypeListForLocationAndResource(locationID, resourceID)
                 : await BookingService.Instance.GetAppointmentTypeListForLocation(locationID);
-            AppointmentTypeList = new ObservableCollection<AppointmentTypeViewModel>((types ?? new List<AppointmentTypeModel>()).Select(t => new AppointmentTypeViewModel
-            {
-                Title = t.name,
-                AppointmentTypeId = t.apptTypeID,
-                Description = t.description,
-                telehealthType = t.telehealthType,
-                criteriaWebPageRequired = t.criteriaWebPageRequired,
-                criteriaWebPageUrl = t.criteriaWebPageUrl
-            }));
+            AppointmentTypeList = new ObservableCollection<AppointmentTypeViewModel>((types ?? new List<AppointmentTypeModel>()).Select(DoctorDetailsViewModel.MapAppointmentType));
             selectedAppointmentType = SelectedType = AppointmentTypeList.FirstOrDefault();
             await ShowAppointmentType();
         }

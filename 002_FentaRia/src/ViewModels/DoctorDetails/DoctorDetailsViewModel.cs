@@ -1083,7 +1083,7 @@ namespace FentaRia.ViewModels.DoctorDetails
             }
         }
 
-        private AppointmentTypeViewModel MapAppointmentType(AppointmentTypeModel appointmentType)
+        internal static AppointmentTypeViewModel MapAppointmentType(AppointmentTypeModel appointmentType)
         {
             return new AppointmentTypeViewModel()
             {
