@@ -28,6 +28,7 @@ namespace FentaRia.Tests
             // A new data folder is a new device: the app's database connection from an earlier test is dropped.
             typeof(FentaRia.Services.CommonServices).GetField("conn", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             FentaRia.Services.CommonServices.isLocationsNearMeDataLoaded = false;
+            FentaRia.Helpers.Settings.isAPITokenUnAuthorised = false;
         }
 
         protected Store Store => ServerHost.StoreOf(Server);

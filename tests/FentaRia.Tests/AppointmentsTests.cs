@@ -130,7 +130,7 @@ namespace FentaRia.Tests
             }
         }
 
-        [Fact(Skip = "Timing-dependent: the refused cancel pops whatever popup is on top, and the home page's loaders push their own loading popups meanwhile; now and then a loading popup is left for good")]
+        [Fact]
         public void Appointments_CancelRefused_ShowsErrorAndRefreshes()
         {
             var booking = Book(SignedIn(), DateTime.Today.AddDays(2).AddHours(10));

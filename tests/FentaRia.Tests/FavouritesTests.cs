@@ -75,7 +75,7 @@ namespace FentaRia.Tests
             Assert.Equal(new[] { 101 }, user.RegularLocations);
         }
 
-        [Fact(Skip = "Timing-dependent: the refused bookmark pops whatever popup is on top while the page's other loaders push their own loading popups; now and then a loading popup is left for good")]
+        [Fact]
         public void Favourites_ServerRefuses_ErrorShownAndNothingKept()
         {
             var user = SignedInUser();
