@@ -1,6 +1,7 @@
 // The profile job: the drawer's account line opens My Profile and Family; an update is sent to the
-// server and kept for the next start, a new mobile is verified by OTP first, family members are
-// added and deleted on the server, and an edit is kept in the local table.
+// server and kept for the next start, a new mobile is verified by OTP first and keeps the rest of
+// the profile, family members are added and deleted on the server, and an edit is kept in the
+// local table.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,7 +30,9 @@ namespace FentaRia.Tests
 
         public ProfileAndFamilyTests()
         {
-            user = StoreSignIn();
+            // A user of the test's own, whose birth gender (Other) and identity (Male) are not the form's defaults.
+            user = StoreSignIn(Store.AddUser(new Server.User { Email = "jane.okafor@example.com", Password = "Secret-42", FirstName = "Jane", LastName = "Okafor", Mobile = "0412 000 111",
+                DateOfBirth = new DateTime(1990, 6, 1), Gender = (int)Gender.Other, IdentifiesAsGender = 2, DefaultLocationID = 101 }).Email);
         }
 
         [Fact]
@@ -56,6 +59,16 @@ namespace FentaRia.Tests
             Assert.Equal("0498765432", user.Mobile);
             // Back on the profile, which shows the stored user again.
             WaitFor(() => profile.MobileNumberField.Value == "0498765432" ? "" : null);
+            Assert.Equal((Gender.Other, "Male"), (profile.GenderField.Value, profile.IdentityField.Value));
+            // Birth gender and identity stay after a new start, and a further Save sends them as they were.
+            StartApp();
+            profile = OpenProfile();
+            Assert.Equal((Gender.Other, "Male"), (profile.GenderField.Value, profile.IdentityField.Value));
+            Type(profile, 1, "Newton");
+            profile.UpdateProfileCommand.Execute(null);
+            WaitFor(() => user.LastName == "Newton" ? "" : null);
+            WaitForPage<ViewProfileWithFamilyPage>();
+            Assert.Equal(((int)Gender.Other, 2), (user.Gender, user.IdentifiesAsGender));
 
             profile.FamilyTabCommand.Execute(null);
             foreach (var name in new[] { "Tom", "Ann" })

@@ -446,13 +446,17 @@ namespace FentaRia.Views.Login
                     dateOfBirth = DateTime.Parse(updateUser.dateOfBirth),
                     email = updateUser.email,
                     mobile = updateUser.Mobile,
+                    gender = updateUser.gender,
+                    identifiesAsGender = updateUser.identifiesAsGender,
+                    defaultLocationID = updateUser.defaultLocationID,
+                    guid = UserService.Instance.GetUser()?.guid,
                     medicareNumber = updateUser.medicareNumber?.ToString(),
                     medicareIRN = updateUser.medicareIRN?.ToString(),
                     medicareExpiry = updateUser.medicareExpiry == null ? (DateTime?)null : DateTime.Parse(updateUser.medicareExpiry)
                 };
                 var jsonString = Newtonsoft.Json.JsonConvert.SerializeObject(user);
-                // The stored JSON under "UserString" replaces the earlier profile copy, and the
-                // settings below mirror its fields.
+                // The stored JSON under "UserString" replaces the earlier profile copy with what the
+                // update sent and the guid the copy had; the settings below mirror its fields.
                 Xamarin.Essentials.Preferences.Set("UserString", jsonString);
                 SettingsImplementation.UserName = user.firstName;
                 SettingsImplementation.LastName = user.lastName;
