@@ -55,6 +55,13 @@ namespace FentaRia.Tests
             AppHost.RunUntil(() => page.FindByName<StackLayout>("imagestack").IsVisible, TimeSpan.FromSeconds(10));
             Assert.True(page.FindByName<StackLayout>("imagestack").IsVisible);
             Assert.Empty(Rows());
+            // Three digits are no postcode: the rows of "4101" go, and the message shows.
+            Store.Seed.Suburbs.Add(new Server.Suburb { Name = "West End", State = "QLD", Postcode = "4101", Latitude = -27.4818, Longitude = 153.0094 });
+            Search("4101", "West End");
+            page.FindByName<Entry>("entrySearch").Text = "410";
+            AppHost.RunUntil(() => page.FindByName<StackLayout>("imagestack").IsVisible, TimeSpan.FromSeconds(10));
+            Assert.True(page.FindByName<StackLayout>("imagestack").IsVisible);
+            Assert.Empty(Rows());
             Search("Pen", "Penrith NSW");
         }
 

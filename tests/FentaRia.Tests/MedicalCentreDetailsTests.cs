@@ -7,6 +7,7 @@ using System.Linq;
 using FentaRia.AndroidHost;
 using FentaRia.ContentViews;
 using FentaRia.ViewModels.DoctorDetails;
+using FentaRia.ViewModels.Home;
 using FentaRia.Views.DoctorDetails;
 using FentaRia.Views.Home;
 using FentaRia.Views.PopupPages;
@@ -42,12 +43,25 @@ namespace FentaRia.Tests
             WaitForPage<MedicalCenterDetails>();
             Assert.Equal(new[] { "Dr Ben Okafor" }, DoctorNames(doctors));
 
+            // Reopened after a gender alone, it offers the interests trimmed: one not first among
+            // them finds the doctor whose own list begins with it.
+            ((IButtonController)FindAll<ImageButton>().First(b => b.Command == null && b.Source.ToString().Contains("filter"))).SendClicked();
+            filters = WaitForPage<SelectFiltersPage>();
+            var interests = (SelectFiltersViewModel)filters.BindingContext;
+            Assert.Equal(new[] { "Women's health", "Child health", "Sports medicine" }, interests.Filters.Select(f => f.FilterName));
+            Tap(filters.FindByName<View>("FrameAll"));
+            interests.FilterSelectCommand.Execute(interests.Filters[2]);
+            ((IButtonController)filters.FindByName<Button>("btnApplyFilters")).SendClicked();
+            WaitForPage<MedicalCenterDetails>();
+            Assert.Equal(new[] { "Dr Ben Okafor" }, DoctorNames(doctors));
+
             var row = doctors.Children.OfType<MedicalCenterDoctorListItemView>().Single();
             ((IButtonController)Descendants(row).OfType<Button>().Single(b => b.Text == "View Profile")).SendClicked();
             var doctorPage = WaitForPage<DoctorDetailsPage>();
             var doctor = (DoctorDetailsViewModel)doctorPage.BindingContext;
             Assert.Equal("Dr Ben Okafor", doctor.DoctorFullName);
-            Assert.Contains("sports medicine", doctor.Doc_Bio);
+            Assert.Contains("sports medicine", doctorPage.FindByName<Label>("lblBio").Text);
+            Assert.Equal("Sports medicine", doctorPage.FindByName<Label>("lblSpecialInterests").Text);
             var practices = doctorPage.FindByName<StackLayout>("lstMedicalCenter");
             WaitFor(() => practices.Children.Count > 0 ? practices : null);
             Assert.Equal(new[] { "Harbour City Medical Centre", "Newtown Family Practice" },

@@ -78,13 +78,13 @@ namespace FentaRia.ViewModels.Home
         {
             List<string> list = new List<string>();
             // Specialisations may hold several comma-separated values. All of them are joined and
-            // split again, so "A, B" and "B" produce the entries "A" and " B".
+            // split again, each piece trimmed, so "A, B" and "B" produce the entries "A" and "B".
             string str =string.Join(", ", listMedicalPracticeDoctors.Where(x => !string.IsNullOrEmpty(x.Specialisation)).Select(x => x.Specialisation).ToList());
             List<string> specializationList = new List<string>();
             if (!string.IsNullOrEmpty(str))
             {
-                specializationList = str.Split(',').ToList();
-                // Distinct runs before any trimming, so " B" and "B" stay as two separate filters.
+                specializationList = str.Split(',').Select(x => x.Trim()).ToList();
+                // Distinct runs after the trimming, so " B" and "B" make one filter.
                 // Whitespace-only pieces are skipped below.
                 specializationList = specializationList.Distinct().ToList();
                 for (int i = 0; i < specializationList.Count; i++)

@@ -178,8 +178,13 @@ namespace FentaRia.Views.Default_Medical_Practice
                             ObservableCollection<FentaRia.ViewModels.DefaultMedicalPractice.ActivePlaces> allLocationSearch = await temp2;
                             searchMedicalCentre = allLocationSearch;
 
-                            // With no results from either lookup, the no-results image shows only
-                            // when both result stacks are already empty.
+                            // Both stacks are cleared after the awaits. That way output from an
+                            // earlier keystroke that finished in between is dropped before the new
+                            // results are added.
+                            searchResultMedicalList.Children.Clear();
+                            searchResultLocationList.Children.Clear();
+                            // With no results from either lookup, the no-results image shows; both
+                            // result stacks were just cleared, so no earlier search's rows hide it.
                             if ((nearPlaces == null || nearPlaces.Count == 0)
                                 && (searchMedicalCentre == null || searchMedicalCentre.Count == 0))
                             {
@@ -196,11 +201,6 @@ namespace FentaRia.Views.Default_Medical_Practice
                             {
                                 imagestack.IsVisible = false;
                             }
-                            // Both stacks are cleared after the awaits. That way output from an
-                            // earlier keystroke that finished in between is dropped before the new
-                            // results are added.
-                            searchResultMedicalList.Children.Clear();
-                            searchResultLocationList.Children.Clear();
                             if (searchMedicalCentre != null && searchMedicalCentre.Count > 0)
                             {
                                 lblClinic.Text = "Clinics";

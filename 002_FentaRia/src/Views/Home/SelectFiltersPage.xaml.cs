@@ -45,7 +45,7 @@ namespace FentaRia.Views.Home
             {
                 // The selected list lives in a static field on the view model, so it is shared by
                 // every instance of this page and survives after the page closes.
-                SelectFiltersViewModel.selectedFilterList = selectedFilterList1;
+                SelectFiltersViewModel.selectedFilterList = selectedFilterList1 ?? new List<string>();
                 genderSelection = gender1;
                 setOldFilterData();
             }
