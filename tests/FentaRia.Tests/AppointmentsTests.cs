@@ -12,6 +12,7 @@ using FentaRia.ViewModels.Home;
 using FentaRia.Views.BookAppointment;
 using FentaRia.Views.Home;
 using FentaRia.Views.PopupPages;
+using Rg.Plugins.Popup.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xunit;
@@ -90,7 +91,21 @@ namespace FentaRia.Tests
             card.FindByName<Image>("btnLocation").GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(card);
             Assert.StartsWith("geo:-33.8651,151.207", WaitFor(() => StandInDevice.Requests.LastOrDefault(r => r.Kind == "Map").Detail));
             Descendants(card).OfType<Frame>().Single(f => f.GestureRecognizers.Count > 0).GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(card);
-            Assert.Same(upcoming.Items[0], WaitForPage<UpcomingPastAppointmentDetails>().Appointment);
+            var details = WaitForPage<UpcomingPastAppointmentDetails>();
+            Assert.Same(upcoming.Items[0], details.Appointment);
+            // Its date and time as the booking success page writes them, e.g. "Tue, 5th May 26 - 10:00AM".
+            var suffix = (future[0].Day % 10, future[0].Day / 10) switch { (1, not 1) => "st", (2, not 1) => "nd", (3, not 1) => "rd", _ => "th" };
+            Assert.Contains(FindAll<Label>(), l => l.Text == future[0].ToString("ddd, d") + suffix + future[0].ToString(" MMMM yy - h:mmtt"));
+            // Its bookmark marks the practice a favourite on the server, a second tap unmarks it; its share hands the device the link.
+            var bookmark = FindAll<Image>().Single(i => i.GestureRecognizers.Count > 0);
+            bookmark.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(bookmark);
+            WaitFor(() => user.RegularLocations.Contains(101) && RegularPracticesCarouselViewModel.IsInRegularList(101) && bookmark.Source is FileImageSource { File: "bookmark_filled.png" } && PopupNavigation.Instance.PopupStack.Count == 0 ? details : null);
+            bookmark.GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(bookmark);
+            WaitFor(() => user.RegularLocations.Count == 0 && bookmark.Source is FileImageSource { File: "bookmark.png" } && PopupNavigation.Instance.PopupStack.Count == 0 ? details : null);
+            ((IButtonController)((StackLayout)bookmark.Parent).Children.OfType<ImageButton>().Last()).SendClicked();
+            var shared = WaitFor(() => StandInDevice.Requests.LastOrDefault(r => r.Kind == "Share").Detail);
+            Assert.Contains("at Harbour City Medical Centre, on " + future[0].ToString("ddd, d") + suffix, shared);
+            Assert.Contains("\nhttps://link.appointments.example/", shared);
             Android.App.ActivityThread.BackPressed(Android.App.ActivityThread.Activities.Last());
             WaitFor(() => AppHost.CurrentPage == page ? page : null);
 

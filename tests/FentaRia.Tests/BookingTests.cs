@@ -116,7 +116,9 @@ namespace FentaRia.Tests
             Assert.DoesNotContain(second, TimeTiles().Select(l => l.Text));
             var later = TimeTiles().Last().Text;
             BookTime(later);
-            WaitForPage<BookingSuccessPage>();
+            // Its success page maps the practice where it is.
+            ((BookingSuccessViewModel)WaitForPage<BookingSuccessPage>().BindingContext).MapCommand.Execute(null);
+            Assert.StartsWith("geo:-33.8651,151.207", WaitFor(() => StandInDevice.Requests.LastOrDefault(r => r.Kind == "Map").Detail));
             Assert.Equal(At(vm, later), mine.DateTime);
             Assert.Equal(2, Store.Appointments.Count);
         }

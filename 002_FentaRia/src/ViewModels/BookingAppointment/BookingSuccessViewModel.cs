@@ -306,9 +306,8 @@ namespace FentaRia.ViewModels.BookingAppointment
             this.MedicalCenterAddress = upcomingAppointmentsModel.MedicalCentreAddress + " " + upcomingAppointmentsModel.suburb + ", " + upcomingAppointmentsModel.state + " " + upcomingAppointmentsModel.postCode;
             this.MedicalCenterName = upcomingAppointmentsModel.MedicalCentreName;
 
-            // Unlike the booking constructor, this negates unconditionally, so an already negative
-            // latitude becomes positive.
-            this.Lat = -1* upcomingAppointmentsModel.Latitude;
+            // As in the booking constructor, the latitude is forced to be non-positive.
+            this.Lat = upcomingAppointmentsModel.Latitude < 0 ? upcomingAppointmentsModel.Latitude : -1* upcomingAppointmentsModel.Latitude;
             this.Lon = upcomingAppointmentsModel.Longitude;
             this.IsDoctor = true;
             this.PhotoData = upcomingAppointmentsModel.LocationPhoto;

@@ -2,6 +2,9 @@ using System;
 using FentaRia.ViewModels.BookingAppointment;
 using Xamarin.CommunityToolkit.UI.Views;
 using FentaRia.Models;
+using FentaRia.APIServices;
+using FentaRia.ViewModels.DoctorDetails;
+using FentaRia.ViewModels.Home;
 
 using OpenNETCF.IoC;
 using Xamarin.Forms;
@@ -32,18 +35,46 @@ namespace FentaRia.Views.BookAppointment
 
         /// <summary>
         /// The page is then its own binding context: Appointment is the tapped appointment, and
-        /// IsUpcoming shows the calendar, reschedule and separator only for an upcoming one.
+        /// IsUpcoming shows the calendar, reschedule and separator only for an upcoming one. The
+        /// share is the booking success page's, and the bookmark is the practice's, toggled as
+        /// the centre's page toggles it, with the practice loaded on the first tap.
         /// </summary>
         public UpcomingPastAppointmentDetails(AppointmentModel appointment, bool isUpcoming) : this()
         {
             Appointment = appointment;
             IsUpcoming = isUpcoming;
+            booking = new BookingSuccessViewModel(appointment);
+            practice = new DoctorDetailsViewModel(appointment.MedicalCentreId, nameof(UpcomingPastAppointmentDetails));
+            practice.imgMedicalCentreBookmarkImageSource = RegularPracticesCarouselViewModel.IsInRegularList(appointment.MedicalCentreId) ? "bookmark_filled.png" : "bookmark.png";
+            practice.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(DoctorDetailsViewModel.imgMedicalCentreBookmarkImageSource)) OnPropertyChanged(nameof(ImgAppointmentBookmarkImageSource)); };
             BindingContext = this;
         }
+
+        readonly BookingSuccessViewModel booking;
+        readonly DoctorDetailsViewModel practice;
 
         public AppointmentModel Appointment { get; }
 
         public bool IsUpcoming { get; }
+
+        public string AppointmentTitle => IsUpcoming ? "Upcoming Appointment" : "Past Appointment";
+
+        /// <summary>
+        /// A doctor counts only with a positive id, as the booking success page decides it.
+        /// </summary>
+        public bool IsDoctorNameVisible => Appointment.DoctorId > 0;
+
+        public string AppoDateTime => booking.AppointmentDate;
+
+        public ImageSource ImgAppointmentBookmarkImageSource => practice.imgMedicalCentreBookmarkImageSource;
+
+        public System.Windows.Input.ICommand BookmarkTappedCommand => new Command(async () =>
+        {
+            practice.locationData ??= await LocationService.Instance.GetLocationById(Appointment.MedicalCentreId);
+            practice.MedicalCentreBookmarkCommand.Execute(null);
+        });
+
+        public System.Windows.Input.ICommand ShareTappedCommand => booking.ShareCommand;
 
         /// <summary>
         /// Builds the page in code; name and address taps share BtnLocationCommand, and calendar,
