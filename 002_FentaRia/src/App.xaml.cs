@@ -248,7 +248,7 @@ namespace FentaRia
                         else if (lastNotification.NotificationType == (int)Enums.NotificationType.CheckInGo)
                         {
 
-                            MainPage = new CheckInNotificationPage(lastNotification, 0);
+                            MainPage = new CheckInNotificationPage(lastNotification, lastNotification.AppointmentId);
 
                         }
 
@@ -262,7 +262,7 @@ namespace FentaRia
                         }
                         else if (lastNotification.NotificationType == (int)Enums.NotificationType.ComeNowForEarlyCheckIn)
                         {
-                            MainPage = new CheckInNotificationPage(lastNotification, 0);
+                            MainPage = new CheckInNotificationPage(lastNotification, lastNotification.AppointmentId);
                         }
                         else if (lastNotification.NotificationType == (int)Enums.NotificationType.ConfirmYourVisit || lastNotification.NotificationType == (int)Enums.NotificationType.CancellationMedicalCenter)
                         {

@@ -1,7 +1,7 @@
 // Notifications and check-in: arrival at the practice (its beacon heard) raises the local
 // notification, stored in the notification list; the notification's tap, the list and a check-in
-// push open check-in, which the server marks; the list deletes a notification; another beacon, or
-// an appointment on another day, gives no check-in.
+// push open check-in, naming its time, doctor and practice, which the server marks; the list
+// deletes a notification; another beacon, or an appointment on another day, gives no check-in.
 using System;
 using System.Linq;
 using Android.Bluetooth;
@@ -48,11 +48,13 @@ namespace FentaRia.Tests
         static NotificationRequest Arrival(int shownBefore) =>
             NotificationCenter.Current.ShownRequests.Skip(shownBefore).FirstOrDefault(r => r.Title == "You have arrived. Check-in Now");
 
-        /// <summary>The check-in page, once the server has allowed check-in.</summary>
-        static void CheckInAllowed()
+        /// <summary>The check-in page for this appointment, naming its time, doctor and practice, once the server has allowed check-in.</summary>
+        void CheckInAllowed(Appointment a)
         {
-            var vm = WaitForPage<CheckInNotificationPage>().viewModel;
-            WaitFor(() => PopupNavigation.Instance.PopupStack.Count == 0 && vm.IsCheckInEnabled ? vm : null);
+            var page = WaitForPage<CheckInNotificationPage>();
+            WaitFor(() => PopupNavigation.Instance.PopupStack.Count == 0 && page.viewModel.IsCheckInEnabled ? page : null);
+            Assert.Equal(("Today " + a.DateTime.ToString("h.mm tt") + " ", Store.FindResource(a.ResourceId).Name, Store.FindLocation(a.LocationId).Name),
+                (page.FindByName<Label>("timing").Text, page.FindByName<Label>("doctorname").Text, page.FindByName<Label>("lblMedicalPracticeName").Text));
         }
 
         [Fact]
@@ -79,12 +81,12 @@ namespace FentaRia.Tests
 
             // The arrival notification tapped: check-in, and the notification is read.
             NotificationCenter.Current.Tap(Arrival(shown).NotificationId);
-            CheckInAllowed();
+            CheckInAllowed(a);
             Assert.Equal("true", LocalDBManager<UserNotification>.Instance.ReadListOfData().Single().ReadUnreadStatus);
 
             // A check-in push tapped: the app opens on check-in for that appointment.
             StartApp(a.AppointmentId.ToString(), ((int)NotificationType.CheckInAvailable).ToString());
-            CheckInAllowed();
+            CheckInAllowed(a);
 
             // A check-in push for an appointment on another day: the page offers no check-in.
             StartApp(tomorrow.AppointmentId.ToString(), ((int)NotificationType.CheckInAvailable).ToString());
@@ -103,7 +105,7 @@ namespace FentaRia.Tests
             TapBell();
             var list = WaitForPage<NotificationPage>().FindByName<CollectionView>("notificationList");
             list.SelectedItem = Assert.Single(list.ItemsSource.Cast<UserNotification>());
-            CheckInAllowed();
+            CheckInAllowed(a);
             ((IButtonController)Find<Button>("mtBtnBookAppointment")).SendClicked();
             var dialog = WaitFor(() => Dialogs.Open.FirstOrDefault(d => d.Title.StartsWith("You are checked in")));
             dialog.Answer("OK");

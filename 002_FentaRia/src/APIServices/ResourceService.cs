@@ -212,6 +212,7 @@ namespace FentaRia.APIServices
                     var response = await RestService.For<IFentaRiaApiInterface>(Settings.BaseUrl).GetResourcesForLocation(locationId);
                     if (response.StatusCode == 200)
                     {
+                        LocalDBManager<LocationDoctorsModel>.Instance.SaveData(new LocationDoctorsModel { locationId = locationId, doctorList = response.Data });
                         return response.Data;
                     }
                     else
@@ -254,6 +255,7 @@ namespace FentaRia.APIServices
                     var response = await RestService.For<IFentaRiaApiInterface>(Settings.BaseUrl).GetResourcesForLocationWithAppointmentType(locationId, appointmentTypeID);
                     if (response.StatusCode == 200)
                     {
+                        LocalDBManager<LocationDoctorsModel>.Instance.SaveData(new LocationDoctorsModel { locationId = locationId, doctorList = response.Data });
                         return response.Data;
                     }
                     else
@@ -295,6 +297,7 @@ namespace FentaRia.APIServices
                     var response = await RestService.For<IFentaRiaApiInterface>(Settings.BaseUrl).GetResourceDetails(resourceId);
                     if (response.StatusCode == 200)
                     {
+                        LocalDBManager<DoctorLocationsModel>.Instance.SaveData(new DoctorLocationsModel { doctorId = resourceId, locationList = response.Data.locations });
                         return response.Data;
                     }
                     return null;

@@ -7,6 +7,7 @@ namespace FentaRia.Views.Notifications
     using FentaRia.UtilityClasses;
     using FentaRia.ViewModels.Notification;
     using System;
+    using System.Linq;
     using Xamarin.Forms;
 
     public partial class CheckInNotificationPage : ContentPage
@@ -92,10 +93,10 @@ namespace FentaRia.Views.Notifications
                 {
                     LocationDoctorsModel locationDoctorsModel = LocalDBManager<LocationDoctorsModel>.Instance.ReadData(userNotification.LocationId);
                     // With no record for this location, the doctor is searched in the first stored
-                    // location's list; that indexing throws if the table is empty.
+                    // location's list, if any.
                     if (locationDoctorsModel == null)
                     {
-                        resource = LocalDBManager<LocationDoctorsModel>.Instance.ReadListOfData()[0].doctorList.Find(x => x.resourceId == userNotification.DoctorId);
+                        resource = LocalDBManager<LocationDoctorsModel>.Instance.ReadListOfData().FirstOrDefault()?.doctorList.Find(x => x.resourceId == userNotification.DoctorId);
                     }
                     else
                     {
