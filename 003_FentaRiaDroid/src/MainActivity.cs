@@ -132,6 +132,7 @@ namespace FentaRia.Droid
                 SmsReceiver smsReceiver = new SmsReceiver();
                 RegisterReceiver(smsReceiver, new IntentFilter("com.google.android.gms.auth.api.phone.SMS_RETRIEVED"));
                 var firebaseToken = FirebaseInstanceId.Instance.Token;
+                Xamarin.Essentials.Preferences.Set("NotificationToken", firebaseToken);
                 System.Console.WriteLine("FirebaseToken" + (string.IsNullOrEmpty(firebaseToken) ? " missing" : " received"));
                 Logger.GetLocation();
             }

@@ -1,5 +1,6 @@
 // Sign in and sign out: [Sign In] opens the identity server's form in the browser; its redirect
 // comes back to MainActivity as Android brings it, and [Logout] in the drawer ends the session.
+// Signed in, the home page registers the phone for pushes: its token reaches the server once a sign-in.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,6 +14,7 @@ using FentaRia.Server;
 using FentaRia.Views.Home;
 using FentaRia.Views.Login;
 using FentaRia.Views.PopupPages;
+using Firebase.Iid;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xunit;
@@ -25,13 +27,10 @@ namespace FentaRia.Tests
         [Fact]
         public void SignInAndSignOut()
         {
-            Store.AddUser(new User { Email = "ann.lee@example.com", Password = "Secret-42", FirstName = "Ann", LastName = "Lee", Mobile = "0400 111 222" });
+            var ann = Store.AddUser(new User { Email = "ann.lee@example.com", Password = "Secret-42", FirstName = "Ann", LastName = "Lee", Mobile = "0400 111 222" });
             StartApp();
             WaitForPage<LoginRegistrationPage>();
-            var seen = StandInDevice.Requests.Count;
-            ((IButtonController)Find<Button>("btnSignIn")).SendClicked();
-            var opened = WaitFor(() => StandInDevice.Requests.Skip(seen).FirstOrDefault(r => r.Kind == "Browser").Detail);
-            var authorize = new Uri(opened.Substring(0, opened.LastIndexOf(" (")));
+            var authorize = OpenSignInForm();
 
             // The user fills in the browser's sign-in form; a wrong password gets the server's refusal.
             var refused = SignIn(authorize, "wrong-password");
@@ -44,6 +43,16 @@ namespace FentaRia.Tests
             Assert.Equal(HttpStatusCode.Redirect, accepted.Status);
             ActivityThread.LaunchActivity(typeof(MainActivity), new Intent(Intent.ActionView) { Data = Android.Net.Uri.Parse(accepted.Location) });
             WaitFor(() => Application.Current.MainPage as HomePage);
+            var phoneToken = FirebaseInstanceId.Instance.Token;
+            WaitFor(() => ann.FcmToken == phoneToken ? ann : null);
+
+            // A second start of the same install, still signed in, posts the token no more.
+            ann.FcmToken = null;
+            StartApp();
+            WaitFor(() => (Application.Current.MainPage as HomePage)?.MainPage.BindingContext);
+            AppHost.RunUntil(() => false, TimeSpan.FromSeconds(1));
+            Assert.Null(ann.FcmToken);
+            Assert.Equal(phoneToken, FirebaseInstanceId.Instance.Token);
 
             ((IButtonController)WaitFor(() => FindAll<ImageButton>().FirstOrDefault())).SendClicked();
             WaitForPage<DrawerPage>();
@@ -56,6 +65,19 @@ namespace FentaRia.Tests
             Assert.Equal("", Preferences.Get("Token", ""));
             Assert.Equal(HttpStatusCode.BadRequest, Post(ServerHost.BaseUrl(Server) + "/oxauth/restv1/token",
                 new Dictionary<string, string> { ["grant_type"] = "refresh_token", ["refresh_token"] = refreshToken }).Status);
+
+            // The next sign-in posts the token again.
+            ActivityThread.LaunchActivity(typeof(MainActivity), new Intent(Intent.ActionView) { Data = Android.Net.Uri.Parse(SignIn(OpenSignInForm(), "Secret-42").Location) });
+            WaitFor(() => ann.FcmToken == phoneToken ? ann : null);
+        }
+
+        /// <summary>[Sign In] on the shown page; the URL of the sign-in form the device's browser is handed.</summary>
+        static Uri OpenSignInForm()
+        {
+            var seen = StandInDevice.Requests.Count;
+            ((IButtonController)Find<Button>("btnSignIn")).SendClicked();
+            var opened = WaitFor(() => StandInDevice.Requests.Skip(seen).FirstOrDefault(r => r.Kind == "Browser").Detail);
+            return new Uri(opened.Substring(0, opened.LastIndexOf(" (")));
         }
 
         /// <summary>The browser posts the sign-in form it was shown at the authorize URL; redirects are not followed.</summary>

@@ -1,7 +1,8 @@
 // Stand-in for Google Play services (Xamarin.GooglePlayServices.Tasks, .Auth.Api.Phone) and Firebase
 // (Xamarin.Firebase.*). Push messaging, analytics and the SMS retriever are services of the device
 // and the vendor, not rebuilt here: tasks complete on the main loop, an SMS reaches the app only as
-// the SMS_RETRIEVED broadcast the host sends, analytics events are kept, and there is no push token.
+// the SMS_RETRIEVED broadcast the host sends, analytics events are kept, and the push token is the
+// install's own.
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -101,8 +102,15 @@ namespace Firebase.Iid
 
 		public static FirebaseInstanceId Instance { get; } = new FirebaseInstanceId ();
 
-		/// <summary>The device's push token: this host is not registered with a push service.</summary>
-		public string Token => null;
+		/// <summary>The install's push token: made at its first read and kept in the app's data folder, as a device keeps it until the app is reinstalled.</summary>
+		public string Token {
+			get {
+				var path = System.IO.Path.Combine (System.Environment.GetFolderPath (System.Environment.SpecialFolder.Personal), ".firebase-iid");
+				if (!System.IO.File.Exists (path))
+					System.IO.File.WriteAllText (path, Guid.NewGuid ().ToString ("N") + ":APA91b" + Convert.ToBase64String (Guid.NewGuid ().ToByteArray ()).TrimEnd ('='));
+				return System.IO.File.ReadAllText (path);
+			}
+		}
 	}
 }
 

@@ -34,7 +34,8 @@ namespace FentaRia.Views.Home
             // to resume; later appearances just update the page.
             if (BindingContext == null)
             {
-                await TryRefreshToken();
+                if (await TryRefreshToken())
+                    ViewModel.PushFCMToken();
 
                 BindingContext = ViewModel;
                 Utilities.Subscribe(this, EventType.AppResume, OnAppResume);
