@@ -44,7 +44,7 @@ namespace FentaRia.Tests
             ActivityThread.LaunchActivity(typeof(MainActivity), new Intent(Intent.ActionView) { Data = Android.Net.Uri.Parse(accepted.Location) });
             WaitFor(() => Application.Current.MainPage as HomePage);
             var phoneToken = FirebaseInstanceId.Instance.Token;
-            WaitFor(() => ann.FcmToken == phoneToken ? ann : null);
+            WaitFor(() => ann.FcmToken == phoneToken && Preferences.Get("IsFCMTokenPost", false) ? ann : null);
 
             // A second start of the same install, still signed in, posts the token no more.
             ann.FcmToken = null;
