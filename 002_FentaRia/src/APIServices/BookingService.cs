@@ -338,6 +338,7 @@ namespace FentaRia.APIServices
                 if (ex.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                 {
                     Settings.isAPITokenUnAuthorised = true;
+                    await Application.Current.MainPage.Navigation.PopPopupAsync(true);
                     return false;
                 }
                 await Application.Current.MainPage.Navigation.PopPopupAsync(true);
@@ -409,6 +410,7 @@ namespace FentaRia.APIServices
                 if (ex.StatusCode == System.Net.HttpStatusCode.Unauthorized)
                 {
                     Settings.isAPITokenUnAuthorised = true;
+                    await Application.Current.MainPage.Navigation.PopPopupAsync(true);
                     return false;
                 }
                 await Application.Current.MainPage.Navigation.PopPopupAsync(true);
@@ -423,9 +425,9 @@ namespace FentaRia.APIServices
             }
             catch (Exception ex)
             {
-                // In this general handler, the error popup is pushed before the loading popup is
-                // popped, so the later PopPopupAsync call acts on the popup stack with the error
-                // alert on top.
+                // In this general handler, the loading popup is popped before the error popup is
+                // pushed, so the error alert ends up on top of the popup stack.
+                await Application.Current.MainPage.Navigation.PopPopupAsync(true);
                 await Application.Current.MainPage.Navigation.PushPopupAsync(new ErrorAlertPopup(ex.Message), true);
                 if (ex != null && ex is ApiException && (ex as ApiException).StatusCode == System.Net.HttpStatusCode.Unauthorized)
                 {
@@ -434,7 +436,6 @@ namespace FentaRia.APIServices
                 }
                 Console.WriteLine("Error-----------BookingService Booking");
                 Console.WriteLine(" Error {0}", ex.Message);
-                await Application.Current.MainPage.Navigation.PopPopupAsync(true);
                 return false;
             }
         }
@@ -540,6 +541,7 @@ namespace FentaRia.APIServices
                     }
                     else
                     {
+                        await Application.Current.MainPage.Navigation.PopPopupAsync(true);
                         return null;
                     }
                 }
@@ -554,6 +556,7 @@ namespace FentaRia.APIServices
                 if (ex != null && ex is ApiException && (ex as ApiException).StatusCode == System.Net.HttpStatusCode.Unauthorized)
                 {
                     Settings.isAPITokenUnAuthorised = true;
+                    await Application.Current.MainPage.Navigation.PopPopupAsync(true);
                     return null;
                 }
                 UtilityClasses.Logger.TraceLog("CheckInAppointment  " + ex.Message);
@@ -590,6 +593,7 @@ namespace FentaRia.APIServices
                     }
                     else
                     {
+                        await Application.Current.MainPage.Navigation.PopPopupAsync(true);
                         return null;
                     }
                 }
@@ -604,6 +608,7 @@ namespace FentaRia.APIServices
                 if (ex != null && ex is ApiException && (ex as ApiException).StatusCode == System.Net.HttpStatusCode.Unauthorized)
                 {
                     Settings.isAPITokenUnAuthorised = true;
+                    await Application.Current.MainPage.Navigation.PopPopupAsync(true);
                     return null;
                 }
                 UtilityClasses.Logger.TraceLog("CheckInAppointment  " + ex.Message);
@@ -647,6 +652,7 @@ namespace FentaRia.APIServices
                 if (ex != null && ex is ApiException && (ex as ApiException).StatusCode == System.Net.HttpStatusCode.Unauthorized)
                 {
                     Settings.isAPITokenUnAuthorised = true;
+                    await Application.Current.MainPage.Navigation.PopPopupAsync(true);
                     return null;
                 }
                 UtilityClasses.Logger.TraceLog("GetWaitingInQueue  " + ex.Message);
