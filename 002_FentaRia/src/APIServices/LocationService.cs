@@ -166,7 +166,7 @@ namespace FentaRia.APIServices
                 {
                     if (isRefreshRequired)
                     {
-                        // Only this path awaits the token refresh before reading "Token", so the
+                        // The token refresh is awaited before reading "Token", so the
                         // request goes out with the refreshed value.
                         await Settings.Instance.RefreshToken();
                     }
@@ -227,9 +227,9 @@ namespace FentaRia.APIServices
                     Uri requestUri = new Uri(Settings.BaseUrl + "/user/RegularLocations");
                     HttpContent body = new StringContent(JsonConvert.SerializeObject(new FavouriteLocationRequestModel { locationID = locationId }), Encoding.UTF8, "application/json");
                     HttpResponseMessage response = null;
-                    // This refresh is not awaited, so the token read on the next line may still be
-                    // the old one.
-                    Settings.Instance.RefreshToken();
+                    // This refresh is awaited, so the token read on the next line is the
+                    // refreshed one.
+                    await Settings.Instance.RefreshToken();
                     string tokenPreference = Xamarin.Essentials.Preferences.Get("Token", null);
                     // Drops the first six characters of the stored token, which assumes it begins
                     // with a six-character scheme prefix. A token that is null or shorter than six
@@ -288,7 +288,7 @@ namespace FentaRia.APIServices
                 if (Settings.Instance.IsInternetAvailable())
                 {
                     MainPage.isRefreshRequired = true;
-                    Settings.Instance.RefreshToken();
+                    await Settings.Instance.RefreshToken();
                     string token = Preferences.Get("Token", null);
                     FavouriteLocationRequestModel model = new FavouriteLocationRequestModel();
                     model.locationID = locationId;
