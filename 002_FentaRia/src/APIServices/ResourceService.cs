@@ -94,7 +94,7 @@ namespace FentaRia.APIServices
 
         /// <summary>
         /// Same flow as marking a clinic as favourite, against "/user/RegularResources". The
-        /// refresh is not awaited, the first six characters of the token are stripped for the
+        /// refresh is awaited, the first six characters of the token are stripped for the
         /// Bearer header, and a 401 is detected from the status code rather than an exception.
         /// </summary>
         public async Task<bool> MarkResourceAsFavourite(int resourceID)
@@ -108,7 +108,7 @@ namespace FentaRia.APIServices
                     Uri requestUri = new Uri(Settings.BaseUrl + "/user/RegularResources");
                     HttpContent body = new StringContent(JsonConvert.SerializeObject(new FavouriteDoctorRequestModel { resourceID = resourceID }), Encoding.UTF8, "application/json");
                     HttpResponseMessage response = null;
-                    Settings.Instance.RefreshToken();
+                    await Settings.Instance.RefreshToken();
                     string tokenPreference = Xamarin.Essentials.Preferences.Get("Token", null);
                     httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", tokenPreference.Substring(6, tokenPreference.Length - 6));
                     response = await httpClient.PostAsync(requestUri, body);
@@ -162,7 +162,7 @@ namespace FentaRia.APIServices
                 if (Settings.Instance.IsInternetAvailable())
                 {
                     MainPage.isRefreshRequired = true;
-                    Settings.Instance.RefreshToken();
+                    await Settings.Instance.RefreshToken();
                     string token = Preferences.Get("Token", null);
                     FavouriteDoctorRequestModel model = new FavouriteDoctorRequestModel();
                     model.resourceID = resourceID;
