@@ -192,8 +192,8 @@ namespace FentaRia.APIServices
             }
             catch (Exception e)
             {
-                // On a 401, ValidateUser decides the outcome. If it returns true, null is returned
-                // straight away, before the popup pop further down.
+                // On a 401, ValidateUser decides the outcome. It closes the loading popup itself,
+                // so if it returns true, null is returned straight away.
                 if (e != null && e is Refit.ApiException && (e as Refit.ApiException).StatusCode == HttpStatusCode.Unauthorized)
                 {
                     var isValidUser = await Settings.Instance.ValidateUser();
@@ -252,8 +252,8 @@ namespace FentaRia.APIServices
             }
             catch (Exception e)
             {
-                // On a 401, a true result from ValidateUser returns null before the loading popup
-                // is popped.
+                // On a 401, ValidateUser closes the loading popup itself, and a true result from
+                // it returns null.
                 if (e != null && e is Refit.ApiException && (e as Refit.ApiException).StatusCode == HttpStatusCode.Unauthorized)
                 {
                     var isValidUser = await Settings.Instance.ValidateUser();
@@ -311,8 +311,8 @@ namespace FentaRia.APIServices
             }
             catch (Exception e)
             {
-                // On a 401, a true result from ValidateUser returns null before the loading popup
-                // is popped.
+                // On a 401, ValidateUser closes the loading popup itself, and a true result from
+                // it returns null.
                 if (e != null && e is Refit.ApiException && (e as Refit.ApiException).StatusCode == HttpStatusCode.Unauthorized)
                 {
                     var isValidUser = await Settings.Instance.ValidateUser();
@@ -466,10 +466,14 @@ namespace FentaRia.APIServices
             catch (Refit.ApiException e)
             {
                 APIResponseModel<string> resultError = null;
-                // On a 401, only the shared flag is set. The loading popup is left in place and no
+                // On a 401, the shared flag is set and the loading popup is dismissed, but no
                 // message is shown.
                 if (e.StatusCode == HttpStatusCode.Unauthorized)
                 {
+                    if (PopupNavigation.Instance.PopupStack.Count > 0)
+                    {
+                        await Application.Current.MainPage.Navigation.PopPopupAsync();
+                    }
                     Settings.isAPITokenUnAuthorised = true;
                     return false;
                 }
@@ -864,7 +868,8 @@ namespace FentaRia.APIServices
             {
                 if (e != null && e is Refit.ApiException && (e as Refit.ApiException).StatusCode == HttpStatusCode.Unauthorized)
                 {
-                    // On a 401, the loading popup pushed above stays on the stack.
+                    // On a 401, the loading popup pushed above is dismissed.
+                    await Application.Current.MainPage.Navigation.PopPopupAsync();
                     Settings.isAPITokenUnAuthorised = true;
                     return 0;
                 }
@@ -889,9 +894,9 @@ namespace FentaRia.APIServices
                     var uri = new Uri(Settings.BaseUrl + "/user/related/" + familyMemberId);
 
                     HttpResponseMessage response = null;
-                    var isrefreshtoken = Settings.Instance.RefreshToken();
+                    var isrefreshtoken = await Settings.Instance.RefreshToken();
 
-                    // The token is read right after the refresh is started.
+                    // The token is read after the refresh completes.
                     var token = Preferences.Get("Token", null);
                     // Drops the 6-character prefix of the stored token before it goes into the
                     // Bearer header, as in GetUserProfileDetails.
@@ -900,9 +905,10 @@ namespace FentaRia.APIServices
                     response = await client.DeleteAsync(uri);
 
                     // HttpClient does not throw on a 401, so the status is checked here, before
-                    // the general success test. This return leaves the loading popup in place.
+                    // the general success test. The loading popup is dismissed before returning.
                     if (response.StatusCode == HttpStatusCode.Unauthorized)
                     {
+                        await Application.Current.MainPage.Navigation.PopPopupAsync();
                         Settings.isAPITokenUnAuthorised = true;
                         return false;
                     }
@@ -982,6 +988,7 @@ namespace FentaRia.APIServices
             {
                 if (e != null && e is Refit.ApiException && (e as Refit.ApiException).StatusCode == HttpStatusCode.Unauthorized)
                 {
+                    await Application.Current.MainPage.Navigation.PopPopupAsync();
                     Settings.isAPITokenUnAuthorised = true;
                     return null;
                 }
