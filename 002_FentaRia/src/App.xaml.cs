@@ -154,6 +154,10 @@ namespace FentaRia
                                 });
                             }
                         }
+                        else if (UserService.Instance.IsUserLoggedIn())
+                        {
+                            MainPage = HomePage;
+                        }
 
 
                     }
