@@ -37,9 +37,9 @@ namespace FentaRia.ContentViews
                 // already use the matching template.
                 _templateSelector.TemplateType = vm.TemplateType;
 
-                // ConfigureAwait(false) lets the code after this await resume off the UI thread,
-                // so the Init call that follows may touch the indicators from a background thread.
-                await vm.LoadData().ConfigureAwait(false);
+                // The code after this await resumes on the captured UI context,
+                // so the Init call that follows touches the indicators on the UI thread.
+                await vm.LoadData();
 
                 CarouselIndicators.Init(vm);
             }
