@@ -8,7 +8,7 @@ namespace FentaRia.GenericControls.Behaviors
 {
     public class EmailFieldValidationBehavior : ValidationBehavior
     {
-        public const string RegexPattern = @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$";
+        public const string RegexPattern = @"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$";
         private readonly Regex regex;
 
         public EmailFieldValidationBehavior()
