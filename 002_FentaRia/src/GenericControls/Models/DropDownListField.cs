@@ -62,7 +62,7 @@ namespace FentaRia.GenericControls.Models
         IEnumerable<ListItem> IDropDownListField.ItemsSource
         {
             // The whole sequence must be ListItem<T> items or the cast throws.
-            set => ItemsSource = (IEnumerable<ListItem<T>>)value;
+            set => ItemsSource = value.Cast<ListItem<T>>();
         }
 
         #endregion
@@ -88,8 +88,8 @@ namespace FentaRia.GenericControls.Models
         private void SetSelectedItem(ListItem<T> value, bool updateValue = true)
         {
             SetProperty(ref _selectedItem, value, nameof(SelectedItem));
-            // When updateValue is true the item must not be null, because its Key is read.
-            if (updateValue)
+            // Value is only updated from a non-null item, because its Key is read.
+            if (updateValue && value != null)
                Value = value.Key;
         }
 
