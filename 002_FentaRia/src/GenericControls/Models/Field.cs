@@ -240,7 +240,7 @@ namespace FentaRia.GenericControls.Models
         /// </summary>
         public T Value
         {
-            get => (T)_value;
+            get => _value == null ? default : (T)_value;
             set => SetValue(value);
         }
 
