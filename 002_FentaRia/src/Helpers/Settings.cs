@@ -141,8 +141,8 @@ namespace FentaRia.Helpers
                 else
                     loggedInTime = Convert.ToDateTime(LastLoggedInTime);
 
-                // Unlike TryRefreshToken, a null refresh result still returns true and clears the
-                // unauthorised flag, and the old token stays stored.
+                // Unlike TryRefreshToken, a null refresh result returns false and sets the
+                // unauthorised flag, without clearing the stored session.
                 if (loggedInTime < DateTime.Now)
                 {
                     var result = await UserService.Instance.RefreshToken();
@@ -153,9 +153,11 @@ namespace FentaRia.Helpers
                         Preferences.Set("refresh_token", result.refresh_token);
                         Preferences.Set("expiryDateTime", result.expires_in.ToString());
                         Preferences.Set("LoginTime", DateTime.Now.ToString());
+                        isAPITokenUnAuthorised = false;
+                        return true;
                     }
-                    isAPITokenUnAuthorised = false;
-                    return true;
+                    isAPITokenUnAuthorised = true;
+                    return false;
                 }
                 else
                     return true;
