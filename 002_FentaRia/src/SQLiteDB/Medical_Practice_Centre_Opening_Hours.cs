@@ -121,13 +121,12 @@ namespace FentaRia.SQLiteDB
                 string nextDay = string.Empty;
                 do
                 {
-                   // Only the entry's name is read, so any day that has an entry ends the loop,
-                   // even one marked closed in its detail. If no entry matches any weekday, the
-                   // loop never ends.
-                   nextDay = medicalCenterData.Where(s => s.name == DateTime.Now.AddDays(index).DayOfWeek.ToString()).FirstOrDefault()?.name;
+                   // A day ends the loop only if it has an entry whose detail is not "Closed". If
+                   // no such day is found within a week, nextDay stays null and the catch returns null.
+                   nextDay = medicalCenterData.Where(s => s.name == DateTime.Now.AddDays(index).DayOfWeek.ToString() && s.detail != "Closed").FirstOrDefault()?.name;
                     index++;
                 }
-                while (string.IsNullOrEmpty(nextDay) || nextDay == "Closed");
+                while (string.IsNullOrEmpty(nextDay) && index <= 7);
 
                 // The first three letters of the day name, for example "Wednesday" gives "Wed".
                 return nextDay.Substring(0,3);
@@ -149,10 +148,9 @@ namespace FentaRia.SQLiteDB
             string startTime = paramStartTime;
             string closeTime = paramCloseTime;
             // The pattern needs two-digit hours and no space, for example "09:00AM". The am/pm
-            // designator is read with the current culture, so parsing can fail on devices whose
-            // culture uses other designators.
-            DateTime iFrom = DateTime.ParseExact(startTime, "hh:mmtt", System.Globalization.CultureInfo.CurrentCulture);
-            DateTime iTo = DateTime.ParseExact(closeTime, "hh:mmtt", System.Globalization.CultureInfo.CurrentCulture);
+            // designator is read with the invariant culture, which expects "AM"/"PM".
+            DateTime iFrom = DateTime.ParseExact(startTime, "hh:mmtt", System.Globalization.CultureInfo.InvariantCulture);
+            DateTime iTo = DateTime.ParseExact(closeTime, "hh:mmtt", System.Globalization.CultureInfo.InvariantCulture);
            
             if (DateTime.Now < iFrom)
             {
