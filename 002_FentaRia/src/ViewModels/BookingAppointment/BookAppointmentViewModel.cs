@@ -200,6 +200,10 @@ namespace FentaRia.ViewModels.BookingAppointment
         public async Task BindData()
         {
             await GetLocationData(locationID);
+            if (locationData == null)
+            {
+                return;
+            }
             if (resourceID > 0)
             {
                 IsAvailableDoctorVisible = true;
@@ -210,7 +214,7 @@ namespace FentaRia.ViewModels.BookingAppointment
                 IsAvailableDoctorVisible = false;
                 SelectedDoctor = null;
             }
-            // If the centre lookup failed, locationData is still null here and this line throws.
+            // If the centre lookup failed, BindData has already returned above.
             MedicalCenterName = locationData.name;
 
             SelectedDay = "Today";
