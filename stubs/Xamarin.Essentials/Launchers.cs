@@ -21,6 +21,8 @@ namespace Xamarin.Essentials
     {
         public static Task OpenAsync(string uri) => OpenAsync(uri, BrowserLaunchMode.SystemPreferred);
 
+        public static Task OpenAsync(Uri uri) => OpenAsync(uri.AbsoluteUri, BrowserLaunchMode.SystemPreferred);
+
         public static Task OpenAsync(string uri, BrowserLaunchMode launchMode)
         {
             StandInDevice.Record("Browser", $"{new Uri(uri)} ({launchMode})");

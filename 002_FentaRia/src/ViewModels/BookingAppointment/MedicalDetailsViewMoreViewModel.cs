@@ -57,7 +57,14 @@ namespace FentaRia.ViewModels.BookingAppointment
                 FentaRia.UtilityClasses.Logger.CustomToast.ShortMessage("Data not found");
                 return;
             }
-            await Xamarin.Essentials.Browser.OpenAsync(medicalCenterPracticeDetails.website);
+            // A website stored without a scheme is opened over http.
+            if (!Uri.TryCreate(medicalCenterPracticeDetails.website, UriKind.Absolute, out Uri websiteUri)
+                && !Uri.TryCreate("http://" + medicalCenterPracticeDetails.website, UriKind.Absolute, out websiteUri))
+            {
+                FentaRia.UtilityClasses.Logger.CustomToast.ShortMessage("Data not found");
+                return;
+            }
+            await Xamarin.Essentials.Browser.OpenAsync(websiteUri);
         });
     }
 
