@@ -670,6 +670,7 @@ namespace FentaRia.ViewModels.DefaultMedicalPractice
                                     // A null result tells the infinite scroll collection there is
                                     // nothing to append, because every row on this page was
                                     // already loaded.
+                                    IsBusy = false;
                                     return null;
                                 }
 
@@ -681,6 +682,7 @@ namespace FentaRia.ViewModels.DefaultMedicalPractice
                         }
                         catch (Exception es)
                         {
+                            IsBusy = false;
                             Logger.TraceLog(es.Message);
                             return null;
                         }
@@ -739,6 +741,11 @@ namespace FentaRia.ViewModels.DefaultMedicalPractice
         public async Task BindData()
         { 
             await GetLocationData(locationID);
+
+            if (SelectedItem == null)
+            {
+                return;
+            }
 
             if (SelectedItem.openingHours != null)
             {
@@ -1740,6 +1747,10 @@ namespace FentaRia.ViewModels.DefaultMedicalPractice
            
             catch(Exception ex)
             {
+                if (PopupNavigation.Instance.PopupStack.Count > 0 && PopupNavigation.Instance.PopupStack.Last() is LoadingPopup)
+                {
+                    await PopupNavigation.Instance.PopAsync(true);
+                }
                 Logger.TraceLog("DefaultPractiveViewModel : GetAllLocationFromNames" + ex.Message);
                 return null;
             }
