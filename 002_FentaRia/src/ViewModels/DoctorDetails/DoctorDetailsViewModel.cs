@@ -865,6 +865,10 @@ namespace FentaRia.ViewModels.DoctorDetails
                     // The shared link ends with "?{doctor id}/4", for example "...?123/4". The
                     // suffix 4 marks a doctor link and 1 marks a location link (see
                     // BtnShareClickedCommand).
+                    if (doctorsModel == null)
+                    {
+                        return;
+                    }
                     string message = string.Format("See your GP, easily! Download and book your appointment with {0} using the FentaRia App.\n{1}", doctorsModel.DoctorName, SettingsImplementation.AppDynamicLink);
 
                     ShareTextRequest request = new ShareTextRequest
