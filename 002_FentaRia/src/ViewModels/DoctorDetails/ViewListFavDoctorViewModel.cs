@@ -103,8 +103,8 @@ namespace FentaRia.ViewModels.DoctorDetails
                         pageNumber = RegularDoctorsData.Count / pageSize;
                         pageNumber++; 
 
-                        // This call clears RegularDoctorsData and refills it itself when the page
-                        // has items, and returns that same collection.
+                        // This call returns the page's items in a new collection and leaves
+                        // RegularDoctorsData as it is.
                         var items = await CreateRegularDoctorsDataModel(false);
 
                         if (items != null && items.Count > 0)
@@ -126,8 +126,7 @@ namespace FentaRia.ViewModels.DoctorDetails
                             }
                         }
 
-                        // Stays true on the early returns and on errors, since only this path
-                        // resets it.
+                        // The finally block below also resets it on the early returns and on errors.
                         isBusyRegularDoctors = false;
 
                         return items;
@@ -136,6 +135,10 @@ namespace FentaRia.ViewModels.DoctorDetails
                     {
                         Logger.TraceLog(ex.Message);
                         return null;
+                    }
+                    finally
+                    {
+                        isBusyRegularDoctors = false;
                     }
                 },
                 OnCanLoadMore = () =>
@@ -173,6 +176,8 @@ namespace FentaRia.ViewModels.DoctorDetails
         {
             try
             {
+                var pageItems = new InfiniteScrollCollection<RegularDoctorModel>();
+
                 if (showLoadingEffect)
                 {
                     RegularDoctorsShimmerListVisible = true;
@@ -196,10 +201,10 @@ namespace FentaRia.ViewModels.DoctorDetails
 
                 if (resources != null)
                 {
-                    if (resources.Count > 0)
+                    if (showLoadingEffect && resources.Count > 0)
                     {
-                        // Cleared only when the page has items, so an empty page leaves the
-                        // current list in place.
+                        // Cleared only on the first load when the page has items, so an empty page
+                        // leaves the current list in place.
                         RegularDoctorsData.Clear();
                     }
 
@@ -242,23 +247,32 @@ namespace FentaRia.ViewModels.DoctorDetails
                         doctorData.Languages = string.Join(", ", _languages);
 
                         listRegularDoctorsModels.Add(doctorData);
-                        RegularDoctorsData.Add(doctorData);
+                        pageItems.Add(doctorData);
+                        if (showLoadingEffect)
+                            RegularDoctorsData.Add(doctorData);
                     }
                 }
 
 
-                // Skipped on error, so the shimmer can stay visible after a failed first load.
+                // The finally block below also hides the shimmer after a failed first load.
                 if (showLoadingEffect)
                 {
                     RegularDoctorsShimmerListVisible = false;
                 }
 
-                return RegularDoctorsData;
+                return pageItems;
             }
             catch (Exception e)
             {
                 Logger.TraceLog("ViewListFavDoctorViewModel: CreateRegularDoctorsDataModel" + e.Message);
                 return null;
+            }
+            finally
+            {
+                if (showLoadingEffect)
+                {
+                    RegularDoctorsShimmerListVisible = false;
+                }
             }
         }
     }
