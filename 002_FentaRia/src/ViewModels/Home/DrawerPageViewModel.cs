@@ -329,10 +329,12 @@ namespace FentaRia.ViewModels.Home
                     }
                     catch (Exception ex)
                     {
-                        // The catch pops one popup on the assumption that the loading popup is on
-                        // top. When the exception happens before it was pushed, whatever popup is
-                        // on top is removed instead.
-                        await Application.Current.MainPage.Navigation.PopPopupAsync(true);
+                        // The catch pops a popup only when the loading popup is on top of the
+                        // popup stack.
+                        if (Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.LastOrDefault() is LoadingPopup)
+                        {
+                            await Application.Current.MainPage.Navigation.PopPopupAsync(true);
+                        }
                         Logger.TraceLog(ex.Message);
                         Logger.TraceLog($"Drawer LogOut_Tapped() {ex.Message} {ex.StackTrace}");
                     }
