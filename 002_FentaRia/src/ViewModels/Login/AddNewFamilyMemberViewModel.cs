@@ -184,7 +184,8 @@ namespace FentaRia.ViewModels.Login
             }
             catch (Exception ex)
             {
-
+                Logger.TraceLog("AddNewFamilyMemberViewModel SaveFamilyMember " + ex.Message);
+                ToastMessage.Toast("Something went wrong");
             }
         }
 
