@@ -265,7 +265,7 @@ namespace FentaRia.ViewModels.Login
             }
             // A local number with spaces: "0412 345 678" is 12 characters, so 13 allows one extra
             // character, and anything longer is trimmed by one.
-            if (mobileStr.StartsWith("0") && mobileStr.Length >= 13)
+            if (mobileStr.StartsWith("0") && mobileStr.Length >= 12)
             {
                 if (mobileStr.Length > 13)
                     MobileNumber = MobileNumber.Remove(MobileNumber.Length - 1);
@@ -371,10 +371,10 @@ namespace FentaRia.ViewModels.Login
                     }
                     else
                     {
-                        // With no country code, a "0" number of length 13 or a "4" number of
+                        // With no country code, a "0" number of length 12 or 13 or a "4" number of
                         // length 11 is rewritten with a "+61 " prefix; the trunk "0" is stripped
                         // first.
-                        if (numberString.StartsWith("0") && numberString.Length == 13)
+                        if (numberString.StartsWith("0") && (numberString.Length == 12 || numberString.Length == 13))
                         {
                             numberString = numberString.Remove(0, 1);
                             numberString = "+61 " + numberString;
