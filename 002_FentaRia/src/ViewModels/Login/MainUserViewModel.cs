@@ -625,8 +625,9 @@ namespace FentaRia.ViewModels.Login
                     }
                     response = await UserService.Instance.UpdateUserProfileDetails(updateUser);
                 }
-                // A null after the retry ends here without a message, and the loading popup stays
-                // open because only the catch block and the success path remove it.
+                // A null after the retry ends here: UpdateUserProfileDetails has already replaced
+                // the loading popup with its error popup, or ValidateUserWhenUnAuthorised has
+                // closed it.
                 if (response == null) return;
 
                 //To store updated user profile details
@@ -643,13 +644,12 @@ namespace FentaRia.ViewModels.Login
                 };
 
                 // Medicare fields are kept or cleared together, following medicareNumber. When a
-                // number is present, medicareExpiry must also be set, or DateTime.Parse throws and
-                // the catch shows the error popup after the server has already saved.
+                // number is present, a missing expiry is stored as null.
                 if (updateUser.medicareNumber != null)
                 {
                     user1.medicareNumber = updateUser.medicareNumber.ToString();
                     user1.medicareIRN = MedicareRefNumberField.Value;
-                    user1.medicareExpiry = DateTime.Parse(updateUser.medicareExpiry);
+                    user1.medicareExpiry = updateUser.medicareExpiry != null ? DateTime.Parse(updateUser.medicareExpiry) : (DateTime?)null;
                 }
                 else
                 {
