@@ -96,9 +96,9 @@ namespace FentaRia.ViewModels.Login
                         {
                             userModel.medicareNumber = MedicareNumberField.Value;
                             // The reference number is checked to be a single digit 1 to 9 only
-                            // when it has a value, so a card number with no reference number
-                            // reaches Convert.ToInt32 with an empty or null value.
-                            userModel.medicareIRN = Convert.ToInt32(MedicareReferenceNumberField.Value);
+                            // when it has a value, so it is converted only when it has a value.
+                            if (MedicareReferenceNumberField.HasValue)
+                                userModel.medicareIRN = Convert.ToInt32(MedicareReferenceNumberField.Value);
                             userModel.medicareExpiry = DateFormat.GetDate(MedicareExpiryField.Value);
                         }
 
