@@ -85,12 +85,12 @@ namespace FentaRia.ViewModels.Pathology
                         // first card; a non-number or an out-of-range value throws and is written
                         // to the console.
                         PathologyRequestModel model = discounts[Convert.ToInt32(obj) - 1];
-                        model.CardBorderColor = Color.FromHex("#E8E8E8");
-                        // The loop matches only the selected card, so it sets the same colour the
-                        // line above already set.
+                        model.CardBorderColor = Color.FromHex("#5712D8");
+                        // The loop gives every card other than the selected one the unselected
+                        // colour.
                         foreach (PathologyRequestModel item in discounts)
                         {
-                            if (item == model)
+                            if (item != model)
                             {
                                 item.CardBorderColor = Color.FromHex("#E8E8E8");
                             }
