@@ -88,7 +88,7 @@ namespace FentaRia.ViewModels.RequestRepeatPrescriptions
                     var _request = new Xamarin.Essentials.ShareTextRequest
                     {
                         Title = MedicalCenterName,
-                        Text = Device.RuntimePlatform == "Android" ? strMessage + "\n" + SettingsImplementation.AppDynamicLink + "?/2" : strMessage + "\n" + SettingsImplementation.AppDynamicLink + "? LocationID = 2"
+                        Text = Device.RuntimePlatform == "Android" ? strMessage + "\n" + SettingsImplementation.AppDynamicLink + "?/2" : strMessage + "\n" + SettingsImplementation.AppDynamicLink + "?LocationID=2"
                     };
                     // The share sheet call is not wrapped in try/catch, so an exception here is
                     // not logged the way the navigation commands log theirs.
