@@ -165,10 +165,12 @@ namespace FentaRia.ViewModels
         public ICommand SearchCommand => new Command(async (e) =>
         {
             var data = e as TextChangedEventArgs;
+            if (ListOfLocationsMain == null)
+                return;
 
             // The search matches part of the clinic name, ignoring case, for example "north"
-            // matches "Northside Clinic". Blank text restores the full list. This expects a list
-            // to be loaded already and every name to be non-null.
+            // matches "Northside Clinic". Blank text restores the full list. This does nothing
+            // until a list is loaded, and expects every name to be non-null.
             if (!string.IsNullOrWhiteSpace(data.NewTextValue))
             {
 
