@@ -28,7 +28,7 @@ namespace FentaRia.Views.AccountProfile
                 && !string.IsNullOrEmpty(vm.Gender)
                 && !string.IsNullOrEmpty(vm.Identity))
             {
-                btnSave.IsEnabled = true;
+                btnSave.IsEnabled = false;
 
                 // The else-if chain marks at most one field per tap: the first empty one, in form
                 // order.
@@ -124,8 +124,9 @@ namespace FentaRia.Views.AccountProfile
                         await Application.Current.MainPage.Navigation.PopPopupAsync();
                     }
 
-                    btnSave.IsEnabled = true;
                 }
+
+                btnSave.IsEnabled = true;
             }
         }
     }
