@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using FentaRia.ViewModels.BookingAppointment;
 using Xamarin.CommunityToolkit.UI.Views;
 using FentaRia.Models;
@@ -86,6 +87,13 @@ namespace FentaRia.Views.BookAppointment
             locationImage.SetBinding(Image.SourceProperty, "Appointment.LocationImage");
 
             imgBtnBack = new ImageButton();
+            imgBtnBack.Clicked += async (s, e) =>
+            {
+                if (Navigation.ModalStack.Contains(this))
+                    await Navigation.PopModalAsync();
+                else
+                    await Navigation.PopAsync();
+            };
 
             btnBookmark = new Image();
             btnBookmark.SetBinding(Image.SourceProperty, "ImgAppointmentBookmarkImageSource");
