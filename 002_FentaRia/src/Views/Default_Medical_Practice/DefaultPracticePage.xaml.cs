@@ -70,32 +70,11 @@ namespace FentaRia.Views.Default_Medical_Practice
                 {
                     StatusBar.SetStatusBarStyle(this, UtilityClasses.StatusBarStyle.DarkText);
                 }
-
-                // Suggestions are refreshed whenever any sender posts "GetLatLongs"; the handler
-                // captures this page, so it stays reachable until the unsubscribe runs.
-                Xamarin.Forms.MessagingCenter.Subscribe<string>("LatLong", "GetLatLongs", async (obj) => {
-                    try
-                    {
-                        await this.defaultPracticeViewModel.GetSuggestions(true);
-                    }
-                    catch (Exception ex)
-                    {
-                        FentaRia.UtilityClasses.Logger.TraceLog("DefaultpracticePage.cs GetLatLongs " + ex.Message);
-                    }
-                });
             }
             catch (Exception ex)
             {
                 FentaRia.UtilityClasses.Logger.TraceLog("Error DefaultPracticePage()" + ex.Message.ToString());
             }
-        }
-        /// <summary>
-        /// Unsubscribing in the finalizer only runs after collection, and the subscription above
-        /// keeps the page reachable until then.
-        /// </summary>
-        ~DefaultPracticePage()
-        {
-            Xamarin.Forms.MessagingCenter.Unsubscribe<string>("LatLong", "GetLatLongs");
         }
 
 
@@ -139,6 +118,21 @@ namespace FentaRia.Views.Default_Medical_Practice
             try
             {
                 DependencyService.Get<IFirebaseAnalytics>().TrackScreenView("DefaultPracticeScreen", "DefaultPractice");
+
+                // Suggestions are refreshed whenever any sender posts "GetLatLongs". The page that
+                // appears takes the subscription over, so a page shown again gets it back; the
+                // handler captures this page, so it stays reachable until another page takes it.
+                Xamarin.Forms.MessagingCenter.Unsubscribe<string>("LatLong", "GetLatLongs");
+                Xamarin.Forms.MessagingCenter.Subscribe<string>("LatLong", "GetLatLongs", async (obj) => {
+                    try
+                    {
+                        await this.defaultPracticeViewModel.GetSuggestions(true);
+                    }
+                    catch (Exception ex)
+                    {
+                        FentaRia.UtilityClasses.Logger.TraceLog("DefaultpracticePage.cs GetLatLongs " + ex.Message);
+                    }
+                });
 
                 // Any loading popup left over from the previous screen is dismissed before the
                 // page shows; only the top popup is popped, even if several match.
