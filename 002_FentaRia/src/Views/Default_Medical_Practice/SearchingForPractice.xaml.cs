@@ -173,9 +173,11 @@ namespace FentaRia.Views.Default_Medical_Practice
                             var temp2 = defaultPracticeViewModel.GetAllLocationFromNames(defaultPracticeViewModel.PlaceText);
 
                             ObservableCollection<FentaRia.ViewModels.DefaultMedicalPractice.ActivePlaces> nearByPractice = await temp1;
-                            nearPlaces = nearByPractice;
 
                             ObservableCollection<FentaRia.ViewModels.DefaultMedicalPractice.ActivePlaces> allLocationSearch = await temp2;
+                            if (entrySearch.Text != e.NewTextValue)
+                                return;
+                            nearPlaces = nearByPractice;
                             searchMedicalCentre = allLocationSearch;
 
                             // Both stacks are cleared after the awaits. That way output from an
