@@ -102,6 +102,7 @@ namespace FentaRia.Views.Login
                     {
                         await Application.Current.MainPage.Navigation.PushModalAsync(
                     new UpcomingAndPastAppointmentsTabbedPage());
+                        Application.Current.Properties["GuestUserNavigation"] = "";
                     }
 
                 }
@@ -135,8 +136,8 @@ namespace FentaRia.Views.Login
                         App.NavigateToHomePage();
                         var page = new MedicalCenterDetails(locationID, false);
                         await Navigation.PushModalAsync(page);
-                        // The key is cleared only here, so a later appearance is treated as having
-                        // no guest target.
+                        // The key is cleared here and after the appointments page opens, so a later
+                        // appearance is treated as having no guest target.
                         Application.Current.Properties["GuestUserNavigation"] = "";
                     }
                 }
