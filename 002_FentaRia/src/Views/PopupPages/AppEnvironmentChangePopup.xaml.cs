@@ -147,6 +147,18 @@ namespace FentaRia.Views.PopupPages
             {
                 Logger.TraceLog("AppEnvironmentPopup - Submit_Clicked " + ex.Message.ToString() + ex.StackTrace);
 
+                try
+                {
+                    var stack = PopupNavigation.Instance.PopupStack;
+                    if (stack.Count > 0 && stack[stack.Count - 1] is LoadingPopup)
+                    {
+                        await PopupNavigation.Instance.PopAsync();
+                    }
+                }
+                catch (Exception popEx)
+                {
+                    Logger.TraceLog("AppEnvironmentPopup - Submit_Clicked " + popEx.Message.ToString() + popEx.StackTrace);
+                }
             }
         }
 
