@@ -53,12 +53,12 @@ namespace FentaRia.Views.PopupPages
         }
 
         /// <summary>
-        /// Closes the note itself; the base result then goes back to the popup library.
+        /// Closes the note itself; returns false so the popup library does not close it again.
         /// </summary>
         protected override bool OnBackgroundClicked()
         {
             PopupNavigation.Instance.PopAsync();
-            return base.OnBackgroundClicked();
+            return false;
         }
 
         #endregion
