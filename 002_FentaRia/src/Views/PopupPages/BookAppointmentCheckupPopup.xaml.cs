@@ -20,14 +20,14 @@ namespace FentaRia.Views.PopupPages
         }
 
         /// <summary>
-        /// Pops this popup itself and returns true, so the plugin does not run its own close as
+        /// Pops this popup itself and returns false, so the plugin does not run its own close as
         /// well. The pop call is not awaited, so the tap handler returns before the close animation
         /// ends.
         /// </summary>
         protected override bool OnBackgroundClicked()
         {
             Xamarin.Forms.Application.Current.MainPage.Navigation.PopPopupAsync();
-            return true;
+            return false;
         }
 
         /// <summary>
