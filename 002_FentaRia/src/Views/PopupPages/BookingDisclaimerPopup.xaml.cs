@@ -33,7 +33,7 @@ namespace FentaRia.Views.PopupPages
         {
             // closes the popup when the background is tapped
             Application.Current.MainPage.Navigation.PopPopupAsync();
-            return base.OnBackgroundClicked();
+            return false;
         }
     }
 }
