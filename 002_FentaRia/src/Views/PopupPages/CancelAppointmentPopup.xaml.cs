@@ -117,7 +117,7 @@ namespace FentaRia.Views.PopupPages
         protected override bool OnBackgroundClicked()
         {
             PopupNavigation.Instance.PopAsync(true);
-            return base.OnBackgroundClicked();
+            return false;
         }
 
         protected override bool OnBackButtonPressed()
