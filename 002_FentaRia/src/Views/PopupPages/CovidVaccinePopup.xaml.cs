@@ -43,21 +43,25 @@ namespace FentaRia.Views.PopupPages
         /// event to check background page click.
         /// </summary>
 
-        protected async void OnBackgroundClicked()
+        protected override bool OnBackgroundClicked()
         {
-            try
+            Device.BeginInvokeOnMainThread(async () =>
             {
-                // The popup is popped before booking continues, so it is already off the popup
-                // stack when AppointmentTypeSelected runs.
-                await Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAsync(true);
-                await medicalCenterDetails.AppointmentTypeSelected(appointmentType);
-            }
-            catch (Exception ex)
-            {
-                // Only the exception message is logged, and booking does not continue if the pop
-                // fails.
-                Logger.TraceLog("CovidVaccinePopup: OnBackgroundClicked" + ex.Message);
-            }
+                try
+                {
+                    // The popup is popped before booking continues, so it is already off the popup
+                    // stack when AppointmentTypeSelected runs.
+                    await Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopAsync(true);
+                    await medicalCenterDetails.AppointmentTypeSelected(appointmentType);
+                }
+                catch (Exception ex)
+                {
+                    // Only the exception message is logged, and booking does not continue if the pop
+                    // fails.
+                    Logger.TraceLog("CovidVaccinePopup: OnBackgroundClicked" + ex.Message);
+                }
+            });
+            return false;
         }
 
         /// <summary>
