@@ -32,7 +32,7 @@ namespace FentaRia.Droid.CustomRenderer
         {
             base.OnElementChanged(e);
 
-            // Styling and _element are set only on the first attach; a later element swap clears
+            // Styling is applied only on the first attach; a later element swap updates
             // _element.
             if (e.OldElement is null)
             {
@@ -53,7 +53,7 @@ namespace FentaRia.Droid.CustomRenderer
             }
             else
             {
-                _element = null;
+                _element = e.NewElement;
             }
         }
 
