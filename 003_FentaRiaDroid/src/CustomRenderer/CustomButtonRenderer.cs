@@ -101,6 +101,8 @@ namespace FentaRia.Droid.CustomRenderer
 
             // Radius for the curves
             _gradientBackground.SetCornerRadius(DpToPixels(this.Context, Convert.ToSingle(view.CustomBorderRadius)));
+
+            Control.SetBackground(_gradientBackground);
         }
         /// <summary>
         /// Dps to pixels.
