@@ -22,8 +22,8 @@ namespace FentaRia.Droid.CustomRenderer
             base.OnElementChanged(e);
 
             LongPressButton customButton = e.NewElement as LongPressButton;
-            // Only Down and Up are forwarded; if Cancel ends the gesture instead, OnReleased is
-            // never called.
+            // Down, Up and Cancel are forwarded; both Up and Cancel end the gesture with
+            // OnReleased.
             Control.Touch += (object sender, Android.Views.View.TouchEventArgs args) =>
             {
                 if (customButton != null)
@@ -32,7 +32,8 @@ namespace FentaRia.Droid.CustomRenderer
                     {
                         customButton.OnPressed();
                     }
-                    else if (args.Event.Action == Android.Views.MotionEventActions.Up)
+                    else if (args.Event.Action == Android.Views.MotionEventActions.Up
+                        || args.Event.Action == Android.Views.MotionEventActions.Cancel)
                     {
                         customButton.OnReleased();
                     }
