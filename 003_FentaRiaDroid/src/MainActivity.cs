@@ -287,9 +287,8 @@ namespace FentaRia.Droid
                 }
                 if(!string.IsNullOrEmpty(appointmentId))
                 {
-                     // A non-numeric id throws, which the catch swallows, so LoadApplication is
-                     // skipped and no page loads.
-                     _AppointmentId = int.Parse(appointmentId);
+                     // A non-numeric id leaves the id at 0, so the app still loads.
+                     int.TryParse(appointmentId, out _AppointmentId);
                     // MessageType is only read when an AppointmentId is present.
                     if (!string.IsNullOrEmpty(messageType))
                     {
