@@ -22,9 +22,9 @@ namespace FentaRia.Droid.UtilityClasses
             long timeToNotify = JavaSystem.CurrentTimeMillis() + time * 1000;
             System.Console.WriteLine(timeToNotify);
             var intent = new Android.Content.Intent(SplashActivity.splashActivity, typeof(BackgroundReceiver));
-            // Request code 0 and no flags, so each call matches the same pending intent and the
+            // Request code 0 and only the immutable flag, so each call matches the same pending intent and the
             // new alarm replaces any earlier one rather than adding a second.
-            var pendingIntent = PendingIntent.GetBroadcast(Android.App.Application.Context, 0, intent, 0);
+            var pendingIntent = PendingIntent.GetBroadcast(Android.App.Application.Context, 0, intent, PendingIntentFlags.Immutable);
             AlarmManager alarmMgr = (AlarmManager)Android.App.Application.Context.GetSystemService(Context.AlarmService);
             // RtcWakeup with SetExactAndAllowWhileIdle fires at that wall-clock instant even in
             // Doze and wakes the device to deliver the broadcast.
