@@ -21,13 +21,21 @@ namespace FentaRia.Droid.UtilityClasses
     {
         public const string LocalNotificationKey = "LocalNotification";
 
+        private const string ChannelId = "local_notifications";
+
         public override void OnReceive(Context context, Intent intent)
         {
             var serializedNotification = intent.GetStringExtra(LocalNotificationKey);
             // A missing extra or malformed XML throws here, before any notification is built.
             var notification = DeserializeNotification(serializedNotification);
 
-            var builder = new NotificationCompat.Builder(Application.Context)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.O)
+            {
+                var channel = new NotificationChannel(ChannelId, "Local Notifications", NotificationImportance.Default);
+                ((NotificationManager)Application.Context.GetSystemService(Context.NotificationService)).CreateNotificationChannel(channel);
+            }
+
+            var builder = new NotificationCompat.Builder(Application.Context, ChannelId)
                 .SetContentTitle(notification.Title)
                 .SetContentText(notification.Body)
                 .SetSmallIcon(notification.IconId)
