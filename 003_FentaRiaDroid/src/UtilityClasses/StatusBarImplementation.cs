@@ -20,8 +20,9 @@ namespace FentaRia.Droid.UtilityClasses
         public void ShowStatusBar()
         {
             var activity = (Activity)Forms.Context;
-            // This adds a flag but does not clear Fullscreen, so a bar hidden by HideStatusBar
-            // stays hidden.
+            // This clears Fullscreen, so a bar hidden by HideStatusBar
+            // shows again.
+            activity.Window.ClearFlags(WindowManagerFlags.Fullscreen);
             activity.Window.AddFlags(WindowManagerFlags.TranslucentStatus);
         }
     }
