@@ -95,6 +95,10 @@ namespace FentaRia.Tests
             Assert.False(other.FindByName<Button>("mtBtnBookAppointment").IsVisible);
             Assert.Equal("Your appointment date time is passed.", other.FindByName<Label>("txtcheck").Text);
 
+            // A reminder push of another kind tapped: the app opens on the home page.
+            StartApp(a.AppointmentId.ToString(), ((int)NotificationType.AppointmentReminder).ToString());
+            WaitFor(() => Application.Current.MainPage as HomePage);
+
             // The bell's list holds it back until its time, then lists it; opening it checks in.
             App.NavigateToHomePage();
             WaitFor(() => Application.Current.MainPage as HomePage);
