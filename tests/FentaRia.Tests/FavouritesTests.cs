@@ -34,12 +34,15 @@ namespace FentaRia.Tests
             var menu = (FloatingActionViewModel)main.FindByName<FloatingActionPage>("MenuOption").BindingContext;
             menu.LblbookTappedCommand.Execute(null);
             var centre = OpenedCentre();
+            // Each bookmark is tapped two hours after sign-in: the expired token is refreshed first.
+            ExpireToken(user);
             Tap(Bookmark(centre));
             WaitFor(() => Bookmarked(centre) && Idle() ? centre : null);
             Assert.Equal(new[] { 101 }, user.RegularLocations);
             Assert.NotNull(LocalDBManager<LocationData>.Instance.ReadData(101));
 
             var doctor = OpenFirstDoctor(centre);
+            ExpireToken(user);
             Tap(Bookmark(doctor));
             WaitFor(() => Bookmarked(doctor) && Idle() ? doctor : null);
             Assert.Single(user.RegularResources);
@@ -98,6 +101,18 @@ namespace FentaRia.Tests
         {
             var user = StoreSignIn();
             return user;
+        }
+
+        /// <summary>The session two hours after sign-in: its access token expired, its refresh token still good.</summary>
+        void ExpireToken(FentaRia.Server.User user)
+        {
+            var refresh = Store.NewToken();
+            ((Dictionary<string, int>)typeof(FentaRia.Server.Store).GetField("RefreshTokens", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Store))[refresh] = user.Id;
+            Preferences.Set("refresh_token", refresh);
+            Store.AccessTokenSeconds = -3600;
+            Preferences.Set("Token", "Bearer " + Store.IssueAccessToken(user.Id));
+            Store.AccessTokenSeconds = 3600;
+            Preferences.Set("LoginTime", DateTime.Now.AddHours(-2).ToString());
         }
 
         static T Modal<T>() where T : Page =>
