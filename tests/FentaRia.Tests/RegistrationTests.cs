@@ -67,6 +67,12 @@ namespace FentaRia.Tests
             Assert.Equal(new[] { "Please enter Last Name", "Confirm Email should be same as Email.", "Confirm Password should be same as Password." }, shown);
             Assert.IsType<RegistrationPageNew>(AppHost.CurrentPage);
             Assert.Null(Store.LatestOtpCode(Mobile));
+
+            // A valid address whose domain has parts of four letters or more is taken.
+            var boxes = FindAll<TextBox>().Select(t => t.FindByName<Entry>("Entry")).ToList();
+            boxes[3].Text = boxes[4].Text = "sam.taylor@health.example.info";
+            Click(FindAll<Button>().Single(b => b.Text == "Create Account"));
+            Assert.Equal(new[] { "Please enter Last Name", "Confirm Password should be same as Password." }, WaitFor(() => ErrorsShown() is var e && e.Count == 2 ? e : null));
         }
 
         [Fact]
