@@ -84,7 +84,13 @@ namespace FentaRia.Tests
         [Fact]
         public void MedicalCentre_PhoneMapShareAndMoreInfo_ReachTheDevice()
         {
+            // Closed today and tomorrow: the next open day is the day after. The website is stored without a scheme.
+            var location = Store.FindLocation(101);
+            location.OpeningHours[DateTime.Now.DayOfWeek.ToString()] = location.OpeningHours[DateTime.Now.AddDays(1).DayOfWeek.ToString()] = "Closed";
+            location.OpeningHours[DateTime.Now.AddDays(2).DayOfWeek.ToString()] = "09:00-17:00";
+            location.Website = "harbourcity.clinic.example";
             var (_, vm) = OpenDefaultPractice();
+            Assert.Equal("Opens " + DateTime.Now.AddDays(2).DayOfWeek.ToString().Substring(0, 3), vm.lblNextStatusText);
             vm.BtnPhoneClickedCommand.Execute(null);
             var sheet = WaitForPage<CustomDisplayActionSheetPopup>();
             Tap(Descendants(sheet).OfType<BoxView>().First(b => Grid.GetRow(b) == 2 && b.GestureRecognizers.Count > 0));
