@@ -99,7 +99,8 @@ namespace FentaRia.ViewModels.Login
                             // when it has a value, so it is converted only when it has a value.
                             if (MedicareReferenceNumberField.HasValue)
                                 userModel.medicareIRN = Convert.ToInt32(MedicareReferenceNumberField.Value);
-                            userModel.medicareExpiry = DateFormat.GetDate(MedicareExpiryField.Value);
+                            if (MedicareExpiryField.HasValue)
+                                userModel.medicareExpiry = DateFormat.GetDate(MedicareExpiryField.Value);
                         }
 
                         // The code-entry page opens only when the text-message request returns a
