@@ -71,7 +71,7 @@ namespace FentaRia.ViewModels.BookingAppointment
             // The Android and other-platform texts append the dynamic link with different query
             // formats. They also both add the link a second time when the non-"Myself" message
             // already ends with it.
-            shareTextRequest.Text = Device.RuntimePlatform == "Android" ? shareMessage + "\n" + SettingsImplementation.AppDynamicLink + "?" + 123.ToString()+ "/2" : shareMessage + "\n" + SettingsImplementation.AppDynamicLink + "? LocationID = " + 123.ToString() + "2"; ;
+            shareTextRequest.Text = Device.RuntimePlatform == "Android" ? shareMessage + "\n" + SettingsImplementation.AppDynamicLink + "?" + 123.ToString()+ "/2" : shareMessage + "\n" + SettingsImplementation.AppDynamicLink + "?LocationID=" + 123.ToString() + "2"; ;
             await Share.RequestAsync(shareTextRequest);
         });
 
