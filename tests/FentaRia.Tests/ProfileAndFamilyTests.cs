@@ -41,9 +41,12 @@ namespace FentaRia.Tests
             StartApp();
             var profile = OpenProfile();
             Type(profile, 1, "Newman");
+            // A Medicare number without its optional expiry is kept on the phone too.
+            Type(profile, 5, "2123 45670 1");
             profile.UpdateProfileCommand.Execute(null);
             AppHost.RunUntil(() => Preferences.Get("UserString", "").Contains("Newman"), TimeSpan.FromSeconds(10));
             Assert.Equal("Newman", user.LastName);
+            Assert.Contains("\"medicareNumber\":\"2123456701\"", Preferences.Get("UserString", ""));
 
             StartApp();
             profile = OpenProfile();
