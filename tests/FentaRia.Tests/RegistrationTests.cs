@@ -109,7 +109,10 @@ namespace FentaRia.Tests
             Assert.Equal("Please enter valid number (XXXX XXXXX X)", WaitFor(() => ErrorsShown().FirstOrDefault()));
             Assert.Null(Store.LatestOtpCode(Mobile));
 
+            // A valid number alone: the reference number and expiry are optional.
             medicare[0].Text = "2123 45670 1";
+            medicare[1].Text = "";
+            medicare[2].Text = "";
             Click(verify);
             WaitForPage<OtpSendPage>();
             Assert.NotNull(Store.LatestOtpCode(Mobile));
