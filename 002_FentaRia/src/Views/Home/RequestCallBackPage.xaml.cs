@@ -258,9 +258,9 @@ namespace FentaRia.Views.Home
                 }
 
             }
-            else if ((mobileStr.StartsWith("0")) && mobileStr.Length >= 13)
+            else if ((mobileStr.StartsWith("0")) && mobileStr.Length >= 12)
             {
-                if (mobileStr.Length > 13)
+                if (mobileStr.Length > 12)
                 {
                     entryMobile.Text = entryMobile.Text.Remove(entryMobile.Text.Length - 1);
                 }
