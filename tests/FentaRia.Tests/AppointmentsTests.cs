@@ -108,6 +108,11 @@ namespace FentaRia.Tests
             Assert.Contains("\nhttps://link.appointments.example/", shared);
             Android.App.ActivityThread.BackPressed(Android.App.ActivityThread.Activities.Last());
             WaitFor(() => AppHost.CurrentPage == page ? page : null);
+            // Its own back button at the top closes it as well.
+            Descendants(card).OfType<Frame>().Single(f => f.GestureRecognizers.Count > 0).GestureRecognizers.OfType<TapGestureRecognizer>().Single().SendTapped(card);
+            WaitForPage<UpcomingPastAppointmentDetails>();
+            ((IButtonController)FindAll<ImageButton>().First()).SendClicked();
+            WaitFor(() => AppHost.CurrentPage == page ? page : null);
 
             // Cancel the first: Yes in the popup, then it is gone from the list and the server.
             var first = ((AppointmentModel)upcoming.Items[0]).AppointmentID;
