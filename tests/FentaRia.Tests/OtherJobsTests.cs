@@ -88,6 +88,7 @@ namespace FentaRia.Tests
             // The centre's page model asks the same symptoms question here.
             ((IButtonController)WaitForPage<CovidSymtomsPopup>().FindByName<Button>("btnBookAppointment")).SendClicked();
             var page = WaitForPage<RequestCallBackPage>();
+            Assert.True(MobileAccepted(page, "0412 345 678"));
             var success = Request(page, "Jane Citizen");
             Assert.Equal("You will receive a call back from Harbour City Medical Centre", success.FindByName<Span>("txtMessage").Text);
             Assert.Equal("Tomorrow", success.FindByName<Label>("txtDay").Text);
@@ -105,6 +106,8 @@ namespace FentaRia.Tests
             WaitForPage<CallIpnPopup>();
             Tap(FindAll<Label>().Single(l => l.Text == "Request Callback"));
             var page = WaitForPage<RequestCallBackIPNPage>();
+            // A local mobile, spaced by the field as it is typed: "0412 345 678".
+            Assert.True(MobileAccepted(page, "0412345678"));
 
             Assert.Null(Request(page, ""));
             Assert.Single(FindAll<Label>(), l => l.Text == "Please enter the full name ");
@@ -186,6 +189,16 @@ namespace FentaRia.Tests
             ((IButtonController)button).SendClicked();
             AppHost.RunUntil(() => AppHost.CurrentPage is CallBackSucessPopup, TimeSpan.FromSeconds(2));
             return AppHost.CurrentPage as CallBackSucessPopup;
+        }
+
+        /// <summary>A mobile typed key by key into the page's field; whether the field's tick then shows.</summary>
+        static bool MobileAccepted(Page page, string keys)
+        {
+            var mobile = Descendants(page).OfType<Entry>().Single(e => e.Placeholder == "Mobile Number");
+            mobile.Text = "";
+            foreach (var key in keys)
+                mobile.Text += key;
+            return ((Grid)mobile.Parent).Children.OfType<Image>().Single().IsVisible;
         }
 
         /// <summary>What the platform does when the user moves into or out of a field.</summary>
