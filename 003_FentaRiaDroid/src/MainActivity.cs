@@ -379,7 +379,7 @@ namespace FentaRia.Droid
                 int _messageType = 0;
                 if (!string.IsNullOrEmpty(appointmentId))
                 {
-                     _AppointmentId = int.Parse(appointmentId);
+                     int.TryParse(appointmentId, out _AppointmentId);
                 }
                 if (!string.IsNullOrEmpty(messageType))
                 {
