@@ -81,13 +81,13 @@ namespace FentaRia.Views.PopupPages
         }
 
         /// <summary>
-        /// The popup is popped here without being awaited, and the base result still decides how
-        /// the background tap is handled.
+        /// The popup is popped here without being awaited; returns false so the popup library does
+        /// not close it again.
         /// </summary>
         protected override bool OnBackgroundClicked()
         {
             PopupNavigation.Instance.PopAsync(true);
-            return base.OnBackgroundClicked();
+            return false;
         }
 
 
