@@ -96,10 +96,11 @@ namespace FentaRia.ViewModels.Login
                         {
                             userModel.medicareNumber = MedicareNumberField.Value;
                             // The reference number is checked to be a single digit 1 to 9 only
-                            // when it has a value, so a card number with no reference number
-                            // reaches Convert.ToInt32 with an empty or null value.
-                            userModel.medicareIRN = Convert.ToInt32(MedicareReferenceNumberField.Value);
-                            userModel.medicareExpiry = DateFormat.GetDate(MedicareExpiryField.Value);
+                            // when it has a value, so it is converted only when it has a value.
+                            if (MedicareReferenceNumberField.HasValue)
+                                userModel.medicareIRN = Convert.ToInt32(MedicareReferenceNumberField.Value);
+                            if (MedicareExpiryField.HasValue)
+                                userModel.medicareExpiry = DateFormat.GetDate(MedicareExpiryField.Value);
                         }
 
                         // The code-entry page opens only when the text-message request returns a
