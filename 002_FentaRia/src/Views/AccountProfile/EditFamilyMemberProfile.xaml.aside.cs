@@ -1,4 +1,4 @@
-// EditFamilyMemberProfile.xaml.cs's CallbackEventHandler; EditFamilyMemberProfile.3.xaml.cs holds
+// EditFamilyMemberProfile.xaml.cs's CallbackEventHandler; EditFamilyMemberProfile.Save.xaml.cs holds
 // the parameterless one that MainUserViewModel subscribes and the page raises; kept here, out of
 // the build.
 namespace FentaRia.Views.AccountProfile

@@ -1,7 +1,8 @@
-// EditFamilyMemberProfile.2.xaml.cs's btnSaveClicked, another version of the save handler: it
-// calls EditFamilyMemberProfileViewModel.InternetConnection and editFamilyMemberProfile, which
-// the view model does not have, and no route updates a family member; EditFamilyMemberProfile.3's
-// btnSave_Clicked is the one the page wires. Kept here, out of the build.
+// EditFamilyMemberProfile.Form.xaml.cs's btnSaveClicked, another version of the save handler:
+// it calls EditFamilyMemberProfileViewModel.InternetConnection and editFamilyMemberProfile, which
+// the view model does not have, and no route updates a family member;
+// EditFamilyMemberProfile.Save.xaml.cs's btnSave_Clicked is the one the page wires. Kept here,
+// out of the build.
 using System;
 using FentaRia.Resources;
 using Xamarin.Forms;
