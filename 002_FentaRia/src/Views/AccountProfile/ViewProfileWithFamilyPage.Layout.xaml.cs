@@ -303,8 +303,8 @@ namespace FentaRia.Views.AccountProfile
 		}
 
 		/// <summary>
-		/// The shimmer row of ViewProfileWithFamilyPage.2.xaml: a separator over two rows of two
-		/// placeholder bars.
+		/// The shimmer row of ViewProfileWithFamilyPage.ShimmerRow.xaml: a separator over two rows of
+		/// two placeholder bars.
 		/// </summary>
 		private object LoadShimmerTemplate()
 		{

@@ -1,6 +1,6 @@
-// ViewProfileWithFamilyPage.4.xaml.cs's constructor, another program's version (Ioc and
-// ViewProfileWithFamilyViewModel are nowhere); ViewProfileWithFamilyPage.xaml.cs holds the one
-// the app uses; kept here, out of the build.
+// ViewProfileWithFamilyPage.MemberTemplate.xaml.cs's constructor, another program's version (Ioc
+// and ViewProfileWithFamilyViewModel are nowhere); ViewProfileWithFamilyPage.xaml.cs holds the
+// one the app uses; kept here, out of the build.
 namespace FentaRia.Views.AccountProfile
 {
     public partial class ViewProfileWithFamilyPage
