@@ -1,5 +1,5 @@
-// MedicalCenterSearch.3.xaml.cs's constructor, another program's version (its view model,
-// MedicalCenterSearchViewModel, is nowhere); MedicalCenterSearch.xaml_file_.cs holds the one the
+// MedicalCenterSearch.ItemTemplate.xaml.cs's constructor, another program's version (its view
+// model, MedicalCenterSearchViewModel, is nowhere); MedicalCenterSearch.xaml.cs holds the one the
 // app uses; kept here, out of the build.
 namespace FentaRia.Views.DefaultMedicalPractice
 {
