@@ -1,5 +1,5 @@
-// BookAppointmentPage.xaml.cs's older copies of members that BookAppointmentPage.3.xaml.cs holds
-// in the form the view model and the rest of the page use; kept here, out of the build.
+// BookAppointmentPage.xaml.cs's older copies of members that BookAppointmentPage.TimeSlots.xaml.cs
+// holds in the form the view model and the rest of the page use; kept here, out of the build.
 namespace FentaRia.Views.Home
 {
     public partial class BookAppointmentPage
