@@ -1,6 +1,6 @@
-// ViewListFavDoctorPage.4.xaml.cs's constructor, another program's version (its view model,
-// ListFavDoctorDetailsViewModel, is nowhere); ViewListFavDoctorPage.xaml.cs holds the one the
-// page uses; kept here, out of the build.
+// ViewListFavDoctorPage.DoctorCell.xaml.cs's constructor, another program's version (its view
+// model, ListFavDoctorDetailsViewModel, is nowhere); ViewListFavDoctorPage.xaml.cs holds the one
+// the page uses; kept here, out of the build.
 namespace FentaRia.Views.Home
 {
     public partial class ViewListFavDoctorPage

@@ -1,4 +1,4 @@
-// RequestCallBackIPNPage.2.xaml.cs's parameterless constructor; RequestCallBackIPNPage.xaml.cs
+// RequestCallBackIPNPage.Layout.xaml.cs's parameterless constructor; RequestCallBackIPNPage.xaml.cs
 // holds the fuller one (view model, status bar, scroll events); kept here, out of the build.
 namespace FentaRia.Views.Home
 {

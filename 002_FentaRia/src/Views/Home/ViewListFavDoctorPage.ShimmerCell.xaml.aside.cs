@@ -1,4 +1,4 @@
-// ViewListFavDoctorPage.2.xaml.cs's parameterless constructor (it names a `grid` nothing holds);
+// ViewListFavDoctorPage.ShimmerCell.xaml.cs's parameterless constructor, a repeat;
 // ViewListFavDoctorPage.xaml.cs holds the one the page uses; kept here, out of the build.
 namespace FentaRia.Views.Home
 {
@@ -7,8 +7,6 @@ namespace FentaRia.Views.Home
         public ViewListFavDoctorPage()
         {
             InitializeComponent();
-            this.Content = grid;
-           
         }
 
     }

@@ -1,5 +1,6 @@
-// MedicalCenterDetails.2.xaml.cs's OnAppearing; MedicalCenterDetails.4.xaml.cs holds the fuller
-// one (it also starts the timer that Timer_Elapsed here serves); kept here, out of the build.
+// MedicalCenterDetails.Handlers.xaml.cs's OnAppearing;
+// MedicalCenterDetails.BindingsAndAppointmentType.xaml.cs holds the fuller one (it also starts the
+// timer that Timer_Elapsed here serves); kept here, out of the build.
 namespace FentaRia.Views.Home
 {
     public partial class MedicalCenterDetails
