@@ -347,7 +347,7 @@ namespace FentaRia.Views.Default_Medical_Practice
                 SelectionMode = ListViewSelectionMode.Single,
                 VerticalOptions = LayoutOptions.FillAndExpand,
                 Margin = OnPlatformValue(new Thickness(0, 0, 0, 0), new Thickness(0, 10, 0, 0)),
-                ItemTemplate = new DataTemplate(new rd { root = this }.LoadDataTemplate)
+                ItemTemplate = new DataTemplate(new LocationShimmerItemTemplate { root = this }.LoadDataTemplate)
             };
             Grid.SetRow(shimmerList, 2);
             Grid.SetColumn(shimmerList, 1);

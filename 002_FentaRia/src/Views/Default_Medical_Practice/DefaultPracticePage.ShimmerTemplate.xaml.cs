@@ -4,13 +4,13 @@ namespace FentaRia.Views.Default_Medical_Practice {
 	
 	
 	public partial class DefaultPracticePage : ContentPage {
-		private sealed class rd {
+		private sealed class LocationShimmerItemTemplate {
 			
 			internal object[] parentValues;
 			
 			internal DefaultPracticePage root;
 			
-			public rd() {
+			public LocationShimmerItemTemplate() {
 			}
 			
 			internal object LoadDataTemplate() {
