@@ -11,7 +11,7 @@ namespace FentaRia.Views.DoctorDetails
         /// Rebuilds the practice list from the view model's MedicalList; the obj argument is not
         /// read, the doctorDetailsViewModel field is used instead.
         /// </summary>
-        private void dex(DoctorDetailsViewModel obj)
+        private void ShowMedicalCenterList(DoctorDetailsViewModel obj)
         {
             if (doctorDetailsViewModel.MedicalList != null && doctorDetailsViewModel.MedicalList.Count > 0)
             {
