@@ -40,7 +40,7 @@ namespace FentaRia
         public static float DisplayScaleX;
         public static float DisplayScaleY;
         public static float DisplayScale;
-        public static double DSF;
+        public static double DisplayDensity;
         public static double BarHeight;
         public static Context Context;
         private bool IsBusy;

@@ -152,7 +152,7 @@ namespace FentaRia.Droid
             string dbPath = FileAccessHelper.GetLocalFilePath("fentaria.db");
             App.DisplayScreenWidth = Resources.DisplayMetrics.WidthPixels;
             App.DisplayScreenHeight = Resources.DisplayMetrics.HeightPixels;
-            App.DSF = Resources.DisplayMetrics.Density;
+            App.DisplayDensity = Resources.DisplayMetrics.Density;
 
             var realDisplayMetrics = new DisplayMetrics();
             WindowManager.DefaultDisplay.GetRealMetrics(realDisplayMetrics);
@@ -172,7 +172,7 @@ namespace FentaRia.Droid
             // HD 1280*800 //
             else if (App.DisplayScreenWidth <= 720 && App.DisplayScreenHeight >= 1200)
             {
-                if (App.DSF < 2)
+                if (App.DisplayDensity < 2)
                 {
                     App.DisplayScaleX = 1.5f;
                     App.DisplayScaleY = 1.6f;
@@ -188,7 +188,7 @@ namespace FentaRia.Droid
             else if (App.DisplayScreenHeight > 1920 && App.DisplayScreenHeight < 2150)
             {
 
-                if (App.DSF < 3)
+                if (App.DisplayDensity < 3)
                 {
                     App.DisplayScaleX = (float)(Math.Round(App.DisplayScreenWidth / 720f, 2));
                     App.DisplayScaleY = (float)Math.Round(App.DisplayScreenHeight / 1280f, 2);
@@ -205,7 +205,7 @@ namespace FentaRia.Droid
             }
             else if (App.DisplayScreenHeight >= 2150)
             {
-                if (App.DSF < 3)
+                if (App.DisplayDensity < 3)
                 {
                     /// iPhone X & iPhone XS & iPhone XS Max, Huawei P30Pro, Galaxy S10 Plus
                     App.DisplayScaleX = (float)App.DisplayScreenWidth / 720f;
@@ -226,13 +226,13 @@ namespace FentaRia.Droid
                 {
                     App.BarHeight = 120;
                 }
-                if (App.DSF < 2.6f)
+                if (App.DisplayDensity < 2.6f)
                 {
                     // 1280*720
                     App.DisplayScaleX = ((float)App.DisplayScreenHeight + (float)App.BarHeight) / 1280f;
                     App.DisplayScaleY = (float)App.DisplayScreenWidth / 720f;
                 }
-                else if (App.DSF <= 2.75)
+                else if (App.DisplayDensity <= 2.75)
                 {
                     // iphon-7or8, Huawei
                     App.DisplayScaleX = (float)App.DisplayScreenHeight / 1280f;
