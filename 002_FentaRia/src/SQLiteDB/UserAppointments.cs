@@ -101,16 +101,16 @@ namespace FentaRia.SQLiteDB
             try
             {
 
-               List<UserAppointments> mpc = _database.Table<UserAppointments>().Where(x => x.MPCID == mPCID).ToList();
+               List<UserAppointments> appointments = _database.Table<UserAppointments>().Where(x => x.MPCID == mPCID).ToList();
 
-                if (mpc == null)
+                if (appointments == null)
                 {
                     return null;
                 }
                 else
                 {
-                    mpc.RemoveAll(x => !string.IsNullOrEmpty(x.IsCancel) && x.IsCancel.Contains("rue"));
-                    return mpc;
+                    appointments.RemoveAll(x => !string.IsNullOrEmpty(x.IsCancel) && x.IsCancel.Contains("rue"));
+                    return appointments;
                 }
 
             }

@@ -130,8 +130,8 @@ namespace FentaRia.ViewModels.Notification
 
                     // The unread count is worked out by the model and not from this filtered list,
                     // so hidden notifications may be counted too.
-                    UserNotification abc = new UserNotification();
-                    UnReadCount = abc.GetUnreadCount().ToString();
+                    UserNotification userNotification = new UserNotification();
+                    UnReadCount = userNotification.GetUnreadCount().ToString();
                 }
             }
             catch(Exception ex)

@@ -360,11 +360,11 @@ namespace FentaRia.Views.Home
                 }
                 // The month tile reads its value from a TimeSlotModel; other item types are
                 // ignored.
-                var Xxx = e.CurrentSelection.FirstOrDefault() as TimeSlotModel;
-                if (Xxx != null)
+                var selected = e.CurrentSelection.FirstOrDefault() as TimeSlotModel;
+                if (selected != null)
                 {
-                    Xxx.IsHeighlighted = true;
-                    bookAppointmentViewModel.SelectedMonth = Xxx.Month;
+                    selected.IsHeighlighted = true;
+                    bookAppointmentViewModel.SelectedMonth = selected.Month;
                 }
                 else
                 {
@@ -391,10 +391,10 @@ namespace FentaRia.Views.Home
         {
             try
             {
-                var Xxx = e.CurrentSelection.FirstOrDefault() as TimeSlotModel;
+                var selected = e.CurrentSelection.FirstOrDefault() as TimeSlotModel;
                 // A disabled day returns before anything changes, so the previous day stays
                 // selected in the view model.
-                if (Xxx != null && Xxx.isDayDisabled)
+                if (selected != null && selected.isDayDisabled)
                 {
                     return;
                 }
@@ -407,7 +407,7 @@ namespace FentaRia.Views.Home
                     bookAppointmentViewModel.DayList[0].IsHeighlighted = false;
                     IsFirstDaySelected = false;
                 }
-                if (Xxx != null)
+                if (selected != null)
                 {
                     // Every day is unhighlighted first, so exactly one day is highlighted whatever
                     // PreviousSelection holds.
@@ -415,8 +415,8 @@ namespace FentaRia.Views.Home
                     {
                         x.IsHeighlighted = false;
                     });
-                    Xxx.IsHeighlighted = true;
-                    bookAppointmentViewModel.SelectedDay = Xxx.day;
+                    selected.IsHeighlighted = true;
+                    bookAppointmentViewModel.SelectedDay = selected.day;
                 } 
                 else
                 {

@@ -74,9 +74,9 @@ namespace FentaRia.Views.Home
                     return true;
                 }
             }
-            catch (Exception eplx)
+            catch (Exception ex)
             {
-                Logger.TraceLog("Error HomePage-OnBackButtonPressed " + eplx.Message.ToString());
+                Logger.TraceLog("Error HomePage-OnBackButtonPressed " + ex.Message.ToString());
             }
             // Reached only after an exception is logged. Returning false lets the default back
             // handling run.
@@ -92,9 +92,9 @@ namespace FentaRia.Views.Home
                 // Failures here are logged rather than rethrown.
                 Logger.UnsubscribeMessage();
             }
-            catch (Exception eop)
+            catch (Exception ex)
             {
-                Logger.TraceLog("Error HomePage-OnDisappearing" + eop.Message.ToString());
+                Logger.TraceLog("Error HomePage-OnDisappearing" + ex.Message.ToString());
             }
         }
     }
