@@ -571,7 +571,7 @@ namespace FentaRia.ViewModels.Login
                 updateUser.medicareNumber = MedicareNumberField.HasValue ? MedicareNumberField.Value.Replace(" ", "") : null;
                 // The expiry and IRN are sent only alongside a Medicare number, so stale reference
                 // or expiry values are never sent on their own.
-                updateUser.medicareExpiry = (MedicareNumberField.HasValue && MedicareExpiryDateField.HasValue ? DateFormat.GetMedicareExpiryDateString(MedicareExpiryDateField.Value) : (string)null);
+                updateUser.medicareExpiry = (MedicareNumberField.HasValue && MedicareExpiryDateField.HasValue ? DateFormat.GetMedicareExpiryDateString(MedicareExpiryDateField.Value) : null);
                 if (MedicareNumberField.HasValue && MedicareRefNumberField.HasValue)
                 {
                     // int.Parse is reached only after Form.Validate has passed, and the

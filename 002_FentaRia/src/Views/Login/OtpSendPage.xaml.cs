@@ -452,7 +452,7 @@ namespace FentaRia.Views.Login
                     guid = UserService.Instance.GetUser()?.guid,
                     medicareNumber = updateUser.medicareNumber?.ToString(),
                     medicareIRN = updateUser.medicareIRN?.ToString(),
-                    medicareExpiry = updateUser.medicareExpiry == null ? (DateTime?)null : DateTime.Parse(updateUser.medicareExpiry)
+                    medicareExpiry = updateUser.medicareExpiry == null ? null : DateTime.Parse(updateUser.medicareExpiry)
                 };
                 var jsonString = Newtonsoft.Json.JsonConvert.SerializeObject(user);
                 // The stored JSON under "UserString" replaces the earlier profile copy with what the
