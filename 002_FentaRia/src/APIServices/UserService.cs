@@ -81,8 +81,7 @@ namespace FentaRia.APIServices
 
                 // The stored value is the user serialized as JSON, so it must stay compatible with
                 // the current UserModel shape.
-                var user = JsonConvert.DeserializeObject<UserModel>(usermodel);
-                return user;
+                return JsonConvert.DeserializeObject<UserModel>(usermodel);
             }
             else
             {
@@ -1203,8 +1202,7 @@ namespace FentaRia.APIServices
                     // A successful refresh clears the unauthorized flag that other calls set on a
                     // 401.
                     Settings.isAPITokenUnAuthorised = false;
-                    var result = JsonConvert.DeserializeObject<RefreshTockenResponseModel>(await response.Content.ReadAsStringAsync());
-                    return result;
+                    return JsonConvert.DeserializeObject<RefreshTockenResponseModel>(await response.Content.ReadAsStringAsync());
                 }
                 else
                 {
@@ -1258,8 +1256,7 @@ namespace FentaRia.APIServices
                 if (response.IsSuccessStatusCode)
                 {
                     Console.WriteLine("Token Revoke.");
-                    var result = JsonConvert.DeserializeObject<RefreshTockenResponseModel>(await response.Content.ReadAsStringAsync());
-                    return result;
+                    return JsonConvert.DeserializeObject<RefreshTockenResponseModel>(await response.Content.ReadAsStringAsync());
 
                 }
                 else

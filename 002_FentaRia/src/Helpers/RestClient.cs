@@ -40,8 +40,7 @@ namespace FentaRia.Helpers
 
                 var content = await httpClient.GetStringAsync(WebServiceUrl);
 
-                T Items = JsonConvert.DeserializeObject<T>(content);
-                return Items;
+                return JsonConvert.DeserializeObject<T>(content);
             }
             catch (Exception ex)
             {

@@ -47,9 +47,8 @@ namespace FentaRia.SQLiteDB
             try
             {
                 
-                var lstCentreDetails = _database.Table<TblLocation>().ToList();
+                return _database.Table<TblLocation>().ToList();
                
-                return lstCentreDetails;
             }
             catch (Exception ex)
             {

@@ -49,8 +49,7 @@ namespace FentaRia.UtilityClasses
                     };
                     // The first argument asks the service to detect text orientation; the stream
                     // is read from its current position.
-                    var textHeaders = await client.RecognizePrintedTextInStreamAsync(true, url, OcrLanguages.En);
-                    return textHeaders;
+                    return await client.RecognizePrintedTextInStreamAsync(true, url, OcrLanguages.En);
                 }
             }
             catch (Exception)

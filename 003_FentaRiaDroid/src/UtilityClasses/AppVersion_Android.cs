@@ -13,16 +13,14 @@ namespace FentaRia.Droid.UtilityClasses
         {
             Context context = Android.App.Application.Context;
             // The MetaData flag is not needed for VersionName; any flag value returns it.
-            var versionNumber = context.PackageManager.GetPackageInfo(context.PackageName, PackageInfoFlags.MetaData).VersionName;
-            return versionNumber;
+            return context.PackageManager.GetPackageInfo(context.PackageName, PackageInfoFlags.MetaData).VersionName;
         }
 
         public string GetBuildNumber()
         {
             Context context = Android.App.Application.Context;
             // VersionCode is the integer build number, returned here as its decimal text.
-            var versionNumber = context.PackageManager.GetPackageInfo(context.PackageName, PackageInfoFlags.MetaData).VersionCode.ToString();
-            return versionNumber;
+            return context.PackageManager.GetPackageInfo(context.PackageName, PackageInfoFlags.MetaData).VersionCode.ToString();
         }
     }
 }

@@ -415,8 +415,7 @@ namespace FentaRia.Views.Default_Medical_Practice
             {
                 result = ImageSource.FromStream(() =>
                 {
-                    var s = new System.IO.MemoryStream(Convert.FromBase64String(photoData));
-                    return s;
+                    return new System.IO.MemoryStream(Convert.FromBase64String(photoData));
                 });
             }
             return result;
