@@ -75,7 +75,7 @@ namespace FentaRia.APIServices
                     // The stored preference is a string, and only the exact lowercase "true" turns
                     // test clinics on. "True" or "1" count as false.
                     string isTestClinicEnabled = Preferences.Get("IsTestClinicEnabled", "false");
-                    var response = await RestService.For<IFentaRiaApiInterface>(Settings.BaseUrl).GetLocations(latitude, longitude, "A", "50", _pageNumber, _pageSize, isTestClinicEnabled.Equals("true"));
+                    var response = await RestService.For<IFentaRiaApiInterface>(Settings.BaseUrl).GetLocations(latitude, longitude, Constants.GetLocationPhrase, Constants.GetLocationDistance, _pageNumber, _pageSize, isTestClinicEnabled.Equals("true"));
                     if (response.StatusCode == 200)
                     {
                         return response.Data;

@@ -1516,7 +1516,7 @@ namespace FentaRia.ViewModels.DefaultMedicalPractice
                 // Only centres closer than 50 are kept; the cut-off is applied to the distance
                 // values the service returns. For example, rows at 12.3 and 49.9 stay and a row at
                 // 50 is dropped.
-                ListOfLocations1 = new List<LocationData>(ListOfLocations1.Where(s => s.distance < 50).ToList());
+                ListOfLocations1 = new List<LocationData>(ListOfLocations1.Where(s => s.distance < Constants.LocationDistance).ToList());
                 // With distance hidden, every distance becomes 0. The ordering below then leaves
                 // the rows in their filtered order.
                 if (showDistance == false)
