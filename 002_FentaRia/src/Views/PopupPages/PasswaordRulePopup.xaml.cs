@@ -31,7 +31,7 @@ namespace FentaRia.Views.PopupPages
                 img4.Source = "exclamation";
                 return;
             }
-            bool hasLength = password.Length >= 8;
+            bool hasLength = password.Length >= GenericControls.Behaviors.PasswordValidationBehavior.MinimumLength;
             bool hasUpperCase = false;
             bool hasLowerCase = false;
             bool hasAlphabet = false;
