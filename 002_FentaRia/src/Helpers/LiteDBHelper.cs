@@ -44,9 +44,9 @@ namespace FentaRia.Helpers
         }
 
         /// <summary>
-        /// Runs synchronously despite the name. A missing id is not an error.
+        /// A missing id is not an error.
         /// </summary>
-        public void DeleteItemAsync(long id)
+        public void DeleteItem(long id)
         {
             collection.Delete(id);
         }

@@ -48,7 +48,7 @@ namespace FentaRia.Persistence
             {
                 // The helper is disposed when the using block ends, without waiting on this call's
                 // result.
-                saveHelper.DeleteItemAsync(id);
+                saveHelper.DeleteItem(id);
             }
         }
 
