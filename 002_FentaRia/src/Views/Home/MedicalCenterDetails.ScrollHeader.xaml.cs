@@ -12,7 +12,7 @@ namespace FentaRia.Views.Home
     public partial class MedicalCenterDetails : ContentPage
     {
         private static double prevoiusOpacity = 1;
-        void HideNavigationBar()
+        void SetBlackBarText()
         {
             if (navigation != null)
             {
@@ -52,7 +52,7 @@ namespace FentaRia.Views.Home
         {
             doctorListHeader.IsVisible = false;
         }
-        void ShowNavigationBar()
+        void SetWhiteBarText()
         {
             if (navigation != null)
             {
@@ -81,11 +81,11 @@ namespace FentaRia.Views.Home
             NavigationPage navigationPage = Application.Current.MainPage as NavigationPage;
             IStatusBarStyleManager statusBarStyleManager = DependencyService.Get<IStatusBarStyleManager>();
 
-            // The scroll offset, not an opacity, picks the colours: any offset above zero gives
-            // the dark bar with light status-bar content, while zero or a negative bounce offset
-            // restores the light bar with dark content.
-            double opacity = scrollview.ScrollY;
-            if (0 < opacity)
+            // The scroll offset picks the colours: any offset above zero gives the dark bar with
+            // light status-bar content, while zero or a negative bounce offset restores the light
+            // bar with dark content.
+            double scrollOffset = scrollview.ScrollY;
+            if (0 < scrollOffset)
             {
                 navigationPage.BarBackgroundColor = Color.DarkCyan;
                 statusBarStyleManager.SetLightTheme();
