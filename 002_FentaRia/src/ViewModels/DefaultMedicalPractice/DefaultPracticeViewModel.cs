@@ -1768,8 +1768,8 @@ namespace FentaRia.ViewModels.DefaultMedicalPractice
             string queryString = string.Format(googleQuery, keyword, lat, lng, radius, placeAPIKey) + pagetoken;
             try
             {
-                RestClient<RootObject> es = new RestClient<RootObject>();
-                var result = await es.GetAsync(queryString,null);
+                RestClient<RootObject> restClient = new RestClient<RootObject>();
+                var result = await restClient.GetAsync(queryString,null);
               
                 List<PredictionModel> prediction = result.AutoCompletePlaces;
 

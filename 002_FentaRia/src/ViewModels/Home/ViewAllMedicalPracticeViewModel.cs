@@ -72,12 +72,12 @@ namespace FentaRia.ViewModels.Home
                 {
                     try
                     {
-                        var ob = obj as RegularPracticeModel;
-                        if (ob == null)
+                        var practice = obj as RegularPracticeModel;
+                        if (practice == null)
                             return;
 
-                        await PopupNavigation.Instance.PushAsync(new CustomDisplayActionSheetPopup(ob.LocationData.name, string.Empty,
-                          ob.LocationData.phone));
+                        await PopupNavigation.Instance.PushAsync(new CustomDisplayActionSheetPopup(practice.LocationData.name, string.Empty,
+                          practice.LocationData.phone));
                     }
                     catch (Exception ex)
                     {
@@ -96,14 +96,14 @@ namespace FentaRia.ViewModels.Home
                 {
                     try
                     {
-                        var ob = obj as RegularPracticeModel;
-                        if (ob == null)
+                        var practice = obj as RegularPracticeModel;
+                        if (practice == null)
                             return;
                         // Opens the details page only if it is not already on top of the modal
                         // stack, so a double tap does not push a second copy.
                         if (Application.Current.MainPage.Navigation.ModalStack.Count == 0 || (!(Application.Current.MainPage.Navigation.ModalStack.Last().GetType() == typeof(MedicalCenterDetails))))
                         {
-                            var centerDetails = new MedicalCenterDetails(ob.LocationData, true);
+                            var centerDetails = new MedicalCenterDetails(practice.LocationData, true);
                             await  Application.Current.MainPage.Navigation.PushModalAsync(centerDetails);
                         }
                     }
