@@ -8,7 +8,7 @@ namespace FentaRia.Services
         /// A single shared sender object. Notifications are sent from it and subscriptions accept
         /// any object sender, so they match regardless of who notifies.
         /// </summary>
-        private static readonly object cc = new object();
+        private static readonly object sender = new object();
 
 
         /// <summary>
@@ -26,12 +26,12 @@ namespace FentaRia.Services
         }
         public static void Notify<TArgs>(EventType eventNotified, TArgs argument)
         {
-            MessagingCenter.Send<object, TArgs>(cc, eventNotified.ToString(), argument);
+            MessagingCenter.Send<object, TArgs>(sender, eventNotified.ToString(), argument);
         }
 
         public static void Notify(EventType eventNotified)
         {
-            MessagingCenter.Send<object>(cc, eventNotified.ToString());
+            MessagingCenter.Send<object>(sender, eventNotified.ToString());
         }
 
         /// <summary>
