@@ -504,22 +504,22 @@ namespace FentaRia.SQLiteDB
             int timeDif = (int)(dateTimeMaximum - dateTimeMinime).TotalMinutes;
             // Integer division drops any remainder, so with 9:00 to 9:50 and 20 minutes the result
             // is 2 and the last slot is 9:40.
-            int _StatusLegth = timeDif / timeDuration;
+            int stepCount = timeDif / timeDuration;
 
-            DateTime timersp = dateTimeMinime;
+            DateTime slotTime = dateTimeMinime;
             // The opening time is added separately because the loop only adds times after each
             // step.
-            if (timersp > DateTime.Now) //FIND OUT DATE TIME TIMESLOT FOR TODAY/TOMORROW WHEN APPLICABLE
+            if (slotTime > DateTime.Now) //FIND OUT DATE TIME TIMESLOT FOR TODAY/TOMORROW WHEN APPLICABLE
             {
-                lstTimes.Add(timersp);
+                lstTimes.Add(slotTime);
             }
 
-            for (int i = 0; i < _StatusLegth; i++)  //Populate Appointment Time Slot .
+            for (int i = 0; i < stepCount; i++)  //Populate Appointment Time Slot .
             {
-                timersp = timersp.AddMinutes(timeDuration);
-                if (timersp > DateTime.Now) //FIND OUT DATE TIME TIMESLOT FOR TODAY/TOMORROW WHEN APPLICABLE
+                slotTime = slotTime.AddMinutes(timeDuration);
+                if (slotTime > DateTime.Now) //FIND OUT DATE TIME TIMESLOT FOR TODAY/TOMORROW WHEN APPLICABLE
                 {
-                    lstTimes.Add(timersp);
+                    lstTimes.Add(slotTime);
                 }
             }
             return lstTimes;
