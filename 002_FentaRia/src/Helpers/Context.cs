@@ -8,7 +8,7 @@ namespace FentaRia.Helpers
         /// <summary>
         /// Reads the display width in pixels on every get and never raises PropertyChanged.
         /// </summary>
-        public double Scaleparam
+        public double DisplayWidth
         {
             get
             {
