@@ -61,8 +61,9 @@ namespace FentaRia
 		public static IEnumerable<ListItem<string>> IdentityGenders = GetIdentityGenders();
 
 		/// <summary>
-		/// The type stored with a UserNotification. 0 (a booking) and 6 (arrived at the practice,
-		/// check in now) are the numbers the notification list and check-in page test for.
+		/// The type stored with a UserNotification. AppointmentScheduling (a booking) and CheckInGo
+		/// (arrived at the practice, check in now) are the types the notification list and check-in
+		/// page test for.
 		/// </summary>
 		public enum NotificationType
 		{

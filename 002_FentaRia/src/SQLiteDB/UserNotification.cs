@@ -211,7 +211,7 @@ namespace FentaRia.SQLiteDB
         {
             try
             {
-                var notification = _database.Table<UserNotification>().Where(x => x.AppointmentId == AppointmentID).ToList().Where(x => x.NotificationType == 6).FirstOrDefault();
+                var notification = _database.Table<UserNotification>().Where(x => x.AppointmentId == AppointmentID).ToList().Where(x => x.NotificationType == (int)Enums.NotificationType.CheckInGo).FirstOrDefault();
                 if (notification == null)
                 {
                     return null;

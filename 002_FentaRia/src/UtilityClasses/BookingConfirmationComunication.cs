@@ -95,7 +95,7 @@ namespace FentaRia.UtilityClasses
                         {
                             DateTime = DateTime.Now.AddSeconds(10).ToString(),
                             Description = "You are now at " + beacon.locationName + ". Click to check-in for your appointment. ",
-                            NotificationType = 6,
+                            NotificationType = (int)Enums.NotificationType.CheckInGo,
                             ReadUnreadStatus = "false",
                             Time = 6,
                             Title = "You have arrived. Check-in Now",

@@ -183,11 +183,11 @@ namespace FentaRia.ViewModels.Notification
 
                 // Type 0 opens the booking success page, and type 6 opens check-in unless it is
                 // already checked in; other types open nothing.
-                if (userNotifications.NotificationType == 0)
+                if (userNotifications.NotificationType == (int)Enums.NotificationType.AppointmentScheduling)
                 {
                     Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(new Views.Home.BookingSuccessPage(userNotifications.AppointmentId, "Notification"));
                 }
-                else if (userNotifications.NotificationType == 6 && userNotifications.IsCheck != 1)
+                else if (userNotifications.NotificationType == (int)Enums.NotificationType.CheckInGo && userNotifications.IsCheck != 1)
                 {
                     Xamarin.Forms.Application.Current.MainPage.Navigation.PushModalAsync(new CheckInNotificationPage(userNotifications, userNotifications.AppointmentId));
                 }

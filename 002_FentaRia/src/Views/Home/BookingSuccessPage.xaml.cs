@@ -55,7 +55,7 @@ namespace FentaRia.Views.Home
             try
             {
                 // Mark the appointment's notification as read
-                UserNotification userNotification = LocalDBManager<UserNotification>.Instance.ReadListOfData().Find(x => (x.AppointmentId == appointmentID && x.NotificationType == 0));
+                UserNotification userNotification = LocalDBManager<UserNotification>.Instance.ReadListOfData().Find(x => (x.AppointmentId == appointmentID && x.NotificationType == (int)Enums.NotificationType.AppointmentScheduling));
                 // A notification already marked "true" is not written again; only type 0
                 // notifications for this appointment are matched.
                 if (userNotification != null && userNotification.ReadUnreadStatus != "true")

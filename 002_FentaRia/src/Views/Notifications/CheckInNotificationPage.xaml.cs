@@ -28,7 +28,7 @@ namespace FentaRia.Views.Notifications
                     var listData = LocalDBManager<UserNotification>.Instance.ReadListOfData();
                     if (listData != null && listData.Count > 0)
                     {
-                        userNotification = listData.Find(x => x.AppointmentId == appointmentId && x.NotificationType == 6);
+                        userNotification = listData.Find(x => x.AppointmentId == appointmentId && x.NotificationType == (int)Enums.NotificationType.CheckInGo);
                     }
                     if (userNotification == null)
                     {
@@ -118,7 +118,7 @@ namespace FentaRia.Views.Notifications
                 }
                 // Type 6 replaces the "passed" message set above, so a past type 6 appointment
                 // still shows the arrival text while its button stays disabled.
-                if (userNotification.NotificationType == 6)
+                if (userNotification.NotificationType == (int)Enums.NotificationType.CheckInGo)
                 {
                     lblhaveyouArrived.Text = "You have arrived";
                     txtcheck.Text = "If you have arrived, please click check-in below and wait to be called";
