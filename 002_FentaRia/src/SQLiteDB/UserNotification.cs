@@ -365,7 +365,6 @@ namespace FentaRia.SQLiteDB
         {
             try
             {
-                var test = _database.Table<UserNotification>();
                 // Deletes by primary key; returns the number of rows removed, so 0 means no such
                 // ID.
                 return _database.Delete<UserNotification>(NotificationID);
