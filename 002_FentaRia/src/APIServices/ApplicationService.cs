@@ -93,11 +93,11 @@ namespace FentaRia.APIServices
                     var uri = new Uri(Settings.BaseUrl + "/user/FcmToken");
                     var content = new StringContent(JsonConvert.SerializeObject(new FCMTokenModel { fcmToken = FcmToken }), Encoding.UTF8, "application/json");
                     HttpResponseMessage response = null;
-                    var token1 = Preferences.Get("Token", null);
+                    var token = Preferences.Get("Token", null);
                     // The stored "Token" value is expected to carry a six-character prefix that is
                     // removed before the bearer value. If nothing is stored, this line throws and
                     // the catch below returns false.
-                    client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token1.Substring(6, token1.Length - 6));
+                    client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token.Substring(6, token.Length - 6));
                     response = await client.PostAsync(uri, content);
                     if (response.IsSuccessStatusCode)
                     {

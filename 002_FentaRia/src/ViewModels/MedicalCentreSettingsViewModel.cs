@@ -548,11 +548,11 @@ namespace FentaRia.ViewModels
 
                 if (clanicdata != null)
                 {
-                    var config1 = new ToastConfig("Consent updated successfully.");
+                    var config = new ToastConfig("Consent updated successfully.");
                     // Toast duration is in milliseconds: 4000 is four seconds.
-                    config1.SetDuration(4000);
-                    config1.SetBackgroundColor(System.Drawing.Color.Gray);
-                    UserDialogs.Instance.Toast(config1);
+                    config.SetDuration(4000);
+                    config.SetBackgroundColor(System.Drawing.Color.Gray);
+                    UserDialogs.Instance.Toast(config);
 
                     await App.Current.MainPage.Navigation.PopModalAsync();
 

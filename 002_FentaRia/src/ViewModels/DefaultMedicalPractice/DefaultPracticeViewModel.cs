@@ -659,11 +659,11 @@ namespace FentaRia.ViewModels.DefaultMedicalPractice
                                 // them using LocationData's own equality. Only the new rows are
                                 // copied back into result, so the list receives no repeats from
                                 // this page.
-                                List<LocationData> result2 = result.Except(ListOfLocations).ToList();
-                                if (result2 != null && result2.Count > 0)
+                                List<LocationData> newLocations = result.Except(ListOfLocations).ToList();
+                                if (newLocations != null && newLocations.Count > 0)
                                 {
                                     result.Clear();
-                                    result.AddRange(result2);
+                                    result.AddRange(newLocations);
                                 }
                                 else
                                 {

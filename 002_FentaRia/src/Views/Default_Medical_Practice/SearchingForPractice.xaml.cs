@@ -151,30 +151,30 @@ namespace FentaRia.Views.Default_Medical_Practice
 
                             imagestack.IsVisible = false;
 
-                            var DeviceLocationCoordinates = UtilityClasses.Logger.DeviceLatitude;
-                            var DeviceLocationCoordinates2 = UtilityClasses.Logger.DeviceLongitude;
+                            var searchLatitude = UtilityClasses.Logger.DeviceLatitude;
+                            var searchLongitude = UtilityClasses.Logger.DeviceLongitude;
 
                             // A latitude or longitude of exactly 0 is taken as "no device fix",
                             // and the default coordinates are used for both values.
                             if (UtilityClasses.Logger.DeviceLatitude == 0 || UtilityClasses.Logger.DeviceLongitude == 0)
                             {
-                                DeviceLocationCoordinates = UtilityClasses.Logger.DefaultLatitude;
-                                DeviceLocationCoordinates2 = UtilityClasses.Logger.DefaultLongitude;
+                                searchLatitude = UtilityClasses.Logger.DefaultLatitude;
+                                searchLongitude = UtilityClasses.Logger.DefaultLongitude;
                             }
 
                             // Both lookups are started before either is awaited, so the
                             // nearby-places query and the stored-location name search run at the
                             // same time.
-                            var temp1 = defaultPracticeViewModel.NearByPlaceSearch(UtilityClasses.Logger.Locationsearch,
+                            var nearbyPlacesTask = defaultPracticeViewModel.NearByPlaceSearch(UtilityClasses.Logger.Locationsearch,
                                 UtilityClasses.Logger.Postalcodesearch, defaultPracticeViewModel.PlaceText, UtilityClasses.Logger.types,
-                                DeviceLocationCoordinates,
-                                DeviceLocationCoordinates2, UtilityClasses.Logger.radius, UtilityClasses.Logger.PlaceAPIkey, "");
+                                searchLatitude,
+                                searchLongitude, UtilityClasses.Logger.radius, UtilityClasses.Logger.PlaceAPIkey, "");
 
-                            var temp2 = defaultPracticeViewModel.GetAllLocationFromNames(defaultPracticeViewModel.PlaceText);
+                            var locationsByNameTask = defaultPracticeViewModel.GetAllLocationFromNames(defaultPracticeViewModel.PlaceText);
 
-                            ObservableCollection<FentaRia.ViewModels.DefaultMedicalPractice.ActivePlaces> nearByPractice = await temp1;
+                            ObservableCollection<FentaRia.ViewModels.DefaultMedicalPractice.ActivePlaces> nearByPractice = await nearbyPlacesTask;
 
-                            ObservableCollection<FentaRia.ViewModels.DefaultMedicalPractice.ActivePlaces> allLocationSearch = await temp2;
+                            ObservableCollection<FentaRia.ViewModels.DefaultMedicalPractice.ActivePlaces> allLocationSearch = await locationsByNameTask;
                             if (entrySearch.Text != e.NewTextValue)
                                 return;
                             nearPlaces = nearByPractice;
