@@ -67,7 +67,6 @@ namespace FentaRia.CustomControl
             if (newValue != null)
             {
                 control.customLabel.Text = (string)newValue;
-                var counter = control.customLabel.Text.Split().Length;
                 // Split() with no arguments splits on every whitespace character, so runs of
                 // spaces or line breaks add empty entries and raise the count above the visible
                 // word count.
@@ -112,10 +111,6 @@ namespace FentaRia.CustomControl
             {
                 if (ShortTextVisible)
                 {
-                    if (customLabel != null && !string.IsNullOrWhiteSpace(customLabel.Text))
-                    {
-                        var counter = customLabel.Text.Split().Length;
-                    }
                     customLabel.Text = string.Join(" ", Text.Split().Take(MaxWordLength));
                     // This overwrites any custom ReadMoreText with the fixed "See More".
                     lblReadMore.Text = "See More";

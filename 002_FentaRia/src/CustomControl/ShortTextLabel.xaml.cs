@@ -76,7 +76,6 @@ namespace FentaRia.CustomControl
 			if (newValue != null)
 			{
 				control.customLabel.Text = (string)newValue;
-				int wordCount = control.customLabel.Text.Split().Length;
 				// Split() with no separator splits on any whitespace, so runs of spaces count as
 				// empty words.
 				if (control.customLabel.Text.Split().Length >= MaxWordLength)
@@ -116,10 +115,6 @@ namespace FentaRia.CustomControl
 			{
 				if (ShortTextVisible)
 				{
-					if (customLabel != null && !string.IsNullOrWhiteSpace(customLabel.Text))
-					{
-						int wordCount = customLabel.Text.Split().Length;
-					}
 					// Always rebuilt from Text, not customLabel.Text, because customLabel may
 					// already hold the shortened form.
 					customLabel.Text = String.Join(" ", Text.Split().Take(MaxWordLength));

@@ -138,7 +138,6 @@ namespace FentaRia.UtilityClasses
             }
             catch (Exception ex)
             {
-                var x = ex.Message;
             }
         }
         public static async Task GetIpAddressAsync()

@@ -69,7 +69,7 @@ namespace FentaRia.GenericControls.Views
         {
             // The validation colour is applied first; it is replaced by the default colours only
             // once the picker has lost focus and the value is valid.
-            var backgroundColor = ControlFrame.BackgroundColor = Label.TextColor = _field.GetValidationColor();
+            ControlFrame.BackgroundColor = Label.TextColor = _field.GetValidationColor();
 
             if (!Entry.IsFocused && FieldValidationBehaviors.IsValid)
             {

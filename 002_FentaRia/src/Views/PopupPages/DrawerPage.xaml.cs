@@ -67,8 +67,6 @@ namespace FentaRia.Views.PopupPages
             // The user is reloaded on every opening, so details changed since construction are
             // shown.
             drawerPageViewModel.currentUser = UserService.Instance.GetUser();
-
-            var currentUser = drawerPageViewModel.currentUser;
         }
 
         private void CustomButtonn_Pressed(object sender, EventArgs e)

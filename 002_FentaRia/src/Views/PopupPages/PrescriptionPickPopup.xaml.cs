@@ -52,7 +52,6 @@ namespace FentaRia.Views.PopupPages
             // closing the picker counts 2.
             dateOfBirthCount += 1;
 
-            var firstEntry = entryDOP.Date;
             // The visible label mirrors the hidden picker's date, in the same dd/MM/yyyy format.
             lblDOP2.Text = entryDOP.Date.ToString("dd/MM/yyyy");
             lblDOP2.TextColor = Color.FromHex("#030D4F");
