@@ -149,7 +149,7 @@ namespace FentaRia.Droid
 
             // Called for its side effect of copying the starter database before the app loads; the
             // returned path is not used here.
-            string dbPath = FileAccessHelper.GetLocalFilePath("fentaria.db");
+            FileAccessHelper.GetLocalFilePath("fentaria.db");
             App.DisplayScreenWidth = Resources.DisplayMetrics.WidthPixels;
             App.DisplayScreenHeight = Resources.DisplayMetrics.HeightPixels;
             App.DisplayDensity = Resources.DisplayMetrics.Density;

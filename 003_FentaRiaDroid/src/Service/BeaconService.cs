@@ -78,7 +78,6 @@ namespace FentaRia.Droid.Service
         public override void OnCreate()
         {
             base.OnCreate();
-            var context = Android.App.Application.Context;
 
             beaconMgr = BeaconManager.GetInstanceForApplication(this);
             BeaconParser beaconParser = new BeaconParser();
