@@ -53,7 +53,7 @@ namespace FentaRia.AndroidHost
             if (PopupNavigation.Instance.PopupStack.Count > 0)
                 PopupNavigation.Instance.PopAllAsync(false);
             ActivityThread.RunPending();
-            // The app is installed beside the start: the build copies 003's Assets/ and manifest there.
+            // The app is installed beside the start: the build copies FentaRia.Droid's Assets/ and manifest there.
             ActivityThread.AppDirectory = AppContext.BaseDirectory;
             ActivityThread.BindApplication(new Android.App.Application());
 
