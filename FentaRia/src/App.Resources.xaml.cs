@@ -4,6 +4,7 @@ using FentaRia.Helpers;
 using OpenNETCF.IoC;
 using Plugin.Settings;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 
 namespace FentaRia
@@ -61,13 +62,13 @@ namespace FentaRia
             resources.Add("AppointmentTitleLabel", NewStyle(typeof(Label),
                 Set(Label.TextColorProperty, resources["ColorNavy"]),
                 Set(Label.FontSizeProperty, 18d),
-                Set(Label.FontFamilyProperty, "Poppins-Bold")));
+                Set(Label.FontFamilyProperty, new DynamicResource("Poppins-Bold"))));
             resources.Add("MediumFontSize", NewStyle(typeof(Label),
                 Set(Label.FontSizeProperty, 14d)));
             resources.Add("headerTitleAttribute", NewStyle(typeof(Label),
                 Set(Label.FontSizeProperty, medium),
                 Set(Label.TextColorProperty, Color.FromHex("#030D4F")),
-                Set(Label.FontFamilyProperty, "Poppins-Bold")));
+                Set(Label.FontFamilyProperty, new DynamicResource("Poppins-Bold"))));
 
             var buttonFontSize = new OnPlatform<double>();
             buttonFontSize.Platforms.Add(new On { Platform = new[] { Device.iOS }, Value = 18d });
@@ -75,7 +76,7 @@ namespace FentaRia
             resources.Add("buttonStyle", NewStyle(typeof(Button),
                 Set(Button.FontSizeProperty, (double)buttonFontSize),
                 Set(Button.TextColorProperty, Color.FromHex("#030D4F")),
-                Set(Button.FontFamilyProperty, "Poppins-Medium"),
+                Set(Button.FontFamilyProperty, new DynamicResource("Poppins-Medium")),
                 Set(Button.CornerRadiusProperty, 10)));
 
             // Stored as this platform's string: pages read these entries with a (string) cast.
@@ -88,19 +89,19 @@ namespace FentaRia
             resources.Add("titleAttribute", NewStyle(typeof(Label),
                 Set(Label.FontSizeProperty, large),
                 Set(Label.TextColorProperty, Color.FromHex("#5705D8")),
-                Set(Label.FontFamilyProperty, "Poppins-Bold")));
+                Set(Label.FontFamilyProperty, new DynamicResource("Poppins-Bold"))));
             resources.Add("subTitleAttribute", NewStyle(typeof(Label),
                 Set(Label.FontSizeProperty, 17d),
                 Set(Label.TextColorProperty, Color.FromHex("#4D4D4D")),
-                Set(Label.FontFamilyProperty, "Poppins-Medium")));
+                Set(Label.FontFamilyProperty, new DynamicResource("Poppins-Medium"))));
             resources.Add("visitUsAttribute", NewStyle(typeof(Label),
                 Set(Label.TextColorProperty, Color.FromHex("#FF6600")),
                 Set(Label.FontSizeProperty, 20d),
-                Set(Label.FontFamilyProperty, "Poppins-Medium")));
+                Set(Label.FontFamilyProperty, new DynamicResource("Poppins-Medium"))));
             resources.Add("weekAttribute", NewStyle(typeof(Label),
                 Set(Label.TextColorProperty, Color.FromHex("#4D4D4D")),
                 Set(Label.FontSizeProperty, 18d),
-                Set(Label.FontFamilyProperty, "Poppins-Medium")));
+                Set(Label.FontFamilyProperty, new DynamicResource("Poppins-Medium"))));
 
             resources.Add(ClassStyle("txt-orange", Set(Label.TextColorProperty, Color.FromHex("#FF6600"))));
             resources.Add(ClassStyle("txt-white", Set(Label.TextColorProperty, Color.FromHex("#FFFFFF"))));
@@ -192,7 +193,7 @@ namespace FentaRia
         {
             return ClassStyle(className,
                 Set(Label.FontSizeProperty, fontSize),
-                Set(Label.FontFamilyProperty, fontFamily));
+                Set(Label.FontFamilyProperty, new DynamicResource(fontFamily)));
         }
 
         /// <summary>

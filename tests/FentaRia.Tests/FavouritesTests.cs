@@ -56,6 +56,8 @@ namespace FentaRia.Tests
             // The Favourites page lists both; the practice card calls and opens the practice.
             menu.FavouritesTappedCommand.Execute(null);
             var favourites = WaitFor(() => Modal<FavouritePracticeandDoctorPage>());
+            // Its tab titles' bold font class names the font's Android asset.
+            Assert.Equal("Poppins-Bold.ttf#Poppins-Bold", FindAll<Label>().First(l => l.StyleClass?.Contains("txt-3-b") == true).FontFamily);
             var lists = (FavouritePracticeandDoctorModel)favourites.BindingContext;
             WaitFor(() => lists.RegularPracticesCarouselViewModel.Items.Count == 1 && lists.RegularDoctorsCarouselViewModel.Items.Count == 1 ? lists : null);
             var card = Cell(favourites, "PracticeListView");
