@@ -90,7 +90,14 @@ namespace FentaRia.Tests
             var vm = OpenBookingPage();
             string first = vm.TimeSlotList[0].TimeSlot1, second = vm.TimeSlotList[1].TimeSlot1;
             BookTime(first);
+            // Tom chosen and his disclaimer dismissed, then Myself: the booking is the user's own.
+            var relation = (SelectAppointmentViewModel)WaitForPage<SelectAppointmentRelation>().BindingContext;
+            relation.BookerRelationCommand.Execute(WaitFor(() => relation.RelativeModelList.FirstOrDefault(r => r.RelativeName == "Tom")));
+            WaitForPage<BookingDisclaimerPopup>();
+            Android.App.ActivityThread.BackPressed(Android.App.ActivityThread.Activities.Last());
+            WaitForPage<SelectAppointmentRelation>();
             ConfirmFor("Myself");
+            Assert.NotEqual("Tom", ((BookingSuccessViewModel)WaitForPage<BookingSuccessPage>().BindingContext).PatientName);
             Done();
 
             vm = OpenBookingPage();

@@ -247,10 +247,9 @@ namespace FentaRia.ViewModels.BookingAppointment
                 }
                 for (int index = 0; index < familyMembers.Count; index++)
                 {
-                    // Rows built here keep the default FamilyMemberId, so every one of them
-                    // matches every other during selection.
                     var relativeModel = new RelativeModel()
                     {
+                        FamilyMemberId = familyMembers[index].UserFamilyMemberID,
                         BookerFrameColor = lblUnSelectedBorderColor,
                         BookerNameColor = Color.FromHex("#00A8B6"),
                         lblRelativeFontAttribute = unSelectedRelationTextSize,
@@ -336,6 +335,8 @@ namespace FentaRia.ViewModels.BookingAppointment
                                 item.BookerFrameColor = lblMyselfTextBGColor;
                                 item.lblRelativeFontAttribute = selectedRelationTextSize;
                                 item.FontFamilys = selectedRelationTextFont;
+                                bookingRequestModel.FamilyMemberId = null;
+                                bookAppointmentViewModel.AppointmentBookedFor = null;
                                 isCreateMemberRequest = false;
                             }
                             else if (family.RelativeName.Equals("Add Family Member", StringComparison.CurrentCultureIgnoreCase))
@@ -354,9 +355,6 @@ namespace FentaRia.ViewModels.BookingAppointment
                                 item.BookerFrameColor = lblSelectedBorderColor;
                                 item.lblRelativeFontAttribute = selectedRelationTextSize;
                                 item.FontFamilys = selectedRelationTextFont;
-                                // Only a real family member sets FamilyMemberId on the request.
-                                // Choosing "Myself" after a member leaves the earlier member id in
-                                // place.
                                 bookingRequestModel.FamilyMemberId = familyModel.FamilyMemberId;
                                 bookAppointmentViewModel.AppointmentBookedFor = familyModel;
                                 isCreateMemberRequest = false;
