@@ -63,6 +63,13 @@ namespace FentaRia.Tests
             Assert.True(page.FindByName<StackLayout>("imagestack").IsVisible);
             Assert.Empty(Rows());
             Search("Pen", "Penrith NSW");
+
+            // Book, for a user with no default practice, opens the search too.
+            Android.App.ActivityThread.BackPressed(Android.App.ActivityThread.Activities.Last());
+            WaitFor(() => AppHost.CurrentPage as MainPage);
+            Store.FindUserByEmail("jane.citizen@example.com").DefaultLocationID = 0;
+            new ViewModels.Home.FloatingActionViewModel().LblbookTappedCommand.Execute(null);
+            WaitFor(() => AppHost.CurrentPage is SearchingForPractice shown && shown != page ? shown : null);
         }
 
         void SignedInStart()

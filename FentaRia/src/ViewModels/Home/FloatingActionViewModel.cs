@@ -66,18 +66,18 @@ namespace FentaRia.ViewModels.Home
                                     }
                                     practice = await UserService.Instance.GetUserDefaultPractice();
                                 }
-                                // If the practice is still null after the retry, nothing is pushed
-                                // and the tap has no visible effect.
+                                // With no default practice after the retry, the practice search
+                                // opens instead.
                                 if (practice != null)
                                 {
                                     MedicalCenterDetails medicalCenterDetailsPage = new MedicalCenterDetails(practice, "FloatingActionBook");
                                     await Application.Current.MainPage.Navigation.PushModalAsync(medicalCenterDetailsPage);
                                 }
-                            }
-                            else if (App.Current.MainPage.Navigation.ModalStack.Count == 0 || App.Current.MainPage.Navigation.ModalStack.Last().GetType() != typeof(SearchingForPractice))
-                            {
-                                SearchingForPractice searchingForPracticePage = new SearchingForPractice("Home");
-                                await Application.Current.MainPage.Navigation.PushModalAsync(searchingForPracticePage);
+                                else if (App.Current.MainPage.Navigation.ModalStack.Count == 0 || App.Current.MainPage.Navigation.ModalStack.Last().GetType() != typeof(SearchingForPractice))
+                                {
+                                    SearchingForPractice searchingForPracticePage = new SearchingForPractice("Home");
+                                    await Application.Current.MainPage.Navigation.PushModalAsync(searchingForPracticePage);
+                                }
                             }
                         }
 
