@@ -42,6 +42,11 @@ namespace FentaRia.Tests
             Assert.NotNull(LocalDBManager<LocationData>.Instance.ReadData(101));
 
             var doctor = OpenFirstDoctor(centre);
+            // Scrolling the profile keeps the status bar's icons dark on its white bar.
+            var window = Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity.Window;
+            window.DecorView.SystemUiVisibility = Android.Views.StatusBarVisibility.Visible;
+            ((IScrollViewController)Within(doctor).OfType<ScrollView>().First()).SetScrolledPosition(0, 40);
+            WaitFor(() => window.DecorView.SystemUiVisibility.HasFlag(Android.Views.StatusBarVisibility.LightStatusBar) ? window : null);
             ExpireToken(user);
             Tap(Bookmark(doctor));
             WaitFor(() => Bookmarked(doctor) && Idle() ? doctor : null);

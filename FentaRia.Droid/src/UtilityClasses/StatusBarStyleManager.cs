@@ -29,9 +29,8 @@ namespace FentaRia.Droid.UtilityClasses
                 Device.BeginInvokeOnMainThread(() =>
                 {
                     var window = GetCurrentWindow();
-                    // Setting only Visible clears LightStatusBar, so the icons show light on the
-                    // white bar set below.
-                    window.DecorView.SystemUiVisibility = StatusBarVisibility.Visible;
+                    // LightStatusBar draws the icons dark on the white bar set below.
+                    window.DecorView.SystemUiVisibility = StatusBarVisibility.Visible | StatusBarVisibility.LightStatusBar;
                     window.SetStatusBarColor(Color.White);
                 });
             }
