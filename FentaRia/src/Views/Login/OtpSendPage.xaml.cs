@@ -76,8 +76,9 @@ namespace FentaRia.Views.Login
                 entries.Add(entryOtp3);
                 entries.Add(entryOtp4);
                 entries.Add(entryOtp5);
-                // Any App instance that sends "GoBackotp" closes the top modal page through this
-                // page.
+                // Any App instance that sends "GoBackotp" closes the top modal page through the
+                // newest of these pages: an earlier page's subscription is removed first.
+                MessagingCenter.Unsubscribe<App>(Xamarin.Forms.Application.Current, "GoBackotp");
                 MessagingCenter.Subscribe<App>(Xamarin.Forms.Application.Current, "GoBackotp", (sender) =>
                 {
                     BackButtonClickedotp();
