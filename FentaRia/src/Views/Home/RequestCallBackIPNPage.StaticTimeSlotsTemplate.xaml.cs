@@ -22,21 +22,21 @@ namespace FentaRia.Views.Home
             return new DataTemplate(() =>
             {
                 var layout = new StackLayout { Orientation = StackOrientation.Horizontal };
-                layout.Children.Add(CreateSlotView(nameof(TimeSlots.MorningSlot), nameof(TimeSlots.ImgMorningSlot)));
-                layout.Children.Add(CreateSlotView(nameof(TimeSlots.MidDaySlot), nameof(TimeSlots.ImgMiddaySlot)));
-                layout.Children.Add(CreateSlotView(nameof(TimeSlots.AfternoonSlot), nameof(TimeSlots.ImgAfternoonSlot)));
-                layout.Children.Add(CreateSlotView(nameof(TimeSlots.EveningSlot), nameof(TimeSlots.ImgEveningSlot)));
+                layout.Children.Add(CreateSlotView(nameof(TimeSlots.MorningSlot), nameof(TimeSlots.ImgMorningSlot), "1"));
+                layout.Children.Add(CreateSlotView(nameof(TimeSlots.MidDaySlot), nameof(TimeSlots.ImgMiddaySlot), "2"));
+                layout.Children.Add(CreateSlotView(nameof(TimeSlots.AfternoonSlot), nameof(TimeSlots.ImgAfternoonSlot), "3"));
+                layout.Children.Add(CreateSlotView(nameof(TimeSlots.EveningSlot), nameof(TimeSlots.ImgEveningSlot), "4"));
                 return layout;
             });
         }
 
-        private static View CreateSlotView(string slotPath, string imagePath)
+        private static View CreateSlotView(string slotPath, string imagePath, string slotNumber)
         {
             var slotButton = new ImageButton();
             // The slot property is used directly as IsVisible, so it has to resolve to a bool.
             slotButton.SetBinding(VisualElement.IsVisibleProperty, slotPath);
-            // "." passes the whole TimeSlots item as the parameter, not a single slot value.
-            slotButton.SetBinding(ImageButton.CommandParameterProperty, ".");
+            // The parameter is the slot's number, "1" to "4" from morning to evening.
+            slotButton.CommandParameter = slotNumber;
             // Every slot button binds to the same MorningSlotClick command, so all four slots
             // share one selection command and rely on the parameter to tell them apart.
             slotButton.SetBinding(ImageButton.CommandProperty, nameof(TimeSlots.MorningSlotClick));
