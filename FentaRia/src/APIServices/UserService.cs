@@ -607,6 +607,7 @@ namespace FentaRia.APIServices
                 }
                 else
                 {
+                    await Application.Current.MainPage.Navigation.PopPopupAsync();
                     await Application.Current.MainPage.Navigation.PushPopupAsync(new NoInternetConnectionPopup());
                     return null;
                 }
