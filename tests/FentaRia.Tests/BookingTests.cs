@@ -66,11 +66,17 @@ namespace FentaRia.Tests
             book.Command.Execute(null);
         }
 
-        static void ConfirmFor(string who)
+        static SelectAppointmentViewModel Choose(string who)
         {
             var relation = (SelectAppointmentViewModel)WaitForPage<SelectAppointmentRelation>().BindingContext;
             var row = WaitFor(() => relation.RelativeModelList.FirstOrDefault(r => r.RelativeName == who));
             relation.BookerRelationCommand.Execute(row);
+            return relation;
+        }
+
+        static void ConfirmFor(string who)
+        {
+            var relation = Choose(who);
             var disclaimer = WaitForPage<BookingDisclaimerPopup>();
             WaitFor(() => string.IsNullOrEmpty(disclaimer.FindByName<Label>("lblDescription").Text) ? null : disclaimer);
             relation.DisclaimerCommand.Execute(relation);
@@ -91,8 +97,7 @@ namespace FentaRia.Tests
             string first = vm.TimeSlotList[0].TimeSlot1, second = vm.TimeSlotList[1].TimeSlot1;
             BookTime(first);
             // Tom chosen and his disclaimer dismissed, then Myself: the booking is the user's own.
-            var relation = (SelectAppointmentViewModel)WaitForPage<SelectAppointmentRelation>().BindingContext;
-            relation.BookerRelationCommand.Execute(WaitFor(() => relation.RelativeModelList.FirstOrDefault(r => r.RelativeName == "Tom")));
+            Choose("Tom");
             WaitForPage<BookingDisclaimerPopup>();
             Android.App.ActivityThread.BackPressed(Android.App.ActivityThread.Activities.Last());
             WaitForPage<SelectAppointmentRelation>();
